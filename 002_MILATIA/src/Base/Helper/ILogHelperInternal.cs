@@ -1,0 +1,7 @@
+namespace MILATIA.Base.Helper
+{
+    interface ILogHelperInternal
+    {
+        event LogNewItemDelegate AddedNewLogItem;
+    }
+}

@@ -1,0 +1,4 @@
+namespace MILATIA.Base.Helper
+{
+    public delegate void LogNewItemDelegate(LogItem Item);
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MILATIA.Base.Web
+{
+    [Serializable]
+    public enum EManagedImageType
+    {
+        Circle = 0,
+        Square = 1
+    }
+}

@@ -1,0 +1,26 @@
+namespace ICSharpCode.SharpZipLib.Core {
+    public delegate void CompletedFileHandler(object sender, ScanEventArgs e);
+
+    /// <summary>
+    /// Directory and file failures share ScanFailureEventArgs, so one handler method can serve both
+    /// events.
+    /// </summary>
+    public delegate void DirectoryFailureHandler(object sender, ScanFailureEventArgs e);
+
+    public delegate void FileFailureHandler(object sender, ScanFailureEventArgs e);
+
+    public delegate void ProcessDirectoryHandler(object sender, DirectoryEventArgs e);
+
+    public delegate void ProcessFileHandler(object sender, ScanEventArgs e);
+
+    public delegate void ProgressHandler(object sender, ProgressEventArgs e);
+
+    public interface INameTransform {
+        string TransformFile(string name);
+        string TransformDirectory(string name);
+    }
+
+    public interface IScanFilter {
+        bool IsMatch(string name);
+    }
+}

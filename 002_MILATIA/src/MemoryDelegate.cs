@@ -1,0 +1,11 @@
+namespace MILATIA
+{
+    public delegate void MemoryItemValueChangedDelegate(object Key, System.Type Typ);
+
+    public struct SManagedSessionDelete
+    {
+        public string SessionId;
+        public string ReverseId;
+	}
+
+}

@@ -1,0 +1,313 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.ComponentModel;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+
+using MILATIA.Globalization;
+using MILATIA.Design;
+using MILATIA.Security;
+
+
+namespace MILATIA.Windows.Forms.Controls
+{
+	/// <summary>
+	/// Stellt ein ManagedBindingListBox Control zur Verfügung,
+	/// welches auf Änderungen des Systems reagieren kann.
+	/// </summary>
+	[ToolboxBitmap(typeof(ListBox))]
+	public class ManagedBindingListBox : ListBox,
+		IManagedControl
+	{
+		/// <summary>
+		/// TextID der Beschriftung</summary>
+		protected int _tID;
+		/// <summary>
+		/// LanguageManager</summary>
+		protected LanguageManager _lManager;
+		/// <summary>
+		/// RightsManager</summary>
+		protected RightsManager _rManager;
+		/// <summary>
+		/// StyleManager</summary>
+		protected StyleManager _sManager;		
+		/// <summary>
+		/// Liste der benötigten Rechte</summary>
+		protected List<int> _NeededRights;
+		/// <summary>
+		/// Wird angewendet, wenn der Nutzer die benötigten Rechte hat</summary>
+		protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+		/// <summary>
+		/// Wird angewendet, wenn der Nutzer nicht die benötigten Rechte hat</summary>
+		protected ERightsAction _RightsFailedAction = ERightsAction.Default;
+		
+		public ManagedBindingListBox()
+		{
+			// The rights list starts empty, never null, so a rights check before any designer
+			// assignment has a list to pass.
+			_NeededRights = new List<int>();
+		}
+
+
+		#region Initialisierung
+
+		/// <summary>
+		/// Erzeugt das Control und lädt alle benötigten Manager-Informationen</summary>
+		[VersionControl("2006-06-06", EDeveloper.Pelrodex_Renlarel, EChanges.Change, "Vereinfachung der Manager-Verwaltung")]
+		[ControlManager(UseLanguageManager = true, UseRightsManager=true, UseStyleManager=true)]
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			// In the designer no managers are wired, so the form can be edited without them.
+			if (this.DesignMode) { return; }
+			// The flags come from the ControlManager attribute on this very method, so editing
+			// that attribute changes which managers are attached.
+			ControlManagerAttribute[] cmAttributes = (ControlManagerAttribute[])MethodBase.GetCurrentMethod().GetCustomAttributes(typeof(ControlManagerAttribute), false);
+			if (cmAttributes.Length != 0) { cmAttributes[0].OnCreateOwnerControl(this); }
+		}
+		#endregion
+
+
+		#region Rechte-System
+
+		/// <summary>
+		/// RightsManager, null bedeutet ignorieren. (Styles können trotzdem geändert werden)
+		/// </summary>
+		[DefaultValue(null)]
+		public RightsManager RightsManager
+		{
+			get { return _rManager; }
+			set { _rManager = value; }
+		}
+		/// <summary>
+		/// Liste der benötigten Einzelrechte
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public List<int> NeededRights
+		{
+			get { return _NeededRights; }
+			set { _NeededRights = value; }
+		}
+		/// <summary>
+		/// Art der Reaktion, falls der Nutzer nicht alle benötigten Rechte hat, Default-Wert wird den Einstellungen im RightsManager entnommen
+		/// </summary>
+		[DefaultValue(ERightsAction.Default)]
+		public ERightsAction RightsFailedAction
+		{
+			get { return _RightsFailedAction; }
+			set { _RightsFailedAction = value; }
+		}
+		/// <summary>
+		/// Art der Reaktion, falls der Nutzer alle benötigten Rechte hat, Default-Wert wird den Einstellungen im RightsManager entnommen
+		/// </summary>
+		[DefaultValue(ERightsAction.Default)]
+		public ERightsAction RightsOkayAction
+		{
+			get { return _RightsOkayAction; }
+			set { _RightsOkayAction = value; }
+		}
+
+		/// <summary>
+		/// Methode zur Änderung der Rechte
+		/// </summary>
+		public void RightsChanged()
+		{
+			// With no RightsManager this throws, so one must be set before rights changes are
+			// signalled.
+			if (_rManager.HaveRights(_NeededRights))
+			{
+				// Default on the control defers to the manager's setting, so per-control values
+				// only override when set explicitly.
+				RightsAction = (_RightsOkayAction == ERightsAction.Default) ? _rManager.RightsOkayAction : _RightsOkayAction;
+			}
+			else
+			{
+				RightsAction = (_RightsFailedAction == ERightsAction.Default) ? _rManager.RightsFailedAction : _RightsFailedAction;
+			}
+		}
+		/// <summary>
+		/// Setzt den Zustand des Buttons auf enabled, disabled, visible, !visible
+		/// </summary>
+		public ERightsAction RightsAction{set
+		{
+			// Each action touches only one of Enabled or Visible; a disabled and hidden list needs
+			// two separate actions to fully restore.
+			switch (value)
+			{
+				case ERightsAction.SetNormal:
+					this.Enabled = true;
+					break;
+				case ERightsAction.SetDisable:
+					this.Enabled = false;
+					break;
+				case ERightsAction.SetVisible:
+					Visible = true;
+					break;
+				case ERightsAction.SetInVisible:
+					Visible = false;
+					break;
+			}
+		}}
+		#endregion
+
+
+		#region Lokalisierungs-System
+		/// <summary>
+		/// LanguageManager, null bedeutet ignorieren. (Das 'name'-Attribut in der XML-Datei kann auch angegleichen werden)
+		/// </summary>
+		[DefaultValue(null)]
+		public LanguageManager LanguageManager
+		{
+			get { return _lManager; }
+			set { _lManager = value; }
+		}
+		/// <summary>
+		/// ID des Textes
+		/// </summary>
+		[VersionControl("2006-03-23", EDeveloper.Pelrodex_Renlarel, EChanges.Change, "Es darf keine kleinere TextID als -1 geben")]
+		[DefaultValue(0)]
+		public int TextID
+		{
+			set
+			{
+				// Any ID below -1 is stored as -1, so -1 alone means "no localized text"; -10
+				// becomes -1.
+				if (value < -1) _tID = -1;
+				else _tID = value;
+
+				// The lookup is skipped without a LanguageManager; the stored ID is reused on the
+				// next language change.
+				if (_lManager != null && _tID > -1)
+					Text = _lManager.GetText(value);
+			}
+			get { return _tID; }
+		}
+
+		/// <summary>
+		/// Methode zur Änderung der beschriftung
+		/// </summary>
+		public void LanguageChanged(Language Language)
+		{
+			// A non-negative ID with no LanguageManager makes this throw, since the manager is not
+			// checked here.
+			if (_tID > -1)
+				Text = _lManager.GetText(_tID);
+		}
+		#endregion
+
+
+		#region Design Management
+		/// <summary>
+		/// StyleManager für das Desgin des Controls
+		/// </summary>
+		[DefaultValue(null)]
+		public StyleManager StyleManager
+		{
+			get { return _sManager; }
+			set { _sManager = value; }
+		}
+		#endregion
+
+
+
+
+		#region OVERRIDE (INVOKE)
+		/// <summary>
+		/// Stellt die Beschriftung des Controls dar
+		/// </summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set { InvokeText(value); }
+		}
+		/// <summary>
+		/// ändert die Beschriftung threadsicher
+		/// </summary>
+		/// <param name="text">neue Beschriftung</param>
+		protected virtual void InvokeText(string text)
+		{
+			if (this.InvokeRequired)
+			{
+				// Invoke waits for the UI thread, so the text is applied before the calling thread
+				// continues.
+				Invoke(new NormStringDelegate(InvokeText), new object[] {text});
+				return;
+			}
+			base.Text = text;
+		}
+
+		/// <summary>
+		/// Zeigt an, ob das Control angezeigt wird
+		/// </summary>
+		public new bool Visible
+		{
+			get { return base.Visible; }
+			set { InvokeVisible(value); }
+		}
+		/// <summary>
+		/// Sichtbarkeit wird threadsicher eingestellt
+		/// </summary>
+		/// <param name="visible"></param>
+		protected virtual void InvokeVisible(bool visible)
+		{
+			if (this.InvokeRequired)
+			{
+				Invoke(new NormGenericDelegate<bool>(InvokeVisible), new object[] {visible});
+				return;
+			}
+			base.Visible = visible;
+		}
+
+		/// <summary>
+		/// Zeigt an, ob das Control benutzbar ist
+		/// </summary>
+		public new bool Enabled
+		{
+			get { return base.Enabled; }
+			set { InvokeEnabled(value); }
+		}
+		/// <summary>
+		/// Benutzbarkeit wird verwaltet, ist threadsicher
+		/// </summary>
+		/// <param name="enabled"></param>
+		protected virtual void InvokeEnabled(bool enabled)
+		{
+			if (this.InvokeRequired)
+			{
+				Invoke(new NormGenericDelegate<bool>(InvokeEnabled), new object[] {enabled});
+				return;
+			}
+			base.Enabled = enabled;
+		}
+		/// <summary>
+		/// Aus Sicherheitsgründen kann das Control nur threadsicher gelöscht werden
+		/// </summary>
+		/// <param name="disposing"></param>
+		protected override void Dispose(bool disposing)
+		{
+			if (this.InvokeRequired)
+			{
+				// Disposal is moved to the UI thread because the list's window handle must be
+				// destroyed there.
+				Invoke(new NormGenericDelegate<bool>(Dispose), new object[] {disposing});
+				return;
+			}
+			base.Dispose(disposing);			
+		}
+		#endregion
+
+
+		#region IManager Member
+
+		public void StyleChanged()
+		{
+			// Throws if no StyleManager has been assigned.
+			StyleManager.ApplyStyle(this);
+		}
+
+		#endregion
+	}
+}

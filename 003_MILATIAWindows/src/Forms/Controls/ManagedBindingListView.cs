@@ -1,0 +1,395 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.ComponentModel;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+
+using MILATIA.Globalization;
+using MILATIA.Design;
+using MILATIA.Security;
+
+
+namespace MILATIA.Windows.Forms.Controls
+{
+	/// <summary>
+	/// Stellt ein ManagedBindingListView Control zur Verfügung,
+	/// welches auf Änderungen des Systems reagieren kann.
+	/// </summary>
+	[ToolboxBitmap(typeof(ListView))]
+	public class ManagedBindingListView : ListView,
+		IManagedControl
+	{
+
+		/// <summary>
+		/// TextID der Beschriftung</summary>
+		protected int _tID;
+		/// <summary>
+		/// LanguageManager</summary>
+		protected LanguageManager _lManager;
+		/// <summary>
+		/// RightsManager</summary>
+		protected RightsManager _rManager;
+		/// <summary>
+		/// StyleManager</summary>
+		protected StyleManager _sManager;	
+		/// <summary>
+		/// Liste der benötigten Rechte</summary>
+		protected List<int> _NeededRights;
+		/// <summary>
+		/// Wird angewendet, wenn der Nutzer die benötigten Rechte hat</summary>
+		protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+		/// <summary>
+		/// Wird angewendet, wenn der Nutzer nicht die benötigten Rechte hat</summary>
+		protected ERightsAction _RightsFailedAction = ERightsAction.Default;
+		/// <summary>
+		/// Nimmt Inhalt der Spalten an, falls vorhanden</summary>
+		private bool _autoSizeColums;
+		/// <summary>
+		/// Ist die Liste nach Eigenermessen der verwendeten Software Double-Buffered</summary>
+		private bool _doubleBuffered;
+
+		
+		public ManagedBindingListView()
+		{
+			// The rights list starts empty, never null, so a rights check before any designer
+			// assignment has a list to pass.
+			_NeededRights = new List<int>();
+		}
+
+
+		#region Verbindungs-Initialisierung
+
+		/// <summary>
+		/// Erzeugt das Control und lädt alle benötigten Manager-Informationen</summary>
+		[VersionControl("2006-06-06", EDeveloper.Pelrodex_Renlarel, EChanges.Change, "Vereinfachung der Manager-Verwaltung")]
+		[ControlManager(UseLanguageManager = true, UseRightsManager=true, UseStyleManager=true)]
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			// In the designer no managers are wired, and neither double buffering nor column
+			// sizing is applied there.
+			if (this.DesignMode) { return; }
+			// Which managers are attached is controlled by the ControlManager attribute on this
+			// method, read back by reflection.
+			ControlManagerAttribute[] cmAttributes = (ControlManagerAttribute[])MethodBase.GetCurrentMethod().GetCustomAttributes(typeof(ControlManagerAttribute), false);
+			if (cmAttributes.Length != 0) { cmAttributes[0].OnCreateOwnerControl(this); }
+		
+			// Double buffering is only switched on when the control is created, so changing
+			// AutoDoubleBuffered later has no effect on an existing control.
+			if (_doubleBuffered)
+				this.DoubleBuffered = true;
+
+			// Columns are sized only once here; columns added after creation keep their own
+			// widths.
+			if (_autoSizeColums)
+			{
+				foreach (ColumnHeader column in Columns)
+				{
+					// A width of -2 makes the ListView size each column to its header and content,
+					// so widths follow the data present at creation.
+					column.Width = -2; // AutoSize!
+				}
+			}
+		}
+		#endregion
+
+
+		#region Rechte-System
+
+		/// <summary>
+		/// RightsManager, null bedeutet ignorieren. (Styles können trotzdem geändert werden)
+		/// </summary>
+		[DefaultValue(null)]
+		public RightsManager RightsManager
+		{
+			get { return _rManager; }
+			set { _rManager = value; }
+		}
+		/// <summary>
+		/// Liste der benötigten Einzelrechte
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public List<int> NeededRights
+		{
+			get { return _NeededRights; }
+			set { _NeededRights = value; }
+		}
+		/// <summary>
+		/// Art der Reaktion, falls der Nutzer nicht alle benötigten Rechte hat, Default-Wert wird den Einstellungen im RightsManager entnommen
+		/// </summary>
+		[DefaultValue(ERightsAction.Default)]
+		public ERightsAction RightsFailedAction
+		{
+			get { return _RightsFailedAction; }
+			set { _RightsFailedAction = value; }
+		}
+		/// <summary>
+		/// Art der Reaktion, falls der Nutzer alle benötigten Rechte hat, Default-Wert wird den Einstellungen im RightsManager entnommen
+		/// </summary>
+		[DefaultValue(ERightsAction.Default)]
+		public ERightsAction RightsOkayAction
+		{
+			get { return _RightsOkayAction; }
+			set { _RightsOkayAction = value; }
+		}
+
+		/// <summary>
+		/// Methode zur Änderung der Rechte
+		/// </summary>
+		public void RightsChanged()
+		{
+			// Fails with a null RightsManager; it must be set before rights notifications.
+			if (_rManager.HaveRights(_NeededRights))
+			{
+				// Default on the control defers to the manager's setting, so per-control values
+				// only override when set explicitly.
+				RightsAction = (_RightsOkayAction == ERightsAction.Default) ? _rManager.RightsOkayAction : _RightsOkayAction;
+			}
+			else
+			{
+				RightsAction = (_RightsFailedAction == ERightsAction.Default) ? _rManager.RightsFailedAction : _RightsFailedAction;
+			}
+		}
+		/// <summary>
+		/// Setzt den Zustand des Buttons auf enabled, disabled, visible, !visible
+		/// </summary>
+		public ERightsAction RightsAction{set
+		{
+			// Enabled and Visible are switched by separate actions, so one action never resets the
+			// other state.
+			switch (value)
+			{
+				case ERightsAction.SetNormal:
+					this.Enabled = true;
+					break;
+				case ERightsAction.SetDisable:
+					this.Enabled = false;
+					break;
+				case ERightsAction.SetVisible:
+					Visible = true;
+					break;
+				case ERightsAction.SetInVisible:
+					Visible = false;
+					break;
+			}
+		}}
+		#endregion
+
+
+		#region Lokalisierungs-System
+
+		/// <summary>
+		/// LanguageManager, null bedeutet ignorieren. (Das 'name'-Attribut in der XML-Datei kann auch angegleichen werden)
+		/// </summary>
+		[DefaultValue(null)]
+		public LanguageManager LanguageManager
+		{
+			get { return _lManager; }
+			set { _lManager = value; }
+		}
+		/// <summary>
+		/// ID des Textes
+		/// </summary>
+		[VersionControl("2006-03-23", EDeveloper.Pelrodex_Renlarel, EChanges.Change, "Es darf keine kleinere TextID als -1 geben")]
+		[DefaultValue(0)]
+		public int TextID
+		{
+			set
+			{
+				// IDs below -1 collapse to -1, the only "no localized text" value; -4 becomes -1.
+				if (value < -1) _tID = -1;
+				else _tID = value;
+
+				// Without a LanguageManager the ID is kept and only applied on the next language
+				// change.
+				if (_lManager != null && _tID > -1)
+					Text = _lManager.GetText(value);
+			}
+			get { return _tID; }
+		}
+
+		/// <summary>
+		/// Methode zur Änderung der beschriftung
+		/// </summary>
+		public void LanguageChanged(Language Language)
+		{
+			// The LanguageManager is not checked here, so an ID of 0 or more without a manager
+			// throws.
+			if (_tID > -1)
+				Text = _lManager.GetText(_tID);
+		}
+		#endregion
+
+
+		#region Design Management
+		/// <summary>
+		/// StyleManager für das Desgin des Controls
+		/// </summary>
+		[DefaultValue(null)]
+		public StyleManager StyleManager
+		{
+			get { return _sManager; }
+			set { _sManager = value; }
+		}
+		#endregion
+
+
+
+		#region OVERRIDE (INVOKE)
+		/// <summary>
+		/// Stellt die Beschriftung des Controls dar
+		/// </summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set { InvokeText(value); }
+		}
+		/// <summary>
+		/// ändert die Beschriftung threadsicher
+		/// </summary>
+		/// <param name="text">neue Beschriftung</param>
+		protected virtual void InvokeText(string text)
+		{
+			if (this.InvokeRequired)
+			{
+				// Invoke blocks until the UI thread has set the text.
+				Invoke(new NormStringDelegate(InvokeText), new object[] {text});
+				return;
+			}
+			base.Text = text;
+		}
+
+		/// <summary>
+		/// Zeigt an, ob das Control angezeigt wird
+		/// </summary>
+		public new bool Visible
+		{
+			get { return base.Visible; }
+			set { InvokeVisible(value); }
+		}
+		/// <summary>
+		/// Sichtbarkeit wird threadsicher eingestellt
+		/// </summary>
+		/// <param name="visible"></param>
+		protected virtual void InvokeVisible(bool visible)
+		{
+			if (this.InvokeRequired)
+			{
+				Invoke(new NormGenericDelegate<bool>(InvokeVisible), new object[] {visible});
+				return;
+			}
+			base.Visible = visible;
+		}
+
+		/// <summary>
+		/// Zeigt an, ob das Control benutzbar ist
+		/// </summary>
+		public new bool Enabled
+		{
+			get { return base.Enabled; }
+			set { InvokeEnabled(value); }
+		}
+		/// <summary>
+		/// Benutzbarkeit wird verwaltet, ist threadsicher
+		/// </summary>
+		/// <param name="enabled"></param>
+		protected virtual void InvokeEnabled(bool enabled)
+		{
+			if (this.InvokeRequired)
+			{
+				Invoke(new NormGenericDelegate<bool>(InvokeEnabled), new object[] {enabled});
+				return;
+			}
+			base.Enabled = enabled;
+		}
+		/// <summary>
+		/// Aus Sicherheitsgründen kann das Control nur threadsicher gelöscht werden
+		/// </summary>
+		/// <param name="disposing"></param>
+		protected override void Dispose(bool disposing)
+		{
+			if (this.InvokeRequired)
+			{
+				// The list's handle must be destroyed on its UI thread, so disposal from elsewhere
+				// is passed there.
+				Invoke(new NormGenericDelegate<bool>(Dispose), new object[] {disposing});
+				return;
+			}
+			base.Dispose(disposing);			
+		}
+		/// <summary>
+		/// Fügt ein Item im Sinne des System hinzu
+		/// </summary>
+		/// <param name="item">Das neue Item</param>
+		public virtual void AddItem(ListViewItem item)
+		{
+			if (this.InvokeRequired)
+			{
+				// Item changes from worker threads are run on the UI thread, and the caller waits
+				// until the item is in the list.
+				Invoke(new NormGenericDelegate<ListViewItem>(AddItem), new object[] {item});
+				return;
+			}
+			Items.Add(item);
+		}
+		/// <summary>
+		/// entfernt ein Item im Sinne des Systems
+		/// </summary>
+		/// <param name="item">Das zu entfernende Item</param>
+		public virtual void RemoveItem(ListViewItem item)
+		{
+			if (this.InvokeRequired)
+			{
+				Invoke(new NormGenericDelegate<ListViewItem>(RemoveItem), new object[] {item});
+				return;
+			}
+			Items.Remove(item);
+		}
+		/// <summary>
+		/// Entfernt alle Items im Sinne des Systems
+		/// </summary>
+		public virtual void ClearItems()
+		{
+			if (this.InvokeRequired)
+			{
+				// NormDelegate takes no arguments, so no argument array is passed.
+				Invoke(new NormDelegate(ClearItems));
+				return;
+			}
+			Items.Clear();
+		}
+		#endregion
+
+		/// <summary>
+		/// Nimmt Inhalt der Spalten an, falls vorhanden
+		/// </summary>
+		public bool AutoSizeColums
+		{
+			get { return _autoSizeColums; }
+			set { _autoSizeColums = value; }
+		}
+
+		/// <summary>
+		/// Ist die Liste nach Eigenermessen der verwendeten Software Double-Buffered
+		/// </summary>
+		public bool AutoDoubleBuffered
+		{
+			get { return _doubleBuffered; }
+			set { _doubleBuffered = value; }
+		}
+
+		#region IManager Member
+
+		public void StyleChanged()
+		{
+			// Requires an assigned StyleManager; a null one throws.
+			StyleManager.ApplyStyle(this);
+		}
+
+		#endregion
+	}
+}

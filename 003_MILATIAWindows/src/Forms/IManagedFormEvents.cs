@@ -1,0 +1,13 @@
+using System.ComponentModel;
+using MILATIA.Windows.Configuration;
+
+namespace MILATIA.Windows.Forms
+{
+    public interface IManagedFormEvents
+    {
+        /// <summary>
+        /// Handlers can set Handled to take over showing the configuration dialog.
+        /// </summary>
+        event NormTwoGenericsDelegate<ConfigSettingsDialog, HandledEventArgs> ShowConfiguration;
+    }
+}

@@ -1,0 +1,338 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win;
+
+using MILATIA.Globalization;
+using MILATIA.Design;
+using MILATIA.Security;
+
+namespace MILATIA.Windows.Forms.InfragisticsControls
+{
+	/// <summary>
+	/// Summary description for ManagedUltraTree.
+	/// </summary>
+	public class ManagedUltraTree : UltraTree, IManagedControl  
+	{
+		#region Variablen
+
+		/// <summary>Die TextID.</summary>
+		protected int _tID;
+		protected LanguageManager _lManager;
+
+		protected RightsManager _rManager;
+		protected List<int> _NeededRights;
+		protected ERightsAction _RightsOkayAction = ERightsAction.UNDEFINED;
+		protected ERightsAction _RightsFailedAction = ERightsAction.UNDEFINED;
+
+		protected StyleManager _sManager;
+
+		#endregion
+
+		#region Konstruktoren/Destruktoren
+
+		public ManagedUltraTree()
+		{
+			// Starts with an empty rights list, so NeededRights is never null unless a caller sets
+			// it to null.
+			_NeededRights = new List<int>();
+		}
+
+		#endregion
+
+		#region Verwaltung
+
+		[VersionControl("2006-06-06", EDeveloper.MILATIA, EChanges.OPTIMIZE, "Vereinfachung der Manager-Verwaltung")]
+		[ControlManager(UseLanguageManager = true, UseRightsManager = true, UseStyleManager = true)]
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			
+			if (this.DesignMode) return;
+
+			// Reads the ControlManager attribute off this very method by reflection to attach the
+			// managers it names.
+			object[] attributes = System.Reflection.MethodInfo.GetCurrentMethod().GetCustomAttributes(typeof(ControlManagerAttribute), false) as ControlManagerAttribute[];
+			if (attributes.Length != 0)
+				((ControlManagerAttribute)attributes[0]).OnCreateOwnerControl(this);
+
+            // A draw filter is set at run time only, after manager registration.
+            this.DrawFilter = new Infragistics.Samples.DrawFilters.NoFocusRectDrawFilter();
+		}
+
+		#endregion properties
+
+		#region RightsManager
+
+		[DefaultValue(null)]
+		public RightsManager RightsManager
+		{
+			get{return this._rManager;}
+			set{this._rManager = value;}
+		}
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public List<int> NeededRights//Needed Rights <int>
+		{
+			get{return this._NeededRights;}
+			set{this._NeededRights = value;}
+		}
+
+		[DefaultValue(ERightsAction.UNDEFINED)]
+		public ERightsAction RightsFailedAction
+		{
+			get{return this._RightsFailedAction;}
+			set{this._RightsFailedAction = value;}
+		}
+
+		[DefaultValue(ERightsAction.UNDEFINED)]
+		public ERightsAction RightsOkayAction
+		{
+			get{return this._RightsOkayAction;}
+			set{this._RightsOkayAction = value;}
+		}
+
+		public void RightsChanged()
+		{
+			// Needs RightsManager to be set; a null manager throws here.
+			if (this._rManager.HaveRights(this._NeededRights))
+			{
+				// A control-level action of UNDEFINED falls back to the manager's default action.
+				this.RightsAction = (_RightsOkayAction == ERightsAction.UNDEFINED) ? this._rManager.RightsOkayAction : _RightsOkayAction;
+			}
+			else
+			{
+				this.RightsAction = (_RightsFailedAction == ERightsAction.UNDEFINED) ? this._rManager.RightsFailedAction : _RightsFailedAction;
+			}
+		}		
+
+		#endregion
+
+		#region IManagedControl Member
+
+		public ERightsAction RightsAction
+		{
+			// UNDEFINED and any other unhandled value leave the tree unchanged.
+			set { switch (value)
+				{
+					case ERightsAction.ENABLE: this.Enabled=true;break;
+					case ERightsAction.DISABLE: this.Enabled=false;break;
+					case ERightsAction.VISIBLE: this.Visible=true;break;
+					case ERightsAction.INVIS: this.Visible=false;break;
+				}
+			}
+		}
+		#endregion properties
+
+		#region LanguageManager
+
+		[DefaultValue(null)]
+		public LanguageManager LanguageManager
+		{
+			get{return this._lManager;}
+			set{this._lManager = value;}
+		}
+
+		[VersionControl("2006-03-23", EDeveloper.MILATIA, EChanges.OPTIMIZE, "Es darf keine kleinere TextID als -1 geben")]
+		[DefaultValue(0)]
+		public int TextID
+		{
+			get{return this._tID;}
+			// Values below -1 are clamped to -1. The tree has no caption, so TextID is only
+			// stored.
+			set{if (value<-1) {this._tID=-1;} else {this._tID = value;}}
+		}
+
+		/// <summary>
+		/// Intentionally empty: the tree has no translated caption.
+		/// </summary>
+		public void LanguageChanged(Language Language)
+		{
+		}
+
+		#endregion properties
+
+		#region StyleManager
+
+		[DefaultValue(null)]
+		public StyleManager StyleManager
+		{
+			get{return this._sManager;}
+			set{this._sManager = value;}
+		}
+
+		#endregion
+
+
+		#region Control specific Implementations
+		#region Visible
+
+		/// <summary>
+		/// The new modifier hides the base property, so marshalling only applies through a
+		/// reference of this type.
+		/// </summary>
+		public new bool Visible
+		{
+			get
+			{
+				return base.Visible;
+			}
+			set
+			{
+				this.InvokeVisible(value);
+			}
+		}
+		
+		protected virtual void InvokeVisible(bool visible)
+		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new NormGenericDelegate<bool>(this.InvokeVisible), new object[]{visible});
+			}
+			else
+			{
+				base.Visible = visible;
+			}
+		}
+
+		#endregion
+
+
+		#region Enabled
+
+		public new bool Enabled
+		{
+			get
+			{
+				return base.Enabled;
+			}
+			set
+			{
+				this.InvokeEnabled(value);
+			}
+		}
+		
+		protected virtual void InvokeEnabled(bool enabled)
+		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new NormGenericDelegate<bool>(this.InvokeEnabled), new object[]{enabled});
+			}
+			else
+			{
+				base.Enabled = enabled;
+			}
+		}
+
+		#endregion
+
+
+		protected override  void Dispose(bool disposing) 
+		{ 
+			// Disposal is moved to the UI thread, where the handle was created.
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new NormGenericDelegate<bool>(base.Dispose), new object[]{disposing});
+			}
+			else
+			{
+				base.Dispose(disposing);
+			}
+		}
+
+
+        #region Nodes
+
+        /// <summary>
+        /// The node helpers act only on the root Nodes collection. Child nodes must be changed on
+        /// the UI thread by the caller.
+        /// </summary>
+        public virtual void AddNode(UltraTreeNode node)
+        {
+            if (this.InvokeRequired)
+            {
+                // Invoke is synchronous, so the node is in the tree when this call returns.
+                this.Invoke(new NormGenericDelegate<UltraTreeNode>(this.AddNode), new object[] { node });
+            }
+            else
+            {
+                base.Nodes.Add(node);
+            }
+        }
+
+        public virtual void RemoveNode(UltraTreeNode node)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new NormGenericDelegate<UltraTreeNode>(this.RemoveNode), new object[] { node });
+            }
+            else
+            {
+                base.Nodes.Remove(node);
+            }
+        }
+
+        /// <summary>
+        /// Removes every root node together with its children, on the UI thread.
+        /// </summary>
+        public virtual void ClearNodes()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new NormDelegate(this.ClearNodes));
+            }
+            else
+            {
+                base.Nodes.Clear();
+            }
+        }
+
+        #endregion
+
+
+        #region Expand/Collaps
+
+        /// <summary>
+        /// These methods hide the base ExpandAll and CollapseAll and re-enter through Invoke. The
+        /// else branch calls base explicitly, so the recursion stops there.
+        /// </summary>
+        public virtual void ExpandAll()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new NormDelegate(this.ExpandAll));
+            }
+            else
+            {
+                base.ExpandAll();
+            }
+        }
+
+        public virtual void CollapseAll()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new NormDelegate(this.CollapseAll));
+            }
+            else
+            {
+                base.CollapseAll();
+            }
+        }
+
+        #endregion
+
+
+		#endregion
+
+		public void StyleChanged()
+		{
+			// Throws if StyleManager is null.
+			this.StyleManager.ApplyStyle(this);
+		}
+
+        
+    }
+}

@@ -1,0 +1,10 @@
+namespace MILATIA.Windows
+{
+    public interface IManagedControl
+    {
+        /// <summary>
+        /// Resource owned by this control.
+        /// </summary>
+        IManagedResource Resource { get; }
+    }
+}

@@ -1,0 +1,3 @@
+using MILATIA.Configuration;
+
+namespace MILATIA.Windows.Templates.Vehicles {}
