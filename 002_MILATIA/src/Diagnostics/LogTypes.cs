@@ -14,7 +14,8 @@ namespace MILATIA.Diagnostics {
         Deny = 4,
         Parent = 5,
         Trace = 6,
-        None = 7
+        None = 7,
+        Undefined = None
     }
 
     public struct LogElement {

@@ -39,4 +39,10 @@ namespace MILATIA.Modules {
         void Stop();
         System.Windows.Forms.ToolStripPanel ToolStrip { get; set; }
     }
+
+    /// <summary>
+    /// The main window that holds a module (IManagedModulMainTemplate.Container).
+    /// </summary>
+    public interface IMainContainer {
+    }
 }

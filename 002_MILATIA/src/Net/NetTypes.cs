@@ -7,7 +7,9 @@ namespace MILATIA.Net {
     public enum EProxyAuthMode {
         Custom = 0,
         Windows = 1,
-        None = 2
+        None = 2,
+        Basic = Custom,
+        Manuell = Custom
     }
 
     /// <summary>
@@ -15,7 +17,10 @@ namespace MILATIA.Net {
     /// </summary>
     public enum EProxyMode {
         IE = 0,
-        Custom = 1
+        Custom = 1,
+        Default = IE,
+        Manuel = Custom,
+        ProxyServer = Custom
     }
 
     public enum EProxySettingsBez {

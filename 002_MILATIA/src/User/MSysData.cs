@@ -71,6 +71,14 @@ namespace MILATIA.User
 		}
 	}
 
+    /// <summary>
+    /// Key, value and mode of a user, module or extern-system parameter; the shape of KeyValueAddons.
+    /// </summary>
+    [Serializable]
+    public class KeyValue : KeyValueAddons
+    {
+    }
+
     [Serializable]
     public class ManagedUserParams
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 //
-using MILATIA.ErrorCodes;
 
 namespace MILATIA.Base.Exceptions
 {

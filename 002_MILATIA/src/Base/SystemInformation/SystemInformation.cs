@@ -148,7 +148,7 @@ namespace MILATIA.Base.SystemInformation
 	{
 		public static string GetFrameworkVersion()
 		{
-			return ManagedSystemFramework.FrameworkVersion;
+			return FrameworkVersions.AllFrameworkVersions;
 		}
 
 		public static string GetOSVersion()

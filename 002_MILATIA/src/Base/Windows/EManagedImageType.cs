@@ -9,4 +9,11 @@ namespace MILATIA.Base.Windows {
         Circle = 0,
         Square = 1
     }
+
+    /// <summary>
+    /// A position (hotspot) on an image, kept per number in the image templates.
+    /// </summary>
+    [Serializable]
+    public class ManagedImagePosition {
+    }
 }
