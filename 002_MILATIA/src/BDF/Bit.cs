@@ -24,7 +24,7 @@ namespace MILATIA.BDF
 
         public static ulong GetVal(ulong val, byte firstBit, byte cntBit)
         {
-            ulong mask = (ulong)((1 << cntBit) - 1);
+            ulong mask = (ulong)((1UL << cntBit) - 1);
             return (ulong)((val >> firstBit) & mask);
         }
 

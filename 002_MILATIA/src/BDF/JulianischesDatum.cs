@@ -35,7 +35,7 @@ namespace MILATIA.BDF
             jday  -= QCENTDAYS * qcent;
             if (jday < 1) return new DateTime(400 * qcent, 12, 31);
             
-            cent   = jday / CENTDAYS;
+            cent   = Math.Min(jday / CENTDAYS, 3);
             jday  -= CENTDAYS * cent;
             if (jday < 1) return new DateTime(400 * qcent + 100 * cent, 12, 31);
             
@@ -43,7 +43,7 @@ namespace MILATIA.BDF
             jday  -= QUADDAYS * quad;
             if (jday < 1) return new DateTime (400 * qcent + 100 * cent + 4 * quad, 12, 31);
 
-            year   = jday / YEARDAYS;
+            year   = Math.Min(jday / YEARDAYS, 3);
             jday  -= YEARDAYS * year;
             if (jday < 1) return new DateTime (400 * qcent + 100 * cent + 4 * quad + year, 12, 31);
 
