@@ -139,6 +139,11 @@ namespace MILATIA.Windows.Templates
 			get { throw new Exception("The method or operation is not implemented."); }
 		}
 
+		public virtual bool KeepAlliveWebSvc
+		{
+			get { return _dalManager != null && _dalManager.KeepAllive; }
+		}
+
 
 		#endregion
 		/// <summary>

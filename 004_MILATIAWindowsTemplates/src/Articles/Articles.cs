@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using MILATIA.Attributes;
 using MILATIA.Configuration;
 using MILATIA.Collections;
 using MILATIA.Windows.Templates;
@@ -107,7 +106,7 @@ namespace MILATIA.Windows.Templates.Articles {
                     // a Nullable type.
                     Type column = Type.GetType(mc[mc.Count - 1].ToString());
                     DataColumn newCol = new DataColumn(pi.Name);
-                    newCol.DataType = column;
+                    newCol.DataType = column != null && (column == pi.PropertyType || column == Nullable.GetUnderlyingType(pi.PropertyType)) ? column : typeof(object);
                     result.Columns.Add(newCol);
                 } else {
                     // Properties of a type outside System get an untyped column, which DataTable

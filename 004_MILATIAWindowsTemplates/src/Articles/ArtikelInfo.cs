@@ -1,6 +1,5 @@
 using System;
 
-using MILATIA.Attributes;
 using MILATIA.Configuration;
 using MILATIA.Collections;
 using MILATIA.Windows.Templates;

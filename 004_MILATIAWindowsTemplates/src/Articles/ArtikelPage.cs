@@ -2,9 +2,7 @@ using System;
 using MILATIA.Globalization;
 using MILATIA.Windows.Templates.Vehicles;
 using MILATIA.Configuration;
-using MILATIA.Templates;
 using MILATIA.Collections;
-using MILATIA.Extensions;
 
 
 namespace MILATIA.Windows.Templates.Articles {

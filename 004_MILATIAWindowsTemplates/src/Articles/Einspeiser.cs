@@ -1,4 +1,3 @@
-using MILATIA.Attributes;
 using System;
 
 using MILATIA.Windows.Templates;

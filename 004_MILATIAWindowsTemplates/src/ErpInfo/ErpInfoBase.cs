@@ -56,7 +56,7 @@ namespace MILATIA.Windows.Templates.ErpInfo
                     MatchCollection mc = regex.Matches(fullname);
                     Type column = Type.GetType(mc[mc.Count - 1].ToString());
                     DataColumn newCol = new DataColumn(pi.Name);
-                    newCol.DataType = column;
+                    newCol.DataType = column != null && (column == pi.PropertyType || column == Nullable.GetUnderlyingType(pi.PropertyType)) ? column : typeof(object);
                     result.Columns.Add(newCol);
                 } 
                 else 

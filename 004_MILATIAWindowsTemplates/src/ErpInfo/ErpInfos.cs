@@ -40,7 +40,7 @@ namespace MILATIA.Windows.Templates.ErpInfo
 					
 				  Type proptype=Type.GetType(matches[matches.Count-1].ToString());
 					DataColumn col=new DataColumn(prop.Name);
-					col.DataType=proptype;
+					col.DataType = proptype != null && (proptype == prop.PropertyType || proptype == Nullable.GetUnderlyingType(prop.PropertyType)) ? proptype : typeof(object);
 					res.Columns.Add(col);
 				}
 				else

@@ -5,7 +5,6 @@ using MILATIA;
 using MILATIA.Collections;
 using MILATIA.Configuration;
 using MILATIA.Globalization;
-using MILATIA.Templates;
 
 
 // ReSharper disable CheckNamespace
@@ -34,7 +33,7 @@ namespace MILATIA.Windows.Templates.RepairTimes {
                     MatchCollection mc = r.Matches(s);
                     Type type = Type.GetType(mc[mc.Count - 1].ToString());
                     DataColumn dco = new DataColumn(p.Name);
-                    dco.DataType = type;
+                    dco.DataType = type != null && (type == p.PropertyType || type == Nullable.GetUnderlyingType(p.PropertyType)) ? type : typeof(object);
                     dtb.Columns.Add(dco);
                 } else {
                     // Names with no "System." part get an untyped column, which DataColumn treats

@@ -4,7 +4,6 @@ using MILATIA.Collections;
 using MILATIA.Windows.Templates;
 
 using MILATIA.Configuration;
-using MILATIA.Attributes;
 
 namespace MILATIA.Windows.Templates.RepairTimes {
     /// <summary>

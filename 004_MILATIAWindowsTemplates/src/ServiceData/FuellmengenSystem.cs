@@ -1,5 +1,4 @@
 using MILATIA.Collections;
-using MILATIA.Common;
 using MILATIA.Windows.Templates;
 using MILATIA.Windows.Templates.Articles;
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Net;
 using MILATIA.Collections;
-using MILATIA.Extensions;
 
 namespace MILATIA.Windows.Templates.TechnicalData {
     /// <summary>

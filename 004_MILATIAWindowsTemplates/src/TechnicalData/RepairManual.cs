@@ -1,5 +1,4 @@
 using MILATIA.Collections;
-using MILATIA.Extensions;
 
 namespace MILATIA.Windows.Templates.TechnicalData {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Drawing;
-using MILATIA.Templates;
 using MILATIA.Configuration;
 
 namespace MILATIA.Windows.Templates.TechnicalData {

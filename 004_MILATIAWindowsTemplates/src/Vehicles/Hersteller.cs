@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Design;
 using MILATIA.Configuration;
-using MILATIA.Extensions;
 using MILATIA.Collections;
 
 namespace MILATIA.Windows.Templates.Vehicles {

@@ -1,5 +1,4 @@
 using System;
-using MILATIA.Templates;
 using MILATIA.Configuration;
 using MILATIA.Collections;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Design;
-using MILATIA.Templates;
 using MILATIA.Configuration;
 using MILATIA.Collections;
 

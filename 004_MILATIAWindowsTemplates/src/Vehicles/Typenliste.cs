@@ -3,7 +3,6 @@ using MILATIA.Configuration;
 using MILATIA.Collections;
 using MILATIA.Globalization;
 using MILATIA.Windows.Templates.Articles;
-using MILATIA.Templates;
 
 namespace MILATIA.Windows.Templates.Vehicles {
     /// <summary>

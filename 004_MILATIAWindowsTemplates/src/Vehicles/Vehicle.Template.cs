@@ -40,7 +40,7 @@ namespace MILATIA.Windows.Templates.Vehicles
 					System.Text.RegularExpressions.MatchCollection matches = _rel.Matches(curType);
 					Type t = Type.GetType(matches[matches.Count - 1].ToString());
 					DataColumn dc = new DataColumn(p.Name);
-					dc.DataType = t;
+					dc.DataType = t != null && (t == p.PropertyType || t == Nullable.GetUnderlyingType(p.PropertyType)) ? t : typeof(object);
 					dt.Columns.Add(dc);
 				}
 				else //type string durch null-Wert-Object

@@ -20,7 +20,8 @@ namespace MILATIA.Windows.Templates {
         Loaded = 0,
         Checked = 1,
         Started = 2,
-        Stoped = 3
+        Stoped = 3,
+        NONE = 4
     }
 
     /// <summary>
