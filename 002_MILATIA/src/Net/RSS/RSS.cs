@@ -193,7 +193,6 @@ namespace MILATIA.Net.RSS
                                 Item.Category.Domain = nodeItem["category"].Attributes[0].Value;
                             }
                         }
-                        Item.Category = null;
                         Channel.Item.Add(Item);
                     }
                 }
