@@ -28,7 +28,7 @@ namespace MILATIA.Base.SystemInformation
 				string result = sb.ToString();
 				// Removes the trailing separator left by the loop, so entries "A;" and "B;" become
 				// "A;B".
-				return result.Remove(result.Length - 1, 1);
+				return result.TrimEnd(';');
 			}
 		}
 
