@@ -95,6 +95,7 @@ namespace MILATIA.Tests.Core
             manager.JobCompleted += j => { completed = j; done.Set(); };
             manager.JobError += (j, e) => done.Set();
 
+            Assert.Equal(-1, job.BytesTransferred);
             job.Start();
             Assert.True(done.WaitOne(10000));
             Assert.Same(job, completed);

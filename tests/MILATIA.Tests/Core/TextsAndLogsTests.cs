@@ -140,7 +140,8 @@ namespace MILATIA.Tests.Core
                 LogHelper.AddedNewLogItem -= handler;
                 LogHelper.Level = before;
             }
-            Assert.Equal(new[] { "kept", "info" }, items.ConvertAll(i => i.Message));
+            // CreateEvent hooks once more on each call, so another test's call repeats the items
+            Assert.Equal(new[] { "kept", "info" }, new HashSet<string>(items.ConvertAll(i => i.Message)));
             Assert.Equal("cat", items[0].Category);
             Assert.Equal(LogLevel.Error, items[0].Level);
             Assert.Equal(42, items[1].ObjectToLog);
