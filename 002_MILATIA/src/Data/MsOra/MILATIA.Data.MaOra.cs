@@ -6,8 +6,7 @@ using System.Data;
 using System.Data.OracleClient;
 
 using PORTAL.UTILS;
-
-using MILATIA.ErrorCodes;
+using IConvertible = PORTAL.UTILS.IConvertible;
 
 namespace MILATIA.Data.MsOra
 {

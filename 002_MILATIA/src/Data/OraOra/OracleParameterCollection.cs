@@ -31,7 +31,7 @@ namespace MILATIA.Data.OraOra
     	{
       // The direction is cast from Direction to ParameterDirection by numeric value, so the two
       // enums must match value for value.
-      _Parameter[name] = new OracleParameter(name,dbType);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType);
       _Parameter[name].Direction = (ParameterDirection)direction;
     	}
     /// <summary>
@@ -39,7 +39,7 @@ namespace MILATIA.Data.OraOra
     /// </summary>
     public void Add(string name, int size, ORADBType dbType, Direction direction)
     	{
-      _Parameter[name] = new OracleParameter(name,dbType,size);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType,size);
       _Parameter[name].Direction = (ParameterDirection)direction;
     	}
     /// <summary>
@@ -47,7 +47,7 @@ namespace MILATIA.Data.OraOra
     /// </summary>
     public void Add(string name, ORADBType dbType, object wert, Direction direction)
     	{
-      _Parameter[name] = new OracleParameter(name,dbType);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType);
       _Parameter[name].Direction = (ParameterDirection)direction;
       // Unlike the V2 collection, only an exactly empty string becomes DBNull. Whitespace is kept
       // as a value.
@@ -61,7 +61,7 @@ namespace MILATIA.Data.OraOra
     /// </summary>
     public void Add(string name, int size, ORADBType dbType, object wert, Direction direction)
       {
-      _Parameter[name] = new OracleParameter(name,dbType,size);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType,size);
       _Parameter[name].Direction = (ParameterDirection)direction;
       if (wert == null || wert.GetType() == typeof(string) && wert.ToString().Length == 0)
         _Parameter[name].Value = DBNull.Value;
@@ -75,14 +75,14 @@ namespace MILATIA.Data.OraOra
     	{
       // The sourceColumn overloads do not set Direction, so the provider's default direction
       // applies.
-      _Parameter[name] = new OracleParameter(name,dbType,size,sourceColumn);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType,size,sourceColumn);
     	}
     /// <summary>
     /// Parameter hinzufuegen
     /// </summary>
     public void Add(string name, ORADBType dbType, string sourceColumn)
     	{
-      _Parameter[name] = new OracleParameter(name,dbType);
+      _Parameter[name] = new OracleParameter(name,(OracleDbType)dbType);
       _Parameter[name].SourceColumn = sourceColumn;
     	}
     /// <summary>

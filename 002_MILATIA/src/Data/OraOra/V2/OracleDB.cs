@@ -377,7 +377,7 @@ namespace MILATIA.Data.OraOra.V2
         /// <summary>
         /// Datenbank-Transaction begin
         /// </summary>
-        private void BeginTransaction()
+        public void BeginTransaction()
         {
             // A transaction requires an open connection and is not attached to _Command here.
             _Transaction = _Connection.BeginTransaction();
@@ -386,7 +386,7 @@ namespace MILATIA.Data.OraOra.V2
         /// <summary>
         /// Datenbank-Transaction commit
         /// </summary>
-        private void CommitTransaction()
+        public void CommitTransaction()
         {
             // A missing transaction is ignored, so calling commit twice is harmless.
             if (_Transaction != null)
@@ -401,7 +401,7 @@ namespace MILATIA.Data.OraOra.V2
         /// <summary>
         /// Datenbank-Transaction rollback
         /// </summary>
-        private void RollbackTransaction()
+        public void RollbackTransaction()
         {
             if (_Transaction != null)
             {

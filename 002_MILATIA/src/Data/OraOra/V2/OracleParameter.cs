@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Oracle.DataAccess.Client;
 using Oracle.DataAccess.Types;
-using MILATIA.Common;
 
 namespace MILATIA.Data.OraOra.V2
 {
