@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using MILATIA.Windows.Configuration;
 
 namespace MILATIA.Windows.Forms
 {

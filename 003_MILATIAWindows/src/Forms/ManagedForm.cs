@@ -7,11 +7,9 @@ using System.Drawing.Design;
 using Infragistics.Win.UltraWinToolbars;
 using MILATIA.Security;
 using MILATIA.Globalization;
-using MILATIA.Controls.Design;
 using MILATIA.Design;
 using MILATIA.Windows.Windows.Forms.InfragisticsControls;
 using MILATIA.Collections;
-using MILATIA.Windows.Configuration;
 using MILATIA.Base.Helper;
 
 namespace MILATIA.Windows.Forms
@@ -147,8 +145,8 @@ namespace MILATIA.Windows.Forms
         /// <summary>
 		/// Wird beim Erstellen des Steuerelements aufgerufen und verknüpft die Manager.
 		/// </summary>
-        [MILATIA.Base.Attribute.VersionControl("2006-06-06", MILATIA.Base.Attribute.EDeveloper.KP, MILATIA.Base.Attribute.EChanges.Änderung, "Vereinfachung der Manager-Verwaltung")]
-		[MILATIA.Windows.Windows.Forms.InfragisticsAttribute.ControlManager(UseLanguageManager = true,
+        [MILATIA.VersionControl("2006-06-06", MILATIA.EDeveloper.KP, MILATIA.EChanges.Änderung, "Vereinfachung der Manager-Verwaltung")]
+		[ControlManager(UseLanguageManager = true,
 			UseRightsManager = true, UseStyleManager = true)]
 		protected override void OnCreateControl()
 		{
@@ -163,9 +161,9 @@ namespace MILATIA.Windows.Forms
 
 			// Reads the ControlManager attribute declared on this very method, so which managers
 			// get wired up is set by the attribute flags above, not by code here.
-			MILATIA.Windows.Windows.Forms.InfragisticsAttribute.ControlManagerAttribute[] atr =
-				(MILATIA.Windows.Windows.Forms.InfragisticsAttribute.ControlManagerAttribute[])System.Reflection.
-				MethodBase.GetCurrentMethod().GetCustomAttributes(typeof(MILATIA.Windows.Windows.Forms.InfragisticsAttribute.
+			ControlManagerAttribute[] atr =
+				(ControlManagerAttribute[])System.Reflection.
+				MethodBase.GetCurrentMethod().GetCustomAttributes(typeof(
 				ControlManagerAttribute), false);
 
 			if (atr.Length > 0)
@@ -308,7 +306,7 @@ namespace MILATIA.Windows.Forms
 		/// <summary>
 		/// Gibt die ID des Textes dieser Form an
 		/// </summary>
-		[MILATIA.Base.Attribute.VersionControl("2006-03-23", MILATIA.Base.Attribute.EDeveloper.KP, MILATIA.Base.Attribute.EChanges.Änderung, "Es darf keine kleinere TextID als -1 geben")]
+		[MILATIA.VersionControl("2006-03-23", MILATIA.EDeveloper.KP, MILATIA.EChanges.Änderung, "Es darf keine kleinere TextID als -1 geben")]
 		[DefaultValue(0)]
 		public int TextID
 		{

@@ -7,6 +7,7 @@ namespace MILATIA.Windows.Updater
     /// </summary>
     public enum EUpdaterStatus
     {
+        UpdateUpdater = -1,
         Idle = 0,
         OK = 1,
 

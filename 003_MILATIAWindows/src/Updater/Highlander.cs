@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using MILATIA.Base.Helper;
 using MILATIA.Cryptography;
 using MILATIA.Net;
-using MILATIA.Config;
 
 namespace MILATIA.Windows.Updater
 {

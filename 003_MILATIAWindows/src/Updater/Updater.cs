@@ -39,6 +39,11 @@ namespace MILATIA.Windows.Updater
 		public event NormGenericDelegate<EUpdaterStatus> UpdaterExited;
 		#endregion Events
 
+		/// <summary>
+		/// Checks the program for updates through the updater.
+		/// </summary>
+		public abstract EUpdaterStatus Check(ProgramInfo programInfo);
+
 		#region Event Methoden
 		protected virtual void OnErrorRaised(UpdaterError error)
 		{
@@ -346,7 +351,7 @@ namespace MILATIA.Windows.Updater
 			return updater.CheckForUpdate(req);
 		}
 
-		public static EUpdaterStatus GetUpdateStatus(string guid, string version, MILATIA.Net.Proxy proxy, bool KeepAlive, bool Expect100Cont)
+		public static EUpdaterStatus GetUpdateStatus(string guid, string version, MILATIA.Net.Proxy proxy, bool KeepAlive = true, bool Expect100Cont = true)
 		{
             MILATIA.Windows.WebSvcUpdater.Updater updater = new MILATIA.Windows.WebSvcUpdater.Updater();
             MILATIA.Windows.WebSvcUpdater.ManagedUpdateRequest req = new MILATIA.Windows.WebSvcUpdater.ManagedUpdateRequest();

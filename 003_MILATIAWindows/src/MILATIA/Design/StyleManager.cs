@@ -6,10 +6,7 @@ using System.Drawing;
 using System.IO;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinGrid;
 using System.Windows.Forms;
 

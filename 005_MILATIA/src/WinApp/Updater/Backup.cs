@@ -5,8 +5,6 @@ using System.Resources;
 using System.IO;
 using MILATIA;
 using MILATIA.Cryptography;
-using MILATIA.Governance;
-using MILATIA.Governance.Converters;
 
 namespace MILATIA.WinApp.Updater
 {

@@ -20,12 +20,10 @@ using MILATIA.Globalization;
 using MILATIA.Windows.Forms;
 using MILATIA.Windows.Updater;
 using MILATIA.Cryptography;
-using MILATIA.Cryptography.PublicKeyInfrastructure;
 using MILATIA.DITS;
 using MILATIA.Net;
 using MILATIA.Diagnostics;
 using MILATIA.Data;
-using MILATIA.Remoting;
 using MILATIA.IO;
 
 
@@ -43,7 +41,7 @@ namespace MILATIA.WinApp.Updater
         
         
         public static int _ReturnCode = 0; 
-        public static LanguageManager _languageManager = new LanguageManager();  
+        public static LanguageDataSetLoader _languageManager = new LanguageDataSetLoader();  
         public static bool _BitsActiv = false;
         public static Update_txt _UpdateTxt = new Update_txt();
         public static string _UpdaterUpdatePath = Application.StartupPath + "\\_Update\\";
@@ -793,7 +791,7 @@ namespace MILATIA.WinApp.Updater
                         "Added")]
         private void SaveValueInConfig(string key, string value)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(
+            System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(
                                                            ConfigurationUserLevel.None);
             AppSettingsSection appSettings = (AppSettingsSection) config.Sections["appSettings"];
             appSettings.Settings[key].Value = value;
@@ -1709,6 +1707,8 @@ namespace MILATIA.WinApp.Updater
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
+            // The hidden helper form lives as long as this form; left to its finalizer it would marshal to a gone UI thread.
+            if (disposing && HF != null) HF.Dispose();
             base.Dispose(disposing);
         }
         #region Delegate

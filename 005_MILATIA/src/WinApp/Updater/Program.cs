@@ -7,8 +7,6 @@ using System.Resources;
 using System.Xml;
 
 using MILATIA;
-using MILATIA.Governance;
-using MILATIA.Governance.Converters;
 using MILATIA.Cryptography;
 using MILATIA.Globalization;
 using MILATIA.NemoKat.Config;

@@ -3,7 +3,6 @@ using System.Security.Permissions;
 using System.Management;
 using System.Security.Principal;
 
-using MILATIA.Framework.Windows;
 using MILATIA.NemoKat.Config;
 
 

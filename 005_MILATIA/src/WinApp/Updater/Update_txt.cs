@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
-using MILATIA.Governance;
 
 namespace MILATIA.WinApp.Updater
 {

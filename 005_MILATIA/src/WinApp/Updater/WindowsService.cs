@@ -5,7 +5,6 @@ using System.Management;
 using System.Threading;
 
 using MILATIA.Windows.Service;
-using MILATIA.Governance;
 
 namespace MILATIA.WinApp.Updater
 {

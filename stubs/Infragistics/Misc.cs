@@ -1,0 +1,42 @@
+// Stand-in for Infragistics.Win.Misc (Infragistics NetAdvantage, which no registry serves): the group box is a
+// WinForms GroupBox, so it shows its caption (Text) and its children; Appearance.BackColor fills it.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+    public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularSolid, RectangularInset }
+    public enum GroupBoxViewStyle { Default, Office2003, Office2007, VisualStudio2005, XP }
+
+    public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
+    {
+        private Appearance _appearance = new Appearance();
+
+        public Appearance Appearance
+        {
+            get { return _appearance; }
+            set { _appearance = value ?? new Appearance(); Invalidate(); }
+        }
+
+        public Color BackColorInternal
+        {
+            get { return BackColor; }
+            set { BackColor = value; }
+        }
+
+        public GroupBoxBorderStyle BorderStyle { get; set; }
+        public GroupBoxViewStyle ViewStyle { get; set; }
+        public bool UseAppStyling { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            base.OnPaintBackground(e);
+            if (_appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+                using (Brush b = new SolidBrush(_appearance.BackColor))
+                    e.Graphics.FillRectangle(b, ClientRectangle);
+        }
+    }
+}
