@@ -80,7 +80,13 @@ namespace Infragistics.Win.UltraWinGrid
         internal UltraGrid Grid;
         public string Key { get; private set; }
         public ColumnHeader Header { get; private set; }
-        public int Width { get; set; }
+        private int _width;
+
+        public int Width
+        {
+            get { return _width; }
+            set { _width = value; if (Grid != null) Grid.ShowWidth(this); }
+        }
         public bool Hidden { get; set; }
         public Type DataType { get; set; }
         public Activation CellActivation { get; set; }
@@ -103,8 +109,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (AutoSizeMode != ColumnAutoSizeMode.None)
                 Width = CalculateAutoResizeWidth(PerformAutoSizeType.AllRowsInBand, true);
-            if (Grid != null)
-                Grid.RefreshView();
         }
     }
 
@@ -383,6 +387,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (_shown.Count > 0)
                 RowCount = Rows.Count;
             Invalidate();
+        }
+
+        internal void ShowWidth(UltraGridColumn column)
+        {
+            if (InvokeRequired)
+                Invoke(new Action<UltraGridColumn>(ShowWidth), column);
+            else if (Columns.Contains(column.Key))
+                Columns[column.Key].Width = Math.Max(column.Width, 5);
         }
 
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e)
