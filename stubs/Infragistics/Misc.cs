@@ -1,5 +1,6 @@
 // Stand-in for Infragistics.Win.Misc (Infragistics NetAdvantage, which no registry serves): the group box is a
 // WinForms GroupBox, so it shows its caption (Text) and its children; Appearance.BackColor fills it.
+// The buttons and the label are WinForms ones; the popup container is a component that holds nothing.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,6 +8,24 @@ namespace Infragistics.Win.Misc
 {
     public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularSolid, RectangularInset }
     public enum GroupBoxViewStyle { Default, Office2003, Office2007, VisualStudio2005, XP }
+
+    public class UltraButton : Button
+    {
+    }
+
+    public class UltraDropDownButton : Button
+    {
+    }
+
+    public class UltraLabel : Label
+    {
+    }
+
+    public class UltraPopupControlContainer : System.ComponentModel.Component
+    {
+        public UltraPopupControlContainer() { }
+        public UltraPopupControlContainer(System.ComponentModel.IContainer container) { container.Add(this); }
+    }
 
     public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {

@@ -2,7 +2,8 @@
 // DataGridView in virtual mode. Setting DataSource (an UltraDataSource, or a BindingSource over one, or
 // any list) builds band 0 from the designer's band and the source's columns, raises InitializeLayout,
 // then lists the source's rows; the visible columns are shown in VisiblePosition order, cells show their
-// Value (or Appearance.Image) and rows their Appearance.BackColor.
+// Value (or Appearance.Image) and rows their Appearance.BackColor. UltraCombo is a WinForms ComboBox that
+// lists its DataSource.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -299,6 +300,13 @@ namespace Infragistics.Win.UltraWinGrid
 
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
     public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
+
+    public class UltraCombo : ComboBox
+    {
+        public UltraGridLayout DisplayLayout { get; } = new UltraGridLayout();
+        public RowsCollection Rows { get; } = new RowsCollection();
+        public IUIElementDrawFilter DrawFilter { get; set; }
+    }
 
     public class UltraGrid : DataGridView
     {

@@ -1,11 +1,22 @@
 // Stand-in for Infragistics.Win.UltraWinToolbars (Infragistics NetAdvantage, which no registry serves):
-// a toolbars manager with no toolbars, and dock areas that dock to the side their DockedPosition names.
+// a toolbars manager with no toolbars, dock areas that dock to the side their DockedPosition names, and
+// tools that keep their key.
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
     public enum DockedPosition { Left, Right, Top, Bottom }
+
+    public class ToolBase
+    {
+        public ToolBase(string key) { Key = key; }
+        public string Key { get; private set; }
+    }
+
+    public class ButtonTool : ToolBase { public ButtonTool(string key) : base(key) { } }
+    public class LabelTool : ToolBase { public LabelTool(string key) : base(key) { } }
+    public class TextBoxTool : ToolBase { public TextBoxTool(string key) : base(key) { } }
 
     public class UltraToolbarsManager : Component, ISupportInitialize
     {

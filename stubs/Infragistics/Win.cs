@@ -83,6 +83,11 @@ namespace Infragistics.Samples.CreationFilters
     public class HeaderCheckBoxCreationFilter : Infragistics.Win.IUIElementCreationFilter
     {
     }
+
+    /// <summary>Stand-in for the vendor sample filter; the stand-in explorer bar has no quick customize button to remove.</summary>
+    public class RemoveQuickCustomizeButtonCreationFilter : Infragistics.Win.IUIElementCreationFilter
+    {
+    }
 }
 
 namespace Infragistics.Win.UltraWinExplorerBar

@@ -1,15 +1,9 @@
 using System.Windows.Forms;
 
 using MILATIA.Base;
-using MILATIA.Base.Configuration;
 using MILATIA.Design;
-using MILATIA.Design.Interfaces;
 using MILATIA.Globalization;
-using MILATIA.Globalization.Interfaces;
 using MILATIA.Security;
-using MILATIA.Security.Interfaces;
-using MILATIA.Windows.Configuration;
-using MILATIA.Windows.Configuration.Interfaces;
 using MILATIA.Windows.Windows.Forms.InfragisticsControls;
 
 namespace MILATIA.Windows.Forms.Controls
@@ -87,7 +81,7 @@ namespace MILATIA.Windows.Forms.Controls
 			{
 				// Walks up the parent chain; returns null while the control is not yet placed
 				// under a form that supplies a toolbar manager.
-				Control owner = Base.ParentFinder.FindParentWithInterface(typeof(IManagedFormToolbarManager), this);
+				Control owner = ParentFinder.FindParentWithInterface(typeof(IManagedFormToolbarManager), this);
 				if (owner != null)
 					return ((IManagedFormToolbarManager)owner).ToolBarManager;
 				return null;

@@ -59,7 +59,7 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 				((ControlManagerAttribute)attributes[0]).OnCreateOwnerControl(this);
 
             // A draw filter is set at run time only, after manager registration.
-            this.DrawFilter = new Infragistics.Samples.DrawFilters.NoFocusRectDrawFilter();
+            this.DrawFilter = new NoFocusRect();
 		}
 
 		#endregion properties
