@@ -50,12 +50,11 @@ namespace Infragistics.Win.Misc
         public void BeginInit() { }
         public void EndInit() { }
 
-        protected override void OnPaintBackground(PaintEventArgs e)
+        /// <summary>The box paints with Appearance.BackColor once that is set.</summary>
+        public override Color BackColor
         {
-            base.OnPaintBackground(e);
-            if (_appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
-                using (Brush b = new SolidBrush(_appearance.BackColor))
-                    e.Graphics.FillRectangle(b, ClientRectangle);
+            get { return _appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor) ? _appearance.BackColor : base.BackColor; }
+            set { base.BackColor = value; }
         }
     }
 }

@@ -21,13 +21,14 @@ namespace MILATIA.Tests.Controls
     /// </summary>
     public class ManagedControlsTests : IDisposable
     {
-        private readonly LanguageDataSetLoader _lm = new LanguageDataSetLoader();
+        private readonly LanguageDataSetLoader _lm = Texts("Speichern");
         private readonly RightsManager _rm = new RightsManager();
         private readonly StyleManager _sm = new StyleManager();
         private readonly ManagedForm _form = new ManagedForm();
         private readonly string _styles = Path.Combine(Path.GetTempPath(), "milatia-sty-" + Guid.NewGuid().ToString("N"));
 
-        public ManagedControlsTests()
+        /// <summary>German (1) and English (2, falling back to German); text 10 in German as given.</summary>
+        private static LanguageDataSetLoader Texts(string german10)
         {
             DataSet ds = new DataSet();
             DataTable l = ds.Tables.Add("sprachen");
@@ -38,12 +39,18 @@ namespace MILATIA.Tests.Controls
             DataTable t = ds.Tables.Add("texte");
             foreach (string c in new[] { "sprnr", "beznr", "bez" })
                 t.Columns.Add(c);
-            t.Rows.Add("1", "10", "Speichern");
+            t.Rows.Add("1", "10", german10);
             t.Rows.Add("2", "10", "Save");
             t.Rows.Add("1", "11", "Gruppe");
             t.Rows.Add("1", "12", "Fenster");
-            _lm.LoadFromDataSet(null, ds, false);
-            _lm.Language = _lm.GetLanguageBySprNr(1);
+            LanguageDataSetLoader lm = new LanguageDataSetLoader();
+            lm.LoadFromDataSet(null, ds, false);
+            lm.Language = lm.GetLanguageBySprNr(1);
+            return lm;
+        }
+
+        public ManagedControlsTests()
+        {
             _rm.RightsOkayAction = ERightsAction.Enabled;
             _rm.RightsFailedAction = ERightsAction.Disabled;
             _form.LanguageManager = _lm;
@@ -84,6 +91,25 @@ namespace MILATIA.Tests.Controls
             _lm.Language = _lm.GetLanguageBySprNr(2);
             // English has text 10; text 11 comes from its fallback language, German.
             Assert.Equal(new[] { "Save", "Gruppe", "frei" }, new[] { button.Text, group.Text, free.Text });
+        }
+
+        [Fact]
+        public void AFormShownWithAnOwnerTakesTheOwnersManagersButAControlKeepsItsOwn()
+        {
+            Show();
+            using (ManagedForm dialog = new ManagedForm { TextID = 12 })
+            {
+                ManagedButton shared = new ManagedButton { TextID = 10 };
+                ManagedButton own = new ManagedButton { TextID = 10, LanguageManager = Texts("Sichern") };
+                dialog.Controls.Add(shared);
+                dialog.Controls.Add(own);
+                dialog.Show(_form);
+                Application.DoEvents();
+                Assert.Same(_lm, dialog.LanguageManager);
+                Assert.Same(_sm, shared.StyleManager);
+                Assert.Equal(new[] { "Fenster", "Speichern", "Sichern" }, new[] { dialog.Text, shared.Text, own.Text });
+                dialog.Close();
+            }
         }
 
         [Fact]
