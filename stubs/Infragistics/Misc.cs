@@ -1,5 +1,6 @@
 // Stand-in for Infragistics.Win.Misc (Infragistics NetAdvantage, which no registry serves): the group box is a
 // WinForms GroupBox, so it shows its caption (Text) and its children; Appearance.BackColor fills it.
+// The buttons and the label are WinForms ones; the popup container is a component that holds nothing.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,6 +8,24 @@ namespace Infragistics.Win.Misc
 {
     public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularSolid, RectangularInset }
     public enum GroupBoxViewStyle { Default, Office2003, Office2007, VisualStudio2005, XP }
+
+    public class UltraButton : Button
+    {
+    }
+
+    public class UltraDropDownButton : Button
+    {
+    }
+
+    public class UltraLabel : Label
+    {
+    }
+
+    public class UltraPopupControlContainer : System.ComponentModel.Component
+    {
+        public UltraPopupControlContainer() { }
+        public UltraPopupControlContainer(System.ComponentModel.IContainer container) { container.Add(this); }
+    }
 
     public class UltraGroupBox : GroupBox, System.ComponentModel.ISupportInitialize
     {
@@ -31,12 +50,11 @@ namespace Infragistics.Win.Misc
         public void BeginInit() { }
         public void EndInit() { }
 
-        protected override void OnPaintBackground(PaintEventArgs e)
+        /// <summary>The box paints with Appearance.BackColor once that is set.</summary>
+        public override Color BackColor
         {
-            base.OnPaintBackground(e);
-            if (_appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
-                using (Brush b = new SolidBrush(_appearance.BackColor))
-                    e.Graphics.FillRectangle(b, ClientRectangle);
+            get { return _appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor) ? _appearance.BackColor : base.BackColor; }
+            set { base.BackColor = value; }
         }
     }
 }
