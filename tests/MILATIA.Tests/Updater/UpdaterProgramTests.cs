@@ -1,24 +1,36 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.CSharp;
+using Microsoft.Win32;
+using MILATIA.Net;
+using MILATIA.Windows.Updater;
 using Xunit;
 
 namespace MILATIA.Tests.Updater
 {
     /// <summary>
-    /// Runs MILATIA.WinApp.Updater.exe as users start it: a mono process on a copy of its build folder.
-    /// Exit codes arrive truncated to 8 bits.
+    /// Runs MILATIA.WinApp.Updater.exe as users start it: a mono process on a copy of its build folder,
+    /// against stubs/UpdateServer on a free 127.0.0.1 port. Exit codes arrive truncated to 8 bits.
     /// </summary>
     public class UpdaterProgramTests : IDisposable
     {
         private readonly string _exeDir = Path.Combine(Path.GetTempPath(), "milatia-updater-" + Guid.NewGuid().ToString("N"));
         private readonly string _appDir = Path.Combine(Path.GetTempPath(), "milatia-app-" + Guid.NewGuid().ToString("N"));
+        private readonly string _srvDir = Path.Combine(Path.GetTempPath(), "milatia-srv-" + Guid.NewGuid().ToString("N"));
+        private static readonly string _repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+        private Process _server;
 
         public UpdaterProgramTests()
         {
-            string build = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "005_MILATIA", "bin", "Debug", "net48"));
+            string build = Path.Combine(_repo, "005_MILATIA", "bin", "Debug", "net48");
             foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(_exeDir, file.Substring(build.Length + 1));
@@ -26,13 +38,22 @@ namespace MILATIA.Tests.Updater
                 File.Copy(file, target);
             }
             Directory.CreateDirectory(_appDir);
+            Directory.CreateDirectory(_srvDir);
             File.WriteAllText(Path.Combine(_appDir, "App.exe"), "");
         }
 
         public void Dispose()
         {
+            if (_server != null)
+            {
+                _server.Kill();
+                _server.WaitForExit();
+                _server.Dispose();
+            }
+            Registry.LocalMachine.DeleteSubKeyTree(@"Software\Milatia Gmbh", false);
             Directory.Delete(_exeDir, true);
             Directory.Delete(_appDir, true);
+            Directory.Delete(_srvDir, true);
         }
 
         private int Run(bool display, params string[] args)
@@ -50,6 +71,118 @@ namespace MILATIA.Tests.Updater
                     throw new TimeoutException("the updater did not end");
                 }
                 return p.ExitCode;
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Points the copied updater's exe.config at the given port.
+        /// </summary>
+        private void UseServicePort(int port)
+        {
+            string config = Path.Combine(_exeDir, "MILATIA.WinApp.Updater.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8731/", "http://127.0.0.1:" + port + "/"));
+        }
+
+        /// <summary>
+        /// Starts stubs/UpdateServer on _srvDir and points the updater at it.
+        /// </summary>
+        private void StartServer()
+        {
+            int port = FreePort();
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(_repo, "stubs", "UpdateServer", "bin", "Debug", "net48", "UpdateServer.exe") + "\" " + port + " \"" + _srvDir + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            _server = Process.Start(psi);
+            _server.StandardOutput.ReadLine();
+            UseServicePort(port);
+        }
+
+        /// <summary>
+        /// Puts a version's files on the server: relative path (with '/') and content pairs.
+        /// </summary>
+        private void Serve(string guid, string version, params string[] files)
+        {
+            for (int i = 0; i < files.Length; i += 2)
+            {
+                string path = Path.Combine(_srvDir, guid, version, files[i]);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, files[i + 1]);
+            }
+        }
+
+        /// <summary>
+        /// Writes App.exe and the libraries it calls into the app folder: started with "check &lt;guid&gt; &lt;version&gt;" it is a calling
+        /// program that runs Highlander.Check on its own folder and writes the events to events.txt; started
+        /// otherwise it writes its arguments to restarted.txt.
+        /// </summary>
+        private void BuildApp()
+        {
+            string source = @"
+using System; using System.IO; using System.Threading; using MILATIA.Windows.Updater;
+class App {
+    static string Dir = AppDomain.CurrentDomain.BaseDirectory;
+    static void Main(string[] a) {
+        if (a.Length == 3 && a[0] == ""check"") Check(a); else File.WriteAllText(Path.Combine(Dir, ""restarted.txt""), string.Join("" "", a));
+    }
+    static void Log(string s) { lock (Dir) File.AppendAllText(Path.Combine(Dir, ""events.txt""), s + ""\n""); }
+    static void Check(string[] a) {
+        ManualResetEvent exited = new ManualResetEvent(false);
+        Highlander h = new Highlander();
+        h.UpdaterStarted += () => Log(""started"");
+        h.ErrorRaised += e => Log(""error "" + e.UpdaterStatus);
+        h.UpdaterExited += s => { Log(""exited "" + s); exited.Set(); };
+        Log(""check "" + h.Check(new ProgramInfo(a[1], a[2], ""App.exe"", Dir, true, true)));
+        exited.WaitOne(60000);
+    }
+}";
+            string[] libraries = { typeof(Highlander).Assembly.Location, typeof(Proxy).Assembly.Location };
+            foreach (string dll in libraries)
+                File.Copy(dll, Path.Combine(_appDir, Path.GetFileName(dll)));
+            CompilerParameters options = new CompilerParameters(libraries, Path.Combine(_appDir, "App.exe"));
+            options.GenerateExecutable = true;
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(options, source);
+            Assert.Empty(results.Errors);
+        }
+
+        private string Read(string file)
+        {
+            return File.ReadAllText(Path.Combine(_appDir, file)).Trim();
+        }
+
+        private string WaitForRead(string file)
+        {
+            for (int i = 0; i < 100 && !File.Exists(Path.Combine(_appDir, file)); i++)
+                Thread.Sleep(100);
+            Thread.Sleep(200);
+            return Read(file);
+        }
+
+        /// <summary>
+        /// Sets the registry values through which the library finds the updater, as its setup does.
+        /// </summary>
+        private void RegisterUpdater()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(UpdaterConstant.RegistryPathUpdater))
+            {
+                key.SetValue(UpdaterConstant.RegistryEntryUpdaterPath, _exeDir + Path.DirectorySeparatorChar);
+                key.SetValue(UpdaterConstant.RegistryEntryUpdaterApplication, Path.Combine(_exeDir, "MILATIA.WinApp.Updater.exe"));
+            }
+        }
+
+        private class Host : Highlander
+        {
+            public bool Write(string fileName, ProgramInfo programInfo)
+            {
+                return WriteProxySettings(fileName, programInfo);
             }
         }
 
@@ -71,17 +204,127 @@ namespace MILATIA.Tests.Updater
         public void ServiceNotAnsweringOpensTheWindowAndLogsNoService()
         {
             // A port that was free a moment ago: nothing answers there.
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string config = Path.Combine(_exeDir, "MILATIA.WinApp.Updater.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8731/", "http://127.0.0.1:" + port + "/"));
+            UseServicePort(FreePort());
 
             Assert.Equal(0, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
-            Assert.Equal("-991003", File.ReadAllText(Path.Combine(_appDir, "Update.txt")).Trim());
+            Assert.Equal("-991003", Read("Update.txt"));
             // The window was built and shown: the grid was bound (2006) before the version check (1010).
-            Assert.Contains("2006", File.ReadAllText(Path.Combine(_appDir, "UpdateFull.txt")));
+            Assert.Contains("2006", Read("UpdateFull.txt"));
+        }
+
+        [Fact]
+        public void SwitchModeUpdatesBacksUpUnpacksAndRestartsTheApp()
+        {
+            StartServer();
+            BuildApp();
+            File.WriteAllText(Path.Combine(_appDir, "a.txt"), "old");
+            Directory.CreateDirectory(Path.Combine(_appDir, "sub"));
+            File.WriteAllText(Path.Combine(_appDir, "sub", "b.txt"), "old b");
+            Serve("G1", "1.5.0.0", "a.txt", "1.5");
+            Serve("G1", "2.0.0.0", "a.txt", "new", "sub/b.txt", "new b");
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(_srvDir, "G1", "2.0.0.0", "pkg.zip"))))
+            {
+                zip.PutNextEntry(new ZipEntry("lib/"));
+                zip.PutNextEntry(new ZipEntry("lib/c.txt"));
+                zip.Write(new byte[] { 0x7A }, 0, 1);
+            }
+
+            Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "\"/params:after update\"", "/nomessage", "/noquestion"));
+            Assert.Equal("after update", WaitForRead("restarted.txt"));
+            Assert.Equal("new", Read("a.txt"));
+            Assert.Equal("new b", Read("sub/b.txt"));
+            Assert.Equal("z", Read("lib/c.txt"));
+            Assert.False(File.Exists(Path.Combine(_appDir, "pkg.zip")));
+            Assert.Equal("old", Read("_Backup/a.txt"));
+            Assert.Equal("old b", Read("_Backup/sub/b.txt"));
+            // The last code is 0, which leaves Update.txt empty; the full log holds the steps in order.
+            Assert.Equal("", Read("Update.txt"));
+            Assert.EndsWith("1021\n2005\n2010\n2015\n2006\n20100\n2020\n2040\n3010\n3005\n3020\n5010", Read("UpdateFull.txt").Replace("\r", ""));
+
+            // Now nothing is newer: no restart, exit 0 and 1023.
+            File.Delete(Path.Combine(_appDir, "restarted.txt"));
+            Assert.Equal(0, Run(true, "/app:App.exe", "/version:2.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
+            Assert.EndsWith("1023\n5010", Read("UpdateFull.txt").Replace("\r", ""));
+            Thread.Sleep(500);
+            Assert.False(File.Exists(Path.Combine(_appDir, "restarted.txt")));
+        }
+
+        [Fact]
+        public void ConfigModeUpdatesTheAppNamedInAppConfig()
+        {
+            StartServer();
+            BuildApp();
+            File.WriteAllText(Path.Combine(_appDir, "a.txt"), "old");
+            Serve("G1", "2.0.0.0", "a.txt", "new");
+            string appConfig = Path.Combine(_exeDir, "XML", "AppConfig.xml");
+            File.WriteAllText(appConfig, "<AppConfig><Applications><item ApplicationName=\"App.exe\" ApplicationPath=\"" + _appDir + "\" GUID=\"G1\" /></Applications></AppConfig>");
+            // The calling program writes language and proxy (credentials encrypted); 127.0.0.1 bypasses the proxy.
+            Proxy proxy = new Proxy();
+            proxy.UseProxy = true;
+            proxy.ProxyMode = EProxyMode.Custom;
+            proxy.ProxyAdress = "http://127.0.0.1:9";
+            proxy.ProxyAuthMode = EProxyAuthMode.Custom;
+            proxy.ProxyUserName = "user";
+            proxy.ProxyUserPassword = "secret";
+            proxy.ProxyDomain = "domain";
+            ProgramInfo info = new ProgramInfo("G1", "1.0.0.0", "App.exe", _appDir);
+            info.Proxy = proxy;
+            Assert.True(new Host().Write(appConfig, info));
+            Assert.DoesNotContain("secret", File.ReadAllText(appConfig));
+
+            Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/nomessage", "/noquestion"));
+            Assert.Equal("new", Read("a.txt"));
+            Assert.Equal("", WaitForRead("restarted.txt"));
+        }
+
+        [Fact]
+        public void SelfUpdateFillsUpdateFolderAndUpdateUpdaterCopiesIt()
+        {
+            StartServer();
+            RegisterUpdater();
+            AssemblyName updater = Assembly.Load("MILATIA.WinApp.Updater").GetName();
+            string guid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
+            Serve(guid, new Version(updater.Version.Major + 1, 0, 0, 0).ToString(), "selfupdate.txt", "next updater");
+
+            // The app itself has nothing newer: the updater updates itself, then ends with 1023.
+            Assert.Equal(0, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
+            Assert.EndsWith("1023\n5010", Read("UpdateFull.txt").Replace("\r", ""));
+            Assert.Equal("next updater", File.ReadAllText(Path.Combine(_exeDir, "_Update", "selfupdate.txt")));
+            Assert.False(File.Exists(Path.Combine(_exeDir, "selfupdate.txt")));
+
+            Highlander host = new Highlander();
+            Assert.True(host.IsUpdaterUpdate());
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = _exeDir;
+            try
+            {
+                Assert.Equal(EUpdaterStatus.OK, host.ExecuteUpdateUpdater());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
+            Assert.Equal("next updater", File.ReadAllText(Path.Combine(_exeDir, "selfupdate.txt")));
+            Assert.False(host.IsUpdaterUpdate());
+        }
+
+        [Fact]
+        public void HighlanderCheckStartsTheUpdaterAndReportsItsExit()
+        {
+            StartServer();
+            RegisterUpdater();
+            BuildApp();
+            Serve("G1", "1.0.0.0", "a.txt", "same");
+
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(_appDir, "App.exe") + "\" check G1 1.0.0.0");
+            psi.UseShellExecute = false;
+            using (Process app = Process.Start(psi))
+                Assert.True(app.WaitForExit(90000));
+            Assert.EndsWith("1023\n5010", Read("UpdateFull.txt").Replace("\r", ""));
+            string[] events = Read("events.txt").Split('\n');
+            Assert.Contains("check OK", events);
+            Assert.Contains("started", events);
+            Assert.Equal("exited OK", events[events.Length - 1]);
         }
     }
 }

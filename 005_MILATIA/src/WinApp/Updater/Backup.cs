@@ -88,12 +88,12 @@ namespace MILATIA.WinApp.Updater
                     {
                         file.CopyTo(direct + file.FullName.Replace(direct + "_Backup\\", ""), true);
                     }
-                    else if (file.FullName.IndexOf("\\_Update\\") > -1)
+                    else if (file.FullName.IndexOf(Path.DirectorySeparatorChar + "_Update" + Path.DirectorySeparatorChar) > -1)
                     {
                         // CopyTo with overwrite fails on a read-only target, so the flag is
                         // cleared first.
-                        DeakivReadOnly(direct + file.FullName.Replace(direct + "_Update\\", ""));
-                        file.CopyTo(direct + file.FullName.Replace(direct + "_Update\\", ""), true);
+                        DeakivReadOnly(direct + file.FullName.Replace(new DirectoryInfo(direct + "_Update\\").FullName, ""));
+                        file.CopyTo(direct + file.FullName.Replace(new DirectoryInfo(direct + "_Update\\").FullName, ""), true);
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace MILATIA.WinApp.Updater
         {
             // Remove extra '_Update' parts of PhysicalName.
             string IndexOFDiretory = direct.FullName;
-            IndexOFDiretory = IndexOFDiretory.Replace(RemovePath, "");
+            IndexOFDiretory = IndexOFDiretory.Replace(new DirectoryInfo(RemovePath).FullName, "");
             if (!((IndexOFDiretory.IndexOf("\\") != -1) && (!(IndexOFDiretory.IndexOf("\\") > 1))))
                 IndexOFDiretory.Insert(0, "\\");
             // Only copy a physical directory.

@@ -130,7 +130,7 @@ namespace MILATIA.WinApp.Updater
                 {
                     if (Node.Attributes["ApplicationName"].Value.ToUpper() == Program._ArgApp.Name.ToUpper())
                     {
-                        Program._ArgApp.Name = Node.Attributes["ApplicationName"].Value.ToUpper();
+                        Program._ArgApp.Name = Node.Attributes["ApplicationName"].Value;
                         Program._ArgApp.Path = Node.Attributes["ApplicationPath"].Value;
                         if (Program._ArgApp.Path.IndexOf(@"\", Program._ArgApp.Path.Length - 2)
                                                          == -1)
@@ -935,9 +935,9 @@ namespace MILATIA.WinApp.Updater
             
             while (_UpdateFinished != true)
             {
-                Thread.Sleep(1000);
                 _VerstrZeit = DateTime.Now.Ticks - _StartZeit;
                 UpdateVerstZeit(new DateTime(_VerstrZeit).ToString("mm:ss"));
+                Thread.Sleep(1000);
             }
         }
         /// <summary>
@@ -1613,7 +1613,7 @@ namespace MILATIA.WinApp.Updater
                         if (!(NoUpdate == true && SecondTime == false))
                         {
                             PSI =
-                                new ProcessStartInfo(Program._ArgApp.Path + Program._ArgApp.Name);
+                                new ProcessStartInfo(Path.GetFullPath(Program._ArgApp.Path + Program._ArgApp.Name));
                             PSI.Arguments = Program._ArgApp.Param;
                             Process.Start(PSI);
                         }

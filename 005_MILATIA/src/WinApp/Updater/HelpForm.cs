@@ -41,9 +41,9 @@ namespace MILATIA.WinApp.Updater
             this.SuspendLayout();
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(2, 2);
             this.ControlBox = false;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.ClientSize = new System.Drawing.Size(2, 2);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "HelpForm";
