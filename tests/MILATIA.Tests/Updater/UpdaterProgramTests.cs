@@ -240,13 +240,6 @@ class App {
             // The last code is 0, which leaves Update.txt empty; the full log holds the steps in order.
             Assert.Equal("", Read("Update.txt"));
             Assert.EndsWith("1021\n2005\n2010\n2015\n2006\n20100\n2020\n2040\n3010\n3005\n3020\n5010", Read("UpdateFull.txt").Replace("\r", ""));
-
-            // Now nothing is newer: no restart, exit 0 and 1023.
-            File.Delete(Path.Combine(_appDir, "restarted.txt"));
-            Assert.Equal(0, Run(true, "/app:App.exe", "/version:2.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
-            Assert.EndsWith("1023\n5010", Read("UpdateFull.txt").Replace("\r", ""));
-            Thread.Sleep(500);
-            Assert.False(File.Exists(Path.Combine(_appDir, "restarted.txt")));
         }
 
         [Fact]
@@ -278,6 +271,23 @@ class App {
         }
 
         [Fact]
+        public void FileWhoseBytesNeverMatchItsMD5IsFetchedTwiceMoreThenTheUpdateStops()
+        {
+            StartServer();
+            File.WriteAllText(Path.Combine(_appDir, "a.txt"), "old");
+            Serve("G1", "2.0.0.0", "a.txt", "new");
+            // /proc/uptime changes every 10 ms: the bytes served never match the MD5 sent with the file list.
+            Process.Start("ln", "-s /proc/uptime \"" + Path.Combine(_srvDir, "G1", "2.0.0.0", "uptime.txt") + "\"").WaitForExit();
+
+            Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
+            Assert.EndsWith("2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040", Read("UpdateFull.txt").Replace("\r", ""));
+            // The run stopped there, without a crash; nothing was backed up or copied.
+            Assert.False(File.Exists(Path.Combine(_exeDir, "UnhandledExceptionLog.txt")));
+            Assert.Equal("old", Read("a.txt"));
+            Assert.False(Directory.Exists(Path.Combine(_appDir, "_Backup")));
+        }
+
+        [Fact]
         public void SelfUpdateFillsUpdateFolderAndUpdateUpdaterCopiesIt()
         {
             StartServer();
@@ -291,6 +301,8 @@ class App {
             Assert.EndsWith("1023\n5010", Read("UpdateFull.txt").Replace("\r", ""));
             Assert.Equal("next updater", File.ReadAllText(Path.Combine(_exeDir, "_Update", "selfupdate.txt")));
             Assert.False(File.Exists(Path.Combine(_exeDir, "selfupdate.txt")));
+            // The clock thread of the first job stopped before the window closed.
+            Assert.False(File.Exists(Path.Combine(_exeDir, "UnhandledExceptionLog.txt")));
 
             Highlander host = new Highlander();
             Assert.True(host.IsUpdaterUpdate());

@@ -1362,7 +1362,6 @@ namespace MILATIA.WinApp.Updater
                         ShowMessageBox(26, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
                     _UpdateError = true;
-                    _ErrorUpdateFiles.Clear();
                     CloseForm();
                     return;
                 }
