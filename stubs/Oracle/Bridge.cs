@@ -252,19 +252,19 @@ namespace Oracle.Bridge
 
         public int Fill(DataTable table)
         {
-            using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(SelectCommand.ToPg()))
-            {
-                int count = adapter.Fill(table);
-                SelectCommand.FromPg(adapter.SelectCommand);
-                return count;
-            }
+            return Fill(adapter => adapter.Fill(table));
         }
 
         public int Fill(DataSet dataSet)
         {
+            return Fill(adapter => adapter.Fill(dataSet));
+        }
+
+        private int Fill(Func<NpgsqlDataAdapter, int> fill)
+        {
             using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(SelectCommand.ToPg()))
             {
-                int count = adapter.Fill(dataSet);
+                int count = fill(adapter);
                 SelectCommand.FromPg(adapter.SelectCommand);
                 return count;
             }
