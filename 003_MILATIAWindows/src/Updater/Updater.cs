@@ -502,7 +502,7 @@ namespace MILATIA.Windows.Updater
 		{
 			EUpdaterStatus returnStatus = EUpdaterStatus.CopyUdaterUpdate;
 			string strNewPath = direct.FullName;
-			strNewPath = strNewPath.Replace(RemovePath, "");
+			strNewPath = strNewPath.Replace(new DirectoryInfo(RemovePath).FullName, "");
 			if (strNewPath.IndexOf(@"\", 0) == -1 || strNewPath.IndexOf(@"\", 0) > 1)
 				strNewPath.Insert(0, @"\");
 			if (direct.Name != "_Update") {

@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.CSharp;
@@ -27,6 +29,7 @@ namespace MILATIA.Tests.Updater
         private readonly string _srvDir = Path.Combine(Path.GetTempPath(), "milatia-srv-" + Guid.NewGuid().ToString("N"));
         private static readonly string _repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
         private Process _server;
+        private readonly StringBuilder _proxied = new StringBuilder();
 
         public UpdaterProgramTests()
         {
@@ -84,18 +87,18 @@ namespace MILATIA.Tests.Updater
         }
 
         /// <summary>
-        /// Points the copied updater's exe.config at the given port.
+        /// Points the copied updater's exe.config at the given port (and host).
         /// </summary>
-        private void UseServicePort(int port)
+        private void UseServicePort(int port, string host = "127.0.0.1")
         {
             string config = Path.Combine(_exeDir, "MILATIA.WinApp.Updater.exe.config");
-            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8731/", "http://127.0.0.1:" + port + "/"));
+            File.WriteAllText(config, File.ReadAllText(config).Replace("http://127.0.0.1:8731/", "http://" + host + ":" + port + "/"));
         }
 
         /// <summary>
-        /// Starts stubs/UpdateServer on _srvDir and points the updater at it.
+        /// Starts stubs/UpdateServer on _srvDir and points the updater at it, under the given host name.
         /// </summary>
-        private void StartServer()
+        private int StartServer(string host = "127.0.0.1")
         {
             int port = FreePort();
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(_repo, "stubs", "UpdateServer", "bin", "Debug", "net48", "UpdateServer.exe") + "\" " + port + " \"" + _srvDir + "\"");
@@ -103,7 +106,43 @@ namespace MILATIA.Tests.Updater
             psi.RedirectStandardOutput = true;
             _server = Process.Start(psi);
             _server.StandardOutput.ReadLine();
-            UseServicePort(port);
+            UseServicePort(port, host);
+            return port;
+        }
+
+        /// <summary>
+        /// A small HTTP proxy on a free 127.0.0.1 port: records each request in _proxied and forwards it,
+        /// one request a connection, to the stand-in server on serverPort.
+        /// </summary>
+        private int StartRecordingProxy(int serverPort)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (TcpClient server = new TcpClient("127.0.0.1", serverPort))
+                    {
+                        NetworkStream stream = client.GetStream();
+                        StringBuilder head = new StringBuilder();
+                        while (!head.ToString().EndsWith("\r\n\r\n"))
+                            head.Append((char)stream.ReadByte());
+                        Match length = Regex.Match(head.ToString(), @"Content-Length: (\d+)", RegexOptions.IgnoreCase);
+                        byte[] body = new byte[length.Success ? int.Parse(length.Groups[1].Value) : 0];
+                        for (int read = 0; read < body.Length; )
+                            read += stream.Read(body, read, body.Length - read);
+                        lock (_proxied)
+                            _proxied.Append(head).Append(Encoding.UTF8.GetString(body));
+                        string forward = Regex.Replace(head.ToString(), @"^(\S+) http://[^/]+", "$1 ");
+                        forward = Regex.Replace(forward, @"\r\n(Host|Connection|Proxy-Connection):[^\r]*", "", RegexOptions.IgnoreCase);
+                        byte[] request = Encoding.ASCII.GetBytes(forward.Replace("\r\n\r\n", "\r\nHost: 127.0.0.1:" + serverPort + "\r\nConnection: close\r\n\r\n"));
+                        server.GetStream().Write(request, 0, request.Length);
+                        server.GetStream().Write(body, 0, body.Length);
+                        server.GetStream().CopyTo(stream);
+                    }
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
         /// <summary>
@@ -243,19 +282,21 @@ class App {
         }
 
         [Fact]
-        public void ConfigModeUpdatesTheAppNamedInAppConfig()
+        public void ConfigModeUpdatesTheAppNamedInAppConfigThroughItsProxy()
         {
-            StartServer();
+            // Only the proxy knows the service's host name.
+            int proxyPort = StartRecordingProxy(StartServer("milatia-update.test"));
+            RegisterUpdater();
             BuildApp();
             File.WriteAllText(Path.Combine(_appDir, "a.txt"), "old");
             Serve("G1", "2.0.0.0", "a.txt", "new");
             string appConfig = Path.Combine(_exeDir, "XML", "AppConfig.xml");
             File.WriteAllText(appConfig, "<AppConfig><Applications><item ApplicationName=\"App.exe\" ApplicationPath=\"" + _appDir + "\" GUID=\"G1\" /></Applications></AppConfig>");
-            // The calling program writes language and proxy (credentials encrypted); 127.0.0.1 bypasses the proxy.
+            // The calling program writes language and proxy (credentials encrypted).
             Proxy proxy = new Proxy();
             proxy.UseProxy = true;
             proxy.ProxyMode = EProxyMode.Custom;
-            proxy.ProxyAdress = "http://127.0.0.1:9";
+            proxy.ProxyAdress = "http://127.0.0.1:" + proxyPort;
             proxy.ProxyAuthMode = EProxyAuthMode.Custom;
             proxy.ProxyUserName = "user";
             proxy.ProxyUserPassword = "secret";
@@ -268,6 +309,10 @@ class App {
             Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/nomessage", "/noquestion"));
             Assert.Equal("new", Read("a.txt"));
             Assert.Equal("", WaitForRead("restarted.txt"));
+            // The updater's own update check and the app's update both went through the proxy.
+            string guid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
+            Assert.Contains("<Guid>" + guid + "</Guid>", _proxied.ToString());
+            Assert.Contains("GetFilesForUpdate", _proxied.ToString());
         }
 
         [Fact]
@@ -280,7 +325,8 @@ class App {
             Process.Start("ln", "-s /proc/uptime \"" + Path.Combine(_srvDir, "G1", "2.0.0.0", "uptime.txt") + "\"").WaitForExit();
 
             Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
-            Assert.EndsWith("2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040", Read("UpdateFull.txt").Replace("\r", ""));
+            Assert.EndsWith("2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040\n-992003\n2006\n2006\n2050\n2020\n2040\n-992003", Read("UpdateFull.txt").Replace("\r", ""));
+            Assert.Equal("-992003", Read("Update.txt"));
             // The run stopped there, without a crash; nothing was backed up or copied.
             Assert.False(File.Exists(Path.Combine(_exeDir, "UnhandledExceptionLog.txt")));
             Assert.Equal("old", Read("a.txt"));
@@ -294,7 +340,7 @@ class App {
             RegisterUpdater();
             AssemblyName updater = Assembly.Load("MILATIA.WinApp.Updater").GetName();
             string guid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
-            Serve(guid, new Version(updater.Version.Major + 1, 0, 0, 0).ToString(), "selfupdate.txt", "next updater");
+            Serve(guid, new Version(updater.Version.Major + 1, 0, 0, 0).ToString(), "selfupdate.txt", "next updater", "XML/x.xml", "<x/>");
 
             // The app itself has nothing newer: the updater updates itself, then ends with 1023.
             Assert.Equal(0, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
@@ -317,6 +363,8 @@ class App {
                 Environment.CurrentDirectory = cwd;
             }
             Assert.Equal("next updater", File.ReadAllText(Path.Combine(_exeDir, "selfupdate.txt")));
+            Assert.Equal("<x/>", File.ReadAllText(Path.Combine(_exeDir, "XML", "x.xml")));
+            Assert.False(Directory.Exists(Path.Combine(_exeDir, "_Update")));
             Assert.False(host.IsUpdaterUpdate());
         }
 

@@ -182,6 +182,7 @@ namespace MILATIA.WinApp.Updater
                                 }
                             }
                             _VCService.Proxy = proxy.GetWebProxy(_VCService.Url);
+                            Program._ArgApp.Proxy = proxy;
                         }
                         catch (Exception ex)
                         {
@@ -1358,6 +1359,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 if (_ErrorUpdateFiles.Count > 0 && CountTrying == 3)
                 {
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992003);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(26, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
