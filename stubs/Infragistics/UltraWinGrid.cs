@@ -197,8 +197,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void ResolveAppearance(ref AppearanceData data)
         {
-            data.BackColor = Appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor) ? Appearance.BackColor : _row.Appearance.BackColor;
-            data.ForeColor = Appearance.ForeColor;
+            Appearance[] levels = { Appearance, _row.CellAppearance, Column.CellAppearance, _row.Appearance, _row.Band.Override.CellAppearance, _row._grid.DisplayLayout.Override.CellAppearance };
+            data.BackColor = (Array.Find(levels, a => a.HasPropertyBeenSet(AppearancePropFlags.BackColor)) ?? Appearance).BackColor;
+            data.ForeColor = (Array.Find(levels, a => a.HasPropertyBeenSet(AppearancePropFlags.ForeColor)) ?? Appearance).ForeColor;
         }
     }
 
@@ -212,7 +213,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridRow
     {
-        private readonly UltraGrid _grid;
+        internal readonly UltraGrid _grid;
         private readonly object _source;
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 

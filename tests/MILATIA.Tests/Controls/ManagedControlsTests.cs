@@ -187,7 +187,7 @@ namespace MILATIA.Tests.Controls
         public void ManagedUltraGridShowsABoundList()
         {
             ManagedUltraGrid grid = Add(new ManagedUltraGrid { Dock = DockStyle.Fill });
-            grid.DisplayLayout.Bands[0].ColHeadersVisible = true;
+            grid.DisplayLayout.Bands[0].ColHeadersVisible = false;
             Show();
             grid.DataSource = new List<Artikel> { new Artikel { Nummer = "A-1", Menge = 3 }, new Artikel { Nummer = "B-2", Menge = 5 } };
             Application.DoEvents();
@@ -195,7 +195,16 @@ namespace MILATIA.Tests.Controls
             Assert.Equal("B-2", grid[0, 1].FormattedValue);
             Assert.Equal("5", grid[1, 1].FormattedValue);
             // The header visibility set before binding survives the rebinding.
-            Assert.True(grid.ColumnHeadersVisible);
+            Assert.False(grid.ColumnHeadersVisible);
+        }
+
+        [Fact]
+        public void ManagedUltraGridInvertsTheBackColorSetOnAColumn()
+        {
+            ManagedUltraGrid grid = Add(new ManagedUltraGrid { InvertCellSelection = true });
+            grid.InitializeLayout += (s, e) => e.Layout.Bands[0].Columns["Nummer"].CellAppearance.BackColor = Color.FromArgb(255, 200, 0);
+            grid.DataSource = new List<Artikel> { new Artikel { Nummer = "A-1" } };
+            Assert.Equal(Color.FromArgb(0, 55, 255).ToArgb(), grid.Rows[0].Cells["Nummer"].SelectedAppearance.BackColor.ToArgb());
         }
 
         [Fact]

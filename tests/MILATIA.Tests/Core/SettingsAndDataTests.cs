@@ -19,6 +19,8 @@ namespace MILATIA.Tests.Core
     {
         [ConfigureProperty("Proxy")]
         public Proxy Proxy { get; set; } = new Proxy();
+        [ConfigureProperty("Adresse")]
+        public string ProxyAdress { get; set; }
         [ConfigureProperty("Intervall")]
         public double Interval { get; set; }
         [ConfigureProperty("Server")]
@@ -74,7 +76,7 @@ namespace MILATIA.Tests.Core
             string file = Path.GetTempFileName();
             try
             {
-                UpdaterSettings settings = new UpdaterSettings { Interval = 2.5, Stamp = new DateTime(2024, 5, 6, 7, 8, 9), ReadOnlyText = "not saved" };
+                UpdaterSettings settings = new UpdaterSettings { Interval = 2.5, Stamp = new DateTime(2024, 5, 6, 7, 8, 9), ReadOnlyText = "not saved", ProxyAdress = "http://10.0.0.1:80" };
                 settings.Proxy.ProxyAdress = "http://127.0.0.1:8080";
                 settings.Servers.AddRange(new[] { "a", "b" });
                 settings.Ports["http"] = 80;
