@@ -68,8 +68,7 @@ namespace MILATIA.Windows.Templates
 		/// </summary>
 		public virtual string DalVersion
 		{ 
-			// This getter returns the data source field, not the version field.
-			get { return _dalSource;  }
+			get { return _dalVersion;  }
 		}
 		/// <summary>
 		/// Gets the DalTyp

@@ -6,7 +6,7 @@ namespace MILATIA.BDF
     {
         public static uint GetVal(uint val, byte firstBit, byte cntBit)
         {
-            uint mask = (uint)(1 << cntBit) -1;
+            uint mask = (uint)((1UL << cntBit) - 1);
             return (val >> firstBit) & mask;
         }
 
@@ -24,7 +24,7 @@ namespace MILATIA.BDF
 
         public static ulong GetVal(ulong val, byte firstBit, byte cntBit)
         {
-            ulong mask = (ulong)((1UL << cntBit) - 1);
+            ulong mask = cntBit < 64 ? (1UL << cntBit) - 1 : ulong.MaxValue;
             return (ulong)((val >> firstBit) & mask);
         }
 

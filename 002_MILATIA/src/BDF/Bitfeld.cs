@@ -182,6 +182,7 @@ namespace MILATIA.BDF
             {
                 _bitfeld[i] = 255;
             }
+            if (CntBits % 8 != 0) _bitfeld[Length - 1] &= (byte)(0xFF << (int)(8 - CntBits % 8));
             return this;
         }
 
@@ -191,6 +192,7 @@ namespace MILATIA.BDF
             {
                 _bitfeld[i] = (byte)~_bitfeld[i];
             }
+            if (CntBits % 8 != 0) _bitfeld[Length - 1] &= (byte)(0xFF << (int)(8 - CntBits % 8));
             return this;
         }
 

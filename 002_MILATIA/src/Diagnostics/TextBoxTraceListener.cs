@@ -92,6 +92,7 @@ namespace MILATIA.Diagnostics
                         ThreadMessage tm;
                         tm = new ThreadMessage();
                         tm.ThreadId = Thread.CurrentThread.ManagedThreadId.ToString();
+                        tm.ThreadName = Thread.CurrentThread.Name;
                         // Ticks turned into a TimeSpan give the total milliseconds of the current
                         // local time, the same stamp that WriteLine uses.
                         tm.ThreadWriteMessage = String.Format("Milliseconds: {0:N}  | Messaage: {1}", new TimeSpan(DateTime.Now.Ticks).TotalMilliseconds, message);
@@ -333,11 +334,11 @@ namespace MILATIA.Diagnostics
             {
                   try
                   {
-                        // The check is made on the TabControl, but the call goes through the text
-                        // box; both belong to the same UI thread.
+                        // The check and the call are both made on the TabControl, whose handle
+                        // exists even when the text box's tab was never shown.
                         if (_o.InvokeRequired)
                         {
-                              tb.Invoke(new WriteNewEntryInTextBox(this.WriteMessageToTextBox), new object[] { tb, Message });
+                              _o.Invoke(new WriteNewEntryInTextBox(this.WriteMessageToTextBox), new object[] { tb, Message });
                         }
                         else
                         {

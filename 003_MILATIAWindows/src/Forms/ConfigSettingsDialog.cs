@@ -10,6 +10,7 @@ namespace MILATIA.Windows.Forms
 	{
 		public ConfigSettingsDialog(string text)
 		{
+			TextID = -1;
 			Text = text;
 			StartPosition = FormStartPosition.CenterParent;
 		}

@@ -137,6 +137,7 @@ namespace MILATIA.Windows.Forms
             dlg.Height = Höhe;
             dlg.Width = Breite;
             dlg.ShowDialog();
+            dlg.Dispose();
             LogHelper.Add("Ende Show Dialog");
         }
 

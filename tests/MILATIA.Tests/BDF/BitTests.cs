@@ -73,5 +73,21 @@ namespace MILATIA.Tests.BDF
             Assert.True(Bit.IsSet((ushort)0x8000, 15));
             Assert.False(Bit.IsSet(0x80000000u, 30));
         }
+
+        [Fact]
+        public void BitReadsAFieldAsWideAsItsType()
+        {
+            Assert.Equal(0xDEADBEEFu, Bit.GetVal(0xDEADBEEFu, 0, 32));
+            Assert.Equal(0xFEDCBA9876543210UL, Bit.GetVal(0xFEDCBA9876543210UL, 0, 64));
+        }
+
+        [Fact]
+        public void BitfeldPresetAndNegLeaveThePaddingBitsClear()
+        {
+            Bitfeld bf = new Bitfeld(20).Preset();
+            Assert.Equal(new[] { 20u, 0u }, new[] { bf.Count1, bf.Count0 });
+            bf.ResetBit(3);
+            Assert.Equal(new[] { 1u, 19u }, new[] { bf.Neg().Count1, bf.Count0 });
+        }
     }
 }

@@ -220,5 +220,21 @@ namespace MILATIA.Tests.Controls
             Assert.Equal("Kind", tree.Nodes[0].Nodes[0].Text);
             Assert.True(tree.Nodes[0].IsExpanded);
         }
+
+        [Fact]
+        public void TheConfigurationDialogKeepsItsTitleAndIsDisposedWhenClosed()
+        {
+            ConfigSettingsDialog dialog = null;
+            string title = null;
+            _form.ShowConfiguration += (dlg, e) =>
+            {
+                dialog = dlg;
+                e.Handled = true;
+                dlg.Shown += (s, a) => { title = dlg.Text; dlg.DialogResult = DialogResult.OK; };
+            };
+            _form.ShowConfigurationDialog(300, 200, "Einstellungen");
+            Assert.Equal("Einstellungen", title);
+            Assert.True(dialog.IsDisposed);
+        }
     }
 }

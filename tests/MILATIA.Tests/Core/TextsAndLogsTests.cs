@@ -187,6 +187,30 @@ namespace MILATIA.Tests.Core
         }
 
         [Fact]
+        public void TextBoxTraceListenerWritesTwoThreadsWriteAndWriteLineToOneTabEach()
+        {
+            using (Form form = new Form())
+            {
+                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                form.Controls.Add(tabs);
+                form.Show();
+                TextBoxTraceListener listener = new TextBoxTraceListener(tabs);
+                foreach (string name in new[] { "eins", "zwei" })
+                {
+                    Thread worker = new Thread(() => { listener.Write("teil"); listener.WriteLine("zeile"); });
+                    worker.Name = name;
+                    worker.Start();
+                    worker.Join();
+                }
+                // The second tab is never shown, so its text box has no handle of its own.
+                PumpUntil(() => tabs.TabPages.ContainsKey("zwei") && tabs.TabPages["zwei"].Controls[0].Text.Contains("WM : zeile"));
+
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Contains("Messaage: teil", tabs.TabPages["zwei"].Controls[0].Text);
+            }
+        }
+
+        [Fact]
         public void ManagedStartUpTracerShowsPrefixedTraceOnTheLabel()
         {
             using (Form form = new Form())

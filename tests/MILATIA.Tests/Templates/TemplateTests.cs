@@ -21,6 +21,7 @@ namespace MILATIA.Tests.Templates
         class TestVehicles : Vehicles { }
         class TestArbeitsWerte : ArbeitsWerte { }
         class TestErpInfos : ErpInfos { }
+        class VersionedVehicles : Vehicles { public VersionedVehicles() { _dalSource = "Oracle"; _dalVersion = "2.1"; } }
 
         static string[] Columns(DataTable dt)
         {
@@ -69,6 +70,12 @@ namespace MILATIA.Tests.Templates
             Assert.Equal(7, kombi.GenartNr);
             Assert.Equal(4, kombi.SortNr);
             Assert.Equal(4, new TestArtikel { Einspeiser = einspeiser }.SortNr);
+        }
+
+        [Fact]
+        public void DalVersionIsTheVersionNotTheSource()
+        {
+            Assert.Equal("2.1", new VersionedVehicles().DalVersion);
         }
     }
 }
