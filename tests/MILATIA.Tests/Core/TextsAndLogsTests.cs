@@ -157,15 +157,25 @@ namespace MILATIA.Tests.Core
             }
         }
 
-        [Fact]
-        public void TextBoxTraceListenerWritesEachThreadToItsTab()
+        /// <summary>
+        /// Runs test with a TextBoxTraceListener on the TabControl of a shown form.
+        /// </summary>
+        private static void WithTraceTabs(Action<TabControl, TextBoxTraceListener> test)
         {
             using (Form form = new Form())
             {
                 TabControl tabs = new TabControl { Dock = DockStyle.Fill };
                 form.Controls.Add(tabs);
                 form.Show();
-                TextBoxTraceListener listener = new TextBoxTraceListener(tabs);
+                test(tabs, new TextBoxTraceListener(tabs));
+            }
+        }
+
+        [Fact]
+        public void TextBoxTraceListenerWritesEachThreadToItsTab()
+        {
+            WithTraceTabs((tabs, listener) =>
+            {
                 Thread worker = new Thread(() =>
                 {
                     listener.WriteLine("TB~start");
@@ -183,18 +193,14 @@ namespace MILATIA.Tests.Core
                 Assert.EndsWith("| WM : start", lines[1]);
                 Assert.Equal(new string('*', 76) + " Start " + new string('*', 77), lines[2]);
                 Assert.Contains("| TE : End TimeSpan (", lines[3]);
-            }
+            });
         }
 
         [Fact]
         public void TextBoxTraceListenerWritesTwoThreadsWriteAndWriteLineToOneTabEach()
         {
-            using (Form form = new Form())
+            WithTraceTabs((tabs, listener) =>
             {
-                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-                form.Controls.Add(tabs);
-                form.Show();
-                TextBoxTraceListener listener = new TextBoxTraceListener(tabs);
                 foreach (string name in new[] { "eins", "zwei" })
                 {
                     Thread worker = new Thread(() => { listener.Write("teil"); listener.WriteLine("zeile"); });
@@ -207,7 +213,7 @@ namespace MILATIA.Tests.Core
 
                 Assert.Equal(2, tabs.TabPages.Count);
                 Assert.Contains("Messaage: teil", tabs.TabPages["zwei"].Controls[0].Text);
-            }
+            });
         }
 
         [Fact]

@@ -28,6 +28,7 @@ namespace MILATIA.Tests.Updater
         private readonly string _appDir = Path.Combine(Path.GetTempPath(), "milatia-app-" + Guid.NewGuid().ToString("N"));
         private readonly string _srvDir = Path.Combine(Path.GetTempPath(), "milatia-srv-" + Guid.NewGuid().ToString("N"));
         private static readonly string _repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+        private static readonly string UpdaterGuid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
         private Process _server;
         private readonly StringBuilder _proxied = new StringBuilder();
 
@@ -310,8 +311,7 @@ class App {
             Assert.Equal("new", Read("a.txt"));
             Assert.Equal("", WaitForRead("restarted.txt"));
             // The updater's own update check and the app's update both went through the proxy.
-            string guid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
-            Assert.Contains("<Guid>" + guid + "</Guid>", _proxied.ToString());
+            Assert.Contains("<Guid>" + UpdaterGuid + "</Guid>", _proxied.ToString());
             Assert.Contains("GetFilesForUpdate", _proxied.ToString());
         }
 
@@ -339,8 +339,7 @@ class App {
             StartServer();
             RegisterUpdater();
             AssemblyName updater = Assembly.Load("MILATIA.WinApp.Updater").GetName();
-            string guid = ((GuidAttribute)Assembly.Load("MILATIA.WinApp.Updater").GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
-            Serve(guid, new Version(updater.Version.Major + 1, 0, 0, 0).ToString(), "selfupdate.txt", "next updater", "XML/x.xml", "<x/>");
+            Serve(UpdaterGuid, new Version(updater.Version.Major + 1, 0, 0, 0).ToString(), "selfupdate.txt", "next updater", "XML/x.xml", "<x/>");
 
             // The app itself has nothing newer: the updater updates itself, then ends with 1023.
             Assert.Equal(0, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
