@@ -78,7 +78,11 @@ namespace MILATIA.Diagnostics
 
             private void csmiClose_Click(object sender, EventArgs e)
             {
-                  throw new Exception("The method or operation is not implemented.");
+                  // Only the selected tab's text box can be seen, so the menu was opened on it; the
+                  // thread's next message opens a new tab.
+                  TabPage tp = _o.SelectedTab;
+                  _tPages.Remove(tp.Name);
+                  _o.TabPages.Remove(tp);
             }
 
             #endregion

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using AssemblyBuilder = System.Reflection.Emit.AssemblyBuilder;
 using AssemblyBuilderAccess = System.Reflection.Emit.AssemblyBuilderAccess;
@@ -120,6 +121,40 @@ namespace MILATIA.Tests.Core
         }
 
         [Fact]
+        public void ManagedLogDBCopiesLeerMdbAndReadsEntriesBackByCategory()
+        {
+            // ManagedLogDB copies a new file from leer.mdb in the startup folder, here the test runner's.
+            string leer = Path.Combine(Application.StartupPath, "leer.mdb");
+            bool placed = !File.Exists(leer);
+            if (placed)
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(ManagedLogDB).Assembly.Location), "leer.mdb"), leer);
+            try
+            {
+                string file = Path.Combine(_dir, "log.mdb");
+                DateTime before = DateTime.Now;
+                ManagedLogDB log = new ManagedLogDB(file, false);
+                log.Add("first", ELogStatus.Error, "app", "net");
+                log.Add("second", ELogStatus.Info, "app");
+
+                Assert.Empty(log.GetCategory("nobody"));
+                foreach (ManagedLogDB reader in new[] { log, new ManagedLogDB(file, false) })
+                {
+                    ManagedLogElement net = Assert.Single(reader.GetCategory("app", "net"));
+                    Assert.Equal(".app.net", net.Category);
+                    Assert.Equal(ELogStatus.Error, net.Status);
+                    Assert.Equal("first", net.Text);
+                    Assert.InRange(net.Time, before.AddSeconds(-1), DateTime.Now);
+                    Assert.Equal(new[] { "first", "second" }, reader.GetCategory("app").Select(e => e.Text));
+                }
+            }
+            finally
+            {
+                if (placed)
+                    File.Delete(leer);
+            }
+        }
+
+        [Fact]
         public void LogHelperFiltersByLevelAndHandsItemsToTheSubscriber()
         {
             List<LogItem> items = new List<LogItem>();
@@ -196,23 +231,46 @@ namespace MILATIA.Tests.Core
             });
         }
 
+        private static void WriteFromThread(string name, Action write)
+        {
+            Thread worker = new Thread(() => write());
+            worker.Name = name;
+            worker.Start();
+            worker.Join();
+        }
+
         [Fact]
         public void TextBoxTraceListenerWritesTwoThreadsWriteAndWriteLineToOneTabEach()
         {
             WithTraceTabs((tabs, listener) =>
             {
                 foreach (string name in new[] { "eins", "zwei" })
-                {
-                    Thread worker = new Thread(() => { listener.Write("teil"); listener.WriteLine("zeile"); });
-                    worker.Name = name;
-                    worker.Start();
-                    worker.Join();
-                }
+                    WriteFromThread(name, () => { listener.Write("teil"); listener.WriteLine("zeile"); });
                 // The second tab is never shown, so its text box has no handle of its own.
                 PumpUntil(() => tabs.TabPages.ContainsKey("zwei") && tabs.TabPages["zwei"].Controls[0].Text.Contains("WM : zeile"));
 
                 Assert.Equal(2, tabs.TabPages.Count);
                 Assert.Contains("Messaage: teil", tabs.TabPages["zwei"].Controls[0].Text);
+            });
+        }
+
+        [Fact]
+        public void TextBoxTraceListenerCloseItemClosesTheSelectedTab()
+        {
+            WithTraceTabs((tabs, listener) =>
+            {
+                foreach (string name in new[] { "eins", "zwei" })
+                    WriteFromThread(name, () => listener.WriteLine("alt"));
+                PumpUntil(() => tabs.TabPages.ContainsKey("zwei") && tabs.TabPages["zwei"].Controls[0].Text.Contains("WM : alt"));
+
+                tabs.SelectedTab = tabs.TabPages["eins"];
+                tabs.TabPages["eins"].Controls[0].ContextMenuStrip.Items[0].PerformClick();
+                Assert.Equal(new[] { "zwei" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Name));
+
+                WriteFromThread("eins", () => listener.WriteLine("neu"));
+                PumpUntil(() => tabs.TabPages.ContainsKey("eins") && tabs.TabPages["eins"].Controls[0].Text.Contains("neu"));
+                Assert.EndsWith("| WM : neu" + Environment.NewLine, tabs.TabPages["eins"].Controls[0].Text);
+                Assert.DoesNotContain("alt", tabs.TabPages["eins"].Controls[0].Text);
             });
         }
 
