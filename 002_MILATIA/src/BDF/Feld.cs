@@ -346,7 +346,7 @@ namespace MILATIA.BDF
 
                     LZ.LZ.lzDecodeStr(ref src, ref dest, 0, 0);
                     
-                    if (uncompressedLength < dest.Length && resize)
+                    if (uncompressedLength > 0 && uncompressedLength < dest.Length && resize)
                     {
                         Array.Resize(ref dest, Convert.ToInt32(uncompressedLength));
                     }
