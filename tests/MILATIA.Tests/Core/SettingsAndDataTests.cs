@@ -220,7 +220,7 @@ namespace MILATIA.Tests.Core
             Assert.Equal("b", ((Part)binding[0]).Name);
             binding.Add(new Part { Name = "d" });
             Assert.Equal(4, list.Count);
-            Assert.Throws<NotImplementedException>(() => binding.AddNew());
+            Assert.Same(binding.AddNew(), list[4]);
         }
     }
 }

@@ -83,12 +83,12 @@ namespace MILATIA.Base.Collections
 
         public bool SupportsSearching
         {
-            get { throw new NotImplementedException(); }
+            get { return false; }
         }
 
         public bool SupportsSorting
         {
-            get { throw new NotImplementedException(); }
+            get { return false; }
         }
 
         public void AddIndex(System.ComponentModel.PropertyDescriptor property)
@@ -98,7 +98,9 @@ namespace MILATIA.Base.Collections
 
         public object AddNew()
         {
-            throw new NotImplementedException();
+            T item = Activator.CreateInstance<T>();
+            Add(item);
+            return item;
         }
 
         public void ApplySort(System.ComponentModel.PropertyDescriptor property, System.ComponentModel.ListSortDirection direction)
