@@ -20,7 +20,7 @@ namespace MILATIA.Base.Helper
 
         void LogHelper_AddedNewLogItem(LogItem Item)
         {
-            Trace.WriteLine(Item);
+            Trace.WriteLine(Item.Level + ": " + Item.Message, Item.Category);
         }
     }
 
