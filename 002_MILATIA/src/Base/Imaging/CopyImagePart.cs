@@ -26,7 +26,7 @@ namespace MILATIA.Base.Imaging
                 // bitmaps' own formats.
                 BitmapData srcData = sourceBitmap.LockBits(
                  new Rectangle(0, 0, sourceBitmap.Width, sourceBitmap.Height),
-                  ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+                  ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 BitmapData targetData = target.LockBits(
                         new Rectangle(0, 0, targetWidth, targetHeight),
                         ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
