@@ -337,6 +337,10 @@ namespace MILATIA.Collections
 
 				if (propX != null && propY != null)
 					return propX.CompareTo(propY) * _Ascending;
+				else if (propX != null)
+					return _Ascending;
+				else if (propY != null)
+					return -_Ascending;
 				else
 					return 0;
 			}
