@@ -95,7 +95,7 @@ namespace MILATIA.Configuration
 										string oValue = xEle.Attributes["Value"].Value;
 
 										// Property auf berechneten Wert setzen
-										pi.SetValue(so, Convert.ChangeType(StringToObject(oValue, pi.PropertyType), pi.PropertyType), null);
+										pi.SetValue(so, pi.PropertyType.IsEnum ? Enum.ToObject(pi.PropertyType, StringToObject(oValue, pi.PropertyType)) : Convert.ChangeType(StringToObject(oValue, pi.PropertyType), pi.PropertyType), null);
 									}
 									else if (pi.GetValue(so, null).GetType().GetCustomAttributes(typeof(ConfigureClassAttribute), false).Length != 0)
 									{
@@ -172,7 +172,7 @@ namespace MILATIA.Configuration
 												try
 												{
 													// Wert der Konfi der IList hinzufügen
-													iList.Add(Convert.ChangeType(StringToObject(xEleSave.Attributes["ListValue"].Value, lType), lType));
+													iList.Add(lType == typeof(Object) ? StringToObject(xEleSave.Attributes["ListValue"].Value, lType) : Convert.ChangeType(StringToObject(xEleSave.Attributes["ListValue"].Value, lType), lType));
 												}
 												catch (System.Exception e)
 												{
@@ -491,6 +491,7 @@ namespace MILATIA.Configuration
 						res = System.Convert.ToSByte(from);
 						break;
 					case System.TypeCode.Single:
+						from = ((string)from).Replace(",", Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 						res = System.Convert.ToSingle(from);
 						break;
 					case System.TypeCode.String:
