@@ -50,7 +50,8 @@ namespace MILATIA.DITS
 		{
 			try
 			{
-				_Status = EDITSStatus.Connecting;
+				if ((_Status != EDITSStatus.Paused) && (_Status != EDITSStatus.Cancelled))
+					_Status = EDITSStatus.Connecting;
 
 				if (File.Exists(_LocalFileName))
 				{
@@ -75,7 +76,8 @@ namespace MILATIA.DITS
 				_BytesTotal = resp.ContentLength;
 				_BytesTransferred = 0;
 				resp.Close();
-				_Status = EDITSStatus.Connected;
+				if (_Status == EDITSStatus.Connecting)
+					_Status = EDITSStatus.Connected;
 			}
 			catch (Exception ex)
 			{
@@ -86,6 +88,8 @@ namespace MILATIA.DITS
 
 		internal virtual void DownloadFile()
 		{
+			BinaryReader br = null;
+			BinaryWriter bw = null;
 			try
 			{
 
@@ -94,10 +98,11 @@ namespace MILATIA.DITS
 				req.Headers.Add("Pragma", "no-cache");
 				if (_Proxy != null)
 					req.Proxy = _Proxy;
-				BinaryReader br = new BinaryReader(req.GetResponse().GetResponseStream());
-				BinaryWriter bw = new BinaryWriter(File.Create(_LocalFileName));
+				br = new BinaryReader(req.GetResponse().GetResponseStream());
+				bw = new BinaryWriter(File.Create(_LocalFileName));
 
-				_Status = EDITSStatus.Transferring;
+				if ((_Status != EDITSStatus.Paused) && (_Status != EDITSStatus.Cancelled))
+					_Status = EDITSStatus.Transferring;
 
 				long blocks = 0;
 				while (blocks < _BytesTotal)
@@ -112,13 +117,15 @@ namespace MILATIA.DITS
 						// Abbruch
 						break;
 
-					// ReadBytes may return fewer bytes than a block, yet the counter always
-					// advances by a full block.
-					bw.Write(br.ReadBytes(_DownloadBlockSize));
+					// ReadBytes may return fewer bytes than a block; the counter advances by the
+					// bytes actually read.
+					byte[] data = br.ReadBytes(_DownloadBlockSize);
+					if (data.Length == 0)
+						break;
+					bw.Write(data);
 					bw.Flush();
-					blocks += _DownloadBlockSize;
-					// The counter is capped at the total, for example a 120000 byte file reaches
-					// 153600 after 3 blocks and reports 120000.
+					blocks += data.Length;
+					// The counter is capped at the total.
 					if (blocks >= _BytesTotal)
 						_BytesTransferred = _BytesTotal;
 					else
@@ -144,19 +151,37 @@ namespace MILATIA.DITS
 				_Exception = ex;
 				_Status = EDITSStatus.Error;
 			}
+			finally
+			{
+				if (br != null)
+					br.Close();
+				try
+				{
+					if (bw != null)
+						bw.Close();
+				}
+				catch (IOException)
+				{
+					// A write that failed fails again when the writer flushes on close; the
+					// error is already recorded above.
+				}
+			}
 		}
 
 		protected virtual void StopTransfer(DITSJob value)
 		{
-			_Status = EDITSStatus.Cancelled;
+			if ((_Status != EDITSStatus.Completed) && (_Status != EDITSStatus.Error))
+				_Status = EDITSStatus.Cancelled;
 		}
 		protected virtual void PauseTransfer(DITSJob value)
 		{
-			_Status = EDITSStatus.Paused;
+			if ((_Status != EDITSStatus.Completed) && (_Status != EDITSStatus.Error) && (_Status != EDITSStatus.Cancelled))
+				_Status = EDITSStatus.Paused;
 		}
 		protected virtual void ResumeTransfer(DITSJob value)
 		{
-			_Status = EDITSStatus.Transferring;
+			if (_Status == EDITSStatus.Paused)
+				_Status = EDITSStatus.Transferring;
 		}
 	}
 }
