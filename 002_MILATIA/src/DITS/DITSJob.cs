@@ -126,7 +126,7 @@ namespace MILATIA.DITS
 					if (_StopOnError) return;
 				}
 			}
-			if (_Status != EDITSStatus.Error)
+			if (_Status == EDITSStatus.Connecting)
 			{
 				_Status = EDITSStatus.Connected;
 				_Status = EDITSStatus.Transferring;
