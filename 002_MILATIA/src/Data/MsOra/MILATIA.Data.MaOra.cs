@@ -77,7 +77,7 @@ namespace MILATIA.Data.MsOra
 		public OracleConnection Connection
 		{
 			get { return DB_Connection; }
-			set { DB_Connection = value; }
+			set { DB_Connection = value; DB_Command.Connection = value; }
 		}
 
 		public OracleConnectionStringBuilder ConnectionBuilder
@@ -115,11 +115,13 @@ namespace MILATIA.Data.MsOra
 			{
 				throw e;
 			}
+			finally
+			{
+				if (_ManageConnection)
+					CloseDB();
 
-			if (_ManageConnection)
-				CloseDB();
-
-			RemoveParameter(refCur);
+				RemoveParameter(refCur);
+			}
 
 			return t;
 		}
@@ -150,14 +152,20 @@ namespace MILATIA.Data.MsOra
 			DB_Adapter.SelectCommand = DB_Command;
 			if (_ManageConnection)
 				OpenDB();
-			DB_Adapter.Fill(s);
-			if (_ManageConnection)
-				CloseDB();
+			try
+			{
+				DB_Adapter.Fill(s);
+			}
+			finally
+			{
+				if (_ManageConnection)
+					CloseDB();
+
+				RemoveParameter(refCur);
+			}
 			// Fill creates no table when the command returns no result set, and Tables[0] then
 			// throws.
 			s.Tables[0].TableName = tableName;
-
-			RemoveParameter(refCur);
 
 			return s;
 		}
@@ -559,16 +567,22 @@ namespace MILATIA.Data.MsOra
 				if (_ManageConnection)
 					OpenDB();
 
-				DB_Reader[reader] = DB_Command.ExecuteReader();
+				try
+				{
+					DB_Reader[reader] = DB_Command.ExecuteReader();
+				}
+				finally
+				{
+					// The cursor parameter can be removed once ExecuteReader returns. The reader keeps
+					// the result and the connection stays open until CloseReader or ReadReader reaches
+					// the end.
+					RemoveParameter(curName);
+				}
 				_ReaderFields[reader].Clear();
 				for (int c = 0; c < DB_Reader[reader].FieldCount; c++)
 				{
 					_ReaderFields[reader][DB_Reader[reader].GetName(c).ToLower()] = c;
 				}
-				// The cursor parameter can be removed once ExecuteReader returns. The reader keeps
-				// the result and the connection stays open until CloseReader or ReadReader reaches
-				// the end.
-				RemoveParameter(curName);
 			}
 			else
 			{
@@ -675,7 +689,7 @@ namespace MILATIA.Data.MsOra
 					}
 				}
 			}
-			if (!readerNotNull)
+			if (!readerNotNull && !(_ManageConnection && DB_Transaction != null))
 				DB_Connection.Close();
 		}
 

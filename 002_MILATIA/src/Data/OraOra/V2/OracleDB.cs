@@ -230,7 +230,7 @@ namespace MILATIA.Data.OraOra.V2
             }
 
             // Connection ist geoeffnet
-            if (_Connection.State != ConnectionState.Closed)
+            if (_Connection.State != ConnectionState.Closed && !(((_ManageConnection & EManageConnection.True) == EManageConnection.True) && _Transaction != null))
             {
                 // keine offenen DataReader oder diese sollen geschlossen werden
                 if (!blnOpenDataReader || (blnOpenDataReader && closeReader != false))
