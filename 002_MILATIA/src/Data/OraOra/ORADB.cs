@@ -108,9 +108,9 @@ namespace MILATIA.Data.OraOra {
             return DB_Connection;
          }
          set {
-            // Only the field is replaced; DB_Command keeps pointing at the previous connection, so
-            // commands still run on the old one.
+            // The shared command is moved to the new connection as well.
             DB_Connection = value;
+            DB_Command.Connection = value;
          }
       }
 
@@ -159,16 +159,19 @@ namespace MILATIA.Data.OraOra {
          DB_Command.CommandType = CommandType.StoredProcedure;
          DB_Command.CommandText = proc;
          DB_Adapter.SelectCommand = DB_Command;
-         if (_ManageConnection) {
-            OpenDB();            
+         try {
+            if (_ManageConnection) {
+               OpenDB();            
+            }
+            // If Fill throws, the connection is still closed and the cursor parameter removed, so
+            // the next call starts clean.
+            DB_Adapter.Fill(table);
+         } finally {
+            if (_ManageConnection) {
+               CloseDB();
+            }
+            RemoveParameter(refCur);
          }
-         // If Fill throws, the connection stays open and the cursor parameter is not removed, so
-         // it remains on the shared command for the next call.
-         DB_Adapter.Fill(table);
-         if (_ManageConnection) {
-            CloseDB();
-         }
-         RemoveParameter(refCur);
          return table;
       }
 
@@ -210,14 +213,17 @@ namespace MILATIA.Data.OraOra {
          if (_ManageConnection) {
             OpenDB();            
          }
-         DB_Adapter.Fill(set);
-         if (_ManageConnection) {
-            CloseDB();
+         try {
+            DB_Adapter.Fill(set);
+         } finally {
+            if (_ManageConnection) {
+               CloseDB();
+            }
+            RemoveParameter(refCur);
          }
          // Fill names the first table "Table"; only that first table is renamed, and a result
          // without tables throws here.
          set.Tables[0].TableName = tableName;
-         RemoveParameter(refCur);
          return set;
       }
 
@@ -665,14 +671,17 @@ namespace MILATIA.Data.OraOra {
             if (_ManageConnection) {
                OpenDB();
             }
-            DB_Reader[reader] = DB_Command.ExecuteReader();
+            try {
+               DB_Reader[reader] = DB_Command.ExecuteReader();
+            } finally {
+               // Removed right after ExecuteReader; the reader stays usable because the cursor has
+               // already been opened.
+               RemoveParameter(curName);
+            }
             ReaderFields[reader].Clear();
             for (int p = 0; p < DB_Reader[reader].FieldCount; p++) {
                ReaderFields[reader][DB_Reader[reader].GetName(p).ToLower()] = p;
             }
-            // Removed right after ExecuteReader; the reader stays usable because the cursor has
-            // already been opened.
-            RemoveParameter(curName);
          } else {
             if (_ManageConnection) {
                OpenDB();
@@ -793,7 +802,7 @@ namespace MILATIA.Data.OraOra {
                }
             }
          }
-         if (!open) {
+         if (!open && !(_ManageConnection && DB_Transaction != null)) {
             DB_Connection.Close();
          }
       }
