@@ -67,10 +67,9 @@ namespace MILATIA.Data.OraOra.V2
         /// </summary>
         public Int32 FieldCount
         {
-            // This counts distinct lower-cased names, not raw columns. Two columns whose names
-            // differ only by case count once, so the value can be smaller than the underlying
-            // reader's FieldCount.
-            get { return _DataReaderFields.Count; }
+            // This returns the raw column count of the underlying reader, including columns
+            // whose names repeat. After closing, the field map is empty and the value is 0.
+            get { return _DataReaderFields.Count == 0 ? 0 : _InternalDataReader.FieldCount; }
         }
 
         /// <summary>
