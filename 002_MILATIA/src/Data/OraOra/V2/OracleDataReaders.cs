@@ -126,17 +126,21 @@ namespace MILATIA.Data.OraOra.V2
             // Parameter anhaengen
             _OracleDB.Parameters.Add(refCursor, OracleDbType.RefCursor, ParameterDirection.Output);
 
-            // DataReader-Object generieren
-            dataReader = new OracleDataReader(new NormGenericDelegate<Object>(this.Close), identifier, _OracleDB.Command.ExecuteReader());
+            try
+            {
+                // DataReader-Object generieren
+                dataReader = new OracleDataReader(new NormGenericDelegate<Object>(this.Close), identifier, _OracleDB.Command.ExecuteReader());
 
-            // Reader bei der Connection-Managment-Instance anmelden
-            _DataReaders[identifier] = dataReader;
+                // Reader bei der Connection-Managment-Instance anmelden
+                _DataReaders[identifier] = dataReader;
+            }
+            finally
+            {
+                // Refcursor-Parameter wieder entfernen
+                _OracleDB.Parameters.Remove(refCursor);
+            }
 
-            // Refcursor-Parameter wieder entfernen
-            _OracleDB.Parameters.Remove(refCursor);
-
-            // If ExecuteReader throws, the RefCursor parameter stays bound and the connection
-            // stays open.
+            // If ExecuteReader throws, the connection stays open.
             return dataReader;
         }
 
