@@ -38,7 +38,7 @@ namespace MILATIA.Diagnostics
 		/// Line breaks in a text become "~" so each entry stays on one line; a literal "~" reads
 		/// back as a line break.
 		/// </summary>
-		private Regex _regexIn = new Regex("\\n\\r*", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+		private Regex _regexIn = new Regex("\\r\\n|\\n\\r?|\\r", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 		private Regex _regexOut = new Regex("~", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
 		public ManagedLog()
