@@ -37,8 +37,8 @@ namespace MILATIA.Diagnostics
             }
             private bool _traceActive = true;
             /// <summary>
-            /// Filled by the tracing threads and emptied by the writer thread with no lock between
-            /// them.
+            /// Filled by the tracing threads and emptied by the writer thread; every access locks
+            /// the queue.
             /// </summary>
             private Queue<ThreadMessage> _elements = new Queue<ThreadMessage>();
             private Dictionary<string, TextBox> _tPages = new Dictionary<string, TextBox>();
@@ -100,7 +100,10 @@ namespace MILATIA.Diagnostics
                         // Ticks turned into a TimeSpan give the total milliseconds of the current
                         // local time, the same stamp that WriteLine uses.
                         tm.ThreadWriteMessage = String.Format("Milliseconds: {0:N}  | Messaage: {1}", new TimeSpan(DateTime.Now.Ticks).TotalMilliseconds, message);
-                        _elements.Enqueue(tm);
+                        lock (_elements)
+                        {
+                              _elements.Enqueue(tm);
+                        }
                   }
             }
 
@@ -226,7 +229,10 @@ namespace MILATIA.Diagnostics
                         }
                         else
                               tm.ThreadWriteMessage = String.Format("{0:N}  | WM : {1}", zs, message);
-                        _elements.Enqueue(tm);
+                        lock (_elements)
+                        {
+                              _elements.Enqueue(tm);
+                        }
                   }
             }
 
@@ -261,13 +267,21 @@ namespace MILATIA.Diagnostics
                         // Polls every millisecond, so messages reach the screen in arrival order,
                         // one per pass.
                         Thread.Sleep(1);
-                        // Any exception, including one from the unsynchronised queue, is dropped
-                        // so the writer loop never ends.
+                        // Any exception is dropped so the writer loop never ends.
                         try
                         {
-                              if (_elements.Count > 0)
+                              ThreadMessage tm = default(ThreadMessage);
+                              bool found = false;
+                              lock (_elements)
                               {
-                                    ThreadMessage tm = _elements.Dequeue();
+                                    if (_elements.Count > 0)
+                                    {
+                                          tm = _elements.Dequeue();
+                                          found = true;
+                                    }
+                              }
+                              if (found)
+                              {
                                     if (tm.ThreadName != null)
                                     {
                                           if (_tPages.ContainsKey(tm.ThreadName))
