@@ -371,6 +371,7 @@ namespace MILATIA.User
     /// <summary>
     /// Modul dass man vom DVSS bezieht
     /// </summary>
+    [Serializable()]
     public class Module
     {
         /// <summary>
