@@ -85,9 +85,15 @@ namespace MILATIA.Windows.Forms
 				control.StyleManager = ((IManagedControl)parentControl).StyleManager;
 		}
 
+		System.ComponentModel.IComponent ownerControl = control as System.ComponentModel.IComponent;
+
 		if (_UseLanguageManager && control.LanguageManager != null)
 		{
-			control.LanguageManager.LanguageChanged += new LanguageChangedDelegate(control.LanguageChanged);
+			var languageManager = control.LanguageManager;
+			LanguageChangedDelegate languageHandler = new LanguageChangedDelegate(control.LanguageChanged);
+			languageManager.LanguageChanged += languageHandler;
+			if (ownerControl != null)
+				ownerControl.Disposed += delegate { languageManager.LanguageChanged -= languageHandler; };
 			// Assigning TextID to itself makes the control fetch its text once through the manager
 			// it now has.
 			control.TextID = control.TextID;
@@ -95,7 +101,11 @@ namespace MILATIA.Windows.Forms
 		
 		if (_UseRightsManager && control.RightsManager != null)
 		{
-			control.RightsManager.RightsChanged += new NormDelegate(control.RightsChanged);
+			var rightsManager = control.RightsManager;
+			NormDelegate rightsHandler = new NormDelegate(control.RightsChanged);
+			rightsManager.RightsChanged += rightsHandler;
+			if (ownerControl != null)
+				ownerControl.Disposed += delegate { rightsManager.RightsChanged -= rightsHandler; };
 			// Calling the handler right after subscribing applies the current rights once without
 			// waiting for a change event.
 			control.RightsChanged();
@@ -103,7 +113,11 @@ namespace MILATIA.Windows.Forms
 		
 		if (_UseStyleManager && control.StyleManager != null)
 		{
-			control.StyleManager.StyleChanged += new NormDelegate(control.StyleChanged);
+			var styleManager = control.StyleManager;
+			NormDelegate styleHandler = new NormDelegate(control.StyleChanged);
+			styleManager.StyleChanged += styleHandler;
+			if (ownerControl != null)
+				ownerControl.Disposed += delegate { styleManager.StyleChanged -= styleHandler; };
 			control.StyleChanged();
 		}
 	}

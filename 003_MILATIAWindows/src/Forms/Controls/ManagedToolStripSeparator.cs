@@ -68,6 +68,7 @@ namespace MILATIA.Windows.Forms.Controls
                         // Subscribing and then calling the handler at once applies the current
                         // rights right away instead of waiting for the next change.
                         _rManager.RightsChanged += new NormDelegate(RightsChanged);
+                        Disposed += delegate { _rManager.RightsChanged -= new NormDelegate(RightsChanged); };
                         RightsChanged();
                     }
 
@@ -76,6 +77,7 @@ namespace MILATIA.Windows.Forms.Controls
                         // Same pattern for style: subscribe, then apply the current style straight
                         // away.
                         _sManager.StyleChanged += new NormDelegate(StyleChanged);
+                        Disposed += delegate { _sManager.StyleChanged -= new NormDelegate(StyleChanged); };
                         StyleChanged();
                     }
                 }
