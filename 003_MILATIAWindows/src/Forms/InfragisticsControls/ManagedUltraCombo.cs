@@ -307,22 +307,28 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
                 try
                 {
                     SuspendLayout();
-                    // Assumes at least one band exists; otherwise the exception lands in the catch
-                    // below.
-                    bool ColVisible = DisplayLayout.Bands[0].ColHeadersVisible;
-                    bool HeadVisible = DisplayLayout.Bands[0].HeaderVisible;
+                    // Header settings are only carried over when band 0 exists before and after
+                    // binding.
+                    bool HasBand = DisplayLayout.Bands.Count > 0;
+                    bool ColVisible = HasBand && DisplayLayout.Bands[0].ColHeadersVisible;
+                    bool HeadVisible = HasBand && DisplayLayout.Bands[0].HeaderVisible;
                     base.DataSource = null;
                     if (data != null)
                         base.DataSource = data;
-                    this.DisplayLayout.Bands[0].ColHeadersVisible = ColVisible;
-                    this.DisplayLayout.Bands[0].HeaderVisible = HeadVisible;
-                    ResumeLayout();
+                    if (HasBand && this.DisplayLayout.Bands.Count > 0)
+                    {
+                        this.DisplayLayout.Bands[0].ColHeadersVisible = ColVisible;
+                        this.DisplayLayout.Bands[0].HeaderVisible = HeadVisible;
+                    }
                 }
                 catch (Exception e)
                 {
-                    // Exceptions are only logged, not rethrown; on failure ResumeLayout is
-                    // skipped, so layout can stay suspended.
+                    // Exceptions are only logged, not rethrown; layout is resumed in any case.
                     LogHelper.Add(e.Message + " - " + e.StackTrace);
+                }
+                finally
+                {
+                    ResumeLayout();
                 }
             }
         }

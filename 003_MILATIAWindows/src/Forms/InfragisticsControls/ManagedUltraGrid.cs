@@ -405,7 +405,7 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 
         /// <summary>
         /// Any exception is only logged, so a failed bind leaves the grid in its previous state
-        /// with no error raised to the caller, and ResumeLayout is skipped.
+        /// with no error raised to the caller.
         /// </summary>
         protected virtual void InvokeDataSource(object data)
         {
@@ -424,9 +424,8 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
                 
                 // Header visibility of the first band is saved here because rebinding rebuilds the
                 // bands and would reset it.
-                if (DisplayLayout != null)
+                if (DisplayLayout != null && DisplayLayout.Bands.Count > 0)
                 {
-                    // Assumes that band 0 exists whenever a layout is present.
                     hasColumns = DisplayLayout.Bands[0].ColHeadersVisible;
                     hasHeader  = DisplayLayout.Bands[0].HeaderVisible;
                 }
@@ -453,17 +452,19 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 
                 // The saved header visibility is restored onto the band that rebinding has
                 // created.
-                if (DisplayLayout != null)
+                if (DisplayLayout != null && DisplayLayout.Bands.Count > 0)
                 {
                     DisplayLayout.Bands[0].ColHeadersVisible = hasColumns;
                     DisplayLayout.Bands[0].HeaderVisible = hasHeader;
                 }
-
-                ResumeLayout();
             }
             catch (Exception ex)
             {
                 LogHelper.Add(ex.Message + " - " + ex.StackTrace);
+            }
+            finally
+            {
+                ResumeLayout();
             }
         }
 
