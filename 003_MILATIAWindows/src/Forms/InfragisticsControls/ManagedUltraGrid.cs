@@ -619,6 +619,7 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 
                     // This resolves the effective colours after all levels of appearance have been
                     // merged.
+                    appData = new Infragistics.Win.AppearanceData();
                     cell.ResolveAppearance(ref appData);
 
                     // Each channel is mirrored; for example, back colour (255, 200, 0) becomes (0,
