@@ -134,7 +134,7 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
         }
 
         [VersionControl("2006-03-23", EDeveloper.Widmann, EChanges.Modified, "Es darf keine kleinere TextID als -1 geben")]
-        [System.ComponentModel.DefaultValue(0)]
+        [System.ComponentModel.DefaultValue(-1)]
         public int TextID
         {
             get { return _tID; }
