@@ -129,8 +129,9 @@ namespace MILATIA.Windows.Forms
             }
             LogHelper.Add("Anfang Show Dialog");
             // Runs after the wait so that changes made by handlers already on the dialog are kept;
-            // this throws if no style manager has been assigned or inherited.
-            _sManager.ApplyStyle("FormBackground", dlg);
+            // it is skipped if no style manager has been assigned or inherited.
+            if (_sManager != null)
+                _sManager.ApplyStyle("FormBackground", dlg);
             dlg.StyleManager = _sManager;
             dlg.LanguageManager = _lManager;
             dlg.RightsManager = _rManager;
