@@ -104,8 +104,8 @@ namespace Infragistics.Win.EmbeddableEditors
 			}
 			else
 			{
-				// With no value, the renderer text is replaced only when the owner is nullable.
-				// Otherwise the renderer keeps the text from its previous draw.
+				// With no value, a nullable owner shows its null text.
+				// Otherwise the renderer text is cleared.
 				if (uIEle.Owner.IsNullable(uIEle.OwnerContext))
 				{
 					string nullText = string.Empty;
@@ -114,6 +114,8 @@ namespace Infragistics.Win.EmbeddableEditors
 					else
 						rtfRenderer.Text = string.Empty;
 				}
+				else
+					rtfRenderer.Text = string.Empty;
 			}
 				
 			// Major runtime version 1 paints through the renderer's own background routine. Later
