@@ -25,14 +25,14 @@ namespace Infragistics.Win.EmbeddableEditors
                 new RichTextEditorKeyActionMapping(
                     Keys.O,
                     RichTextEditorAction.OpenFileThroughDialog,
-                    RichTextEditorStates.None,
+                    (RichTextEditorStates)0,
                     RichTextEditorStates.InEditMode,
                     SpecialKeys.AltShift,
                     SpecialKeys.Ctrl),
                 new RichTextEditorKeyActionMapping(
                     Keys.S,
                     RichTextEditorAction.SaveFileThroughDialog,
-                    RichTextEditorStates.None,
+                    (RichTextEditorStates)0,
                     RichTextEditorStates.InEditMode,
                     SpecialKeys.AltShift,
                     SpecialKeys.Ctrl),                   
@@ -63,11 +63,11 @@ namespace Infragistics.Win.EmbeddableEditors
         }
         protected override ActionStateMappingsCollection CreateActionStateMappingsCollection()
         {
-            // Both file actions disallow no state and require RichTextEditorStates.Default.
+            // Both file actions disallow no state and require RichTextEditorStates.InEditMode.
             return new KeyActionMappingsBase.ActionStateMappingsCollection(
                 new KeyActionMappingsBase.ActionStateMapping[] {
-					new KeyActionMappingsBase.ActionStateMapping(RichTextEditorAction.OpenFileThroughDialog, (long)RichTextEditorStates.None, (long)RichTextEditorStates.Default),
-					new KeyActionMappingsBase.ActionStateMapping(RichTextEditorAction.SaveFileThroughDialog, (long)RichTextEditorStates.None, (long)RichTextEditorStates.Default),
+					new KeyActionMappingsBase.ActionStateMapping(RichTextEditorAction.OpenFileThroughDialog, 0L, (long)RichTextEditorStates.InEditMode),
+					new KeyActionMappingsBase.ActionStateMapping(RichTextEditorAction.SaveFileThroughDialog, 0L, (long)RichTextEditorStates.InEditMode),
                 });
         }
     }
