@@ -210,7 +210,7 @@ namespace MILATIA.Design
                                         cNode.Attributes.ContainsKey("Style") &&
                                         cNode.Attributes.ContainsKey("Unit"))
                                         pObject = new Font(cNode.Attributes["Family"],
-                                            Convert.ToSingle(cNode.Attributes["Size"]),
+                                            Convert.ToSingle(cNode.Attributes["Size"].Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture),
                                             (FontStyle)Convert.ToInt32(cNode.Attributes["Style"]),
                                             (System.Drawing.GraphicsUnit)Convert.ToInt32(cNode.Attributes["Unit"]));
                                     else if (cNode.Attributes.ContainsKey("Family") &&
@@ -218,14 +218,14 @@ namespace MILATIA.Design
                                         cNode.Attributes.ContainsKey("Style") &&
                                         !cNode.Attributes.ContainsKey("Unit"))
                                         pObject = new Font(cNode.Attributes["Family"],
-                                            Convert.ToSingle(cNode.Attributes["Size"]),
+                                            Convert.ToSingle(cNode.Attributes["Size"].Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture),
                                             (FontStyle)Convert.ToInt32(cNode.Attributes["Style"]));
                                     else if (cNode.Attributes.ContainsKey("Family") &&
                                         cNode.Attributes.ContainsKey("Size") &&
                                         !cNode.Attributes.ContainsKey("Style") &&
                                         !cNode.Attributes.ContainsKey("Unit"))
                                         pObject = new Font(cNode.Attributes["Family"],
-                                            Convert.ToSingle(cNode.Attributes["Size"]));
+                                            Convert.ToSingle(cNode.Attributes["Size"].Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
                                 }
                                 #endregion Font Property
                                 #region GradientStyle Property
