@@ -105,7 +105,14 @@ namespace MILATIA.Windows.Updater
                     // attached before that. WaitForExit waits at most one second.
                     _ProcessUpdater.EnableRaisingEvents = true;
                     _ProcessUpdater.WaitForExit(1000);
-                    _ProcessUpdater.WaitForInputIdle();
+                    try
+                    {
+                        _ProcessUpdater.WaitForInputIdle();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The updater has already exited or has no graphical message loop.
+                    }
                 }
                 else
                 {
