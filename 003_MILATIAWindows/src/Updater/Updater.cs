@@ -525,7 +525,8 @@ namespace MILATIA.Windows.Updater
 				}
 
 				foreach (DirectoryInfo dirsubsrc in dirsub.GetDirectories()) {
-					this.TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, dirsubsrc, RemovePath);
+					if (this.TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, dirsubsrc, RemovePath) == EUpdaterStatus.ErrorCopyMilatiaUpdaterUpdate)
+						returnStatus = EUpdaterStatus.ErrorCopyMilatiaUpdaterUpdate;
 				}
 			}
 			return returnStatus;
