@@ -86,7 +86,7 @@ namespace MILATIA.WinApp.Updater
                 {
                     if (BackBackUp)
                     {
-                        file.CopyTo(direct + file.FullName.Replace(direct + "_Backup\\", ""), true);
+                        file.CopyTo(direct + file.FullName.Replace(new DirectoryInfo(direct + "_Backup\\").FullName, ""), true);
                     }
                     else if (file.FullName.IndexOf(Path.DirectorySeparatorChar + "_Update" + Path.DirectorySeparatorChar) > -1)
                     {
@@ -114,14 +114,15 @@ namespace MILATIA.WinApp.Updater
             }
             catch (IOException ex)
             {
-                // An IOException ends the loop, so the remaining files are not copied, but it is
-                // not rethrown. Restore failures (BackBackUp) log -994005 and backup failures log
+                // An IOException ends the loop, so the remaining files are not copied, and it is
+                // rethrown. Restore failures (BackBackUp) log -994005 and backup failures log
                 // -993003.
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("IOException\n\r" + ex.Message);
                 if (BackBackUp)
                     FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
                 else
                     FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                throw new ApplicationException(ex.Message, ex);
             }
             catch (Exception ex)
             {
@@ -287,7 +288,7 @@ namespace MILATIA.WinApp.Updater
         public void BackBackup(string UpdatePath, string AppPath, string BackupPath)
         {
             FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, 3030);
-            DirectoryInfo in_dir = new DirectoryInfo(UpdatePath);
+            DirectoryInfo in_dir = new DirectoryInfo(BackupPath);
             DirectoryInfo out_dir = new DirectoryInfo(AppPath);
 
             // Copy the new versions in the corresponding folder.
