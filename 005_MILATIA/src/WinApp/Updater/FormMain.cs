@@ -957,7 +957,7 @@ namespace MILATIA.WinApp.Updater
                     if (_GetUpdaterUpdate == true) UpdateFileInfo(_UpdaterUpdatePath);
                     else UpdateFileInfo(Program._ArgApp.UpdatePath);
                 }
-            } while (_DITSJob.Status != EDITSStatus.Completed || _UpdateCancel || _UpdateError);
+            } while (_DITSJob.Status != EDITSStatus.Completed && !_UpdateCancel && !_UpdateError);
             if (_GetUpdaterUpdate == true) UpdateFileInfo(_UpdaterUpdatePath);
             else UpdateFileInfo(Program._ArgApp.UpdatePath);
             UpdateGeschw("0");
@@ -1252,7 +1252,7 @@ namespace MILATIA.WinApp.Updater
                 Process[] PL;
                 do
                 {
-                    PL = Process.GetProcessesByName(Program._ArgApp.Name);
+                    PL = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Program._ArgApp.Name));
                     if (PL.Length > 0)
                     {
                         if (Program._ArgApp.NoMessage == false)
@@ -1262,6 +1262,7 @@ namespace MILATIA.WinApp.Updater
                             {
                                 _UpdateError = true;
                                 CloseForm();
+                                return false;
                             }
                         }
                     }
@@ -1300,7 +1301,8 @@ namespace MILATIA.WinApp.Updater
             
             Cursor.Current = Cursors.WaitCursor;
             string MD5 = ManagedFileInfo.GetMD5(file.FullName);
-            if (UFile.FullName == file.Name)
+            string relName = file.FullName.Replace(new DirectoryInfo(_GetUpdaterUpdate ? _UpdaterUpdatePath : Program._ArgApp.UpdatePath).FullName, "").Replace(Path.DirectorySeparatorChar, '\\');
+            if (UFile.FullName == relName)
             {
                 int idx = _DicFileRow[UFile.FullName];
                 UpdateCellValueOfRow(idx, "MD5Haben", MD5);
@@ -1408,13 +1410,13 @@ namespace MILATIA.WinApp.Updater
 
                     foreach (ManagedFile a in _ErrorUpdateFiles)
                     {
-                        _DITSJob.AddFile((UpdatePath + a.Name), a.Url);
+                        _DITSJob.AddFile((UpdatePath + a.FullName), a.Url);
                         DS_Files.Rows.SetCount(DS_Files.Rows.Count + 1);
                         dr = DS_Files.Rows[DS_Files.Rows.Count - 1];
                         dr["FullName"] = a.FullName;
                         dr["URL"] = a.Url;
                         dr["MD5Soll"] = a.MD5;
-                        _DicFileRow.Add(a.Name, DS_Files.Rows.Count - 1);
+                        _DicFileRow.Add(a.FullName, DS_Files.Rows.Count - 1);
                     }
                     SetDataSetGrid(AppPath, DS_Files);
                     foreach (UltraGridColumn column in Grid_Files.DisplayLayout.Bands[0].Columns)
@@ -1529,6 +1531,7 @@ namespace MILATIA.WinApp.Updater
                         {
                             coNt += 1;
                             cp = CopyUpdates();
+                            if (cp == false && _UpdateError) return;
                             if (cp == false)
                                 BackBackup(Program._ArgApp.UpdatePath, Program._ArgApp.Path, Program._ArgApp.BackupPath);
                         } while (cp == false || coNt == 3);
