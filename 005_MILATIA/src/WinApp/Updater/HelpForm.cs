@@ -57,7 +57,7 @@ namespace MILATIA.WinApp.Updater
 
         /// <summary>
         /// Off the UI thread the call is passed through Invoke, which waits for the box to close.
-        /// The value returned on that path is DialogResult.None.
+        /// The value returned on that path is the result of the box shown on the UI thread.
         /// </summary>
         public DialogResult ShowMessageBox(int TextID, int CaptionID, MessageBoxButtons MB, MessageBoxIcon Icon)
         {
@@ -67,7 +67,7 @@ namespace MILATIA.WinApp.Updater
             if (InvokeRequired)
             {
                 MessageBoxDelegate messageBoxInvoker = new MessageBoxDelegate(ShowMessageBox);
-                Invoke(messageBoxInvoker, new object[] { TextID, CaptionID, MB, Icon });
+                dlgResult = (DialogResult)Invoke(messageBoxInvoker, new object[] { TextID, CaptionID, MB, Icon });
             }
             else
             {
