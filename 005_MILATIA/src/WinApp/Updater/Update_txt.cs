@@ -25,6 +25,7 @@ namespace MILATIA.WinApp.Updater
                 if (AppPath[AppPath.Length - 1] != '\\') AppPath += "\\";
                 do
                 {
+                    blUpdateTXTUsed = false;
                     Process[] AllProcesses = Process.GetProcessesByName("MILATIA.WinApp.Updater");
                     foreach (Process p in AllProcesses)
                     {
