@@ -104,7 +104,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 // A returnValue of 0 means the service started. Any other value sets
                 // FormMain._UpdateError.
-                if (completionHandler.ReturnObject.Properties["returnValue"].Value.ToString() == "0")
+                if (completionHandler.ReturnObject != null && completionHandler.ReturnObject.Properties["returnValue"].Value.ToString() == "0")
                 {
                     ServiceAction = "StartService";
                     blStartService = true;
