@@ -244,6 +244,13 @@ namespace MILATIA.Tests.Controls
             _form.ShowConfigurationDialog(300, 200, "Einstellungen");
             Assert.Equal("Einstellungen", title);
             Assert.True(dialog.IsDisposed);
+
+            // a form without a style manager opens it too
+            using (ManagedForm bare = new ManagedForm())
+            {
+                bare.ShowConfiguration += (dlg, e) => { e.Handled = true; dlg.Shown += (s, a) => dlg.DialogResult = DialogResult.OK; };
+                bare.ShowConfigurationDialog(300, 200, "Einstellungen");
+            }
         }
     }
 }

@@ -31,6 +31,8 @@ namespace MILATIA.Tests.Core
         public DateTime Stamp { get; set; }
         [ConfigureProperty("Nur lesen", ConfigMode = EConfigMode.Read)]
         public string ReadOnlyText { get; set; }
+        [ConfigureProperty("Modus")]
+        public EProxyMode Mode { get; set; }
     }
 
     [Serializable]
@@ -76,7 +78,7 @@ namespace MILATIA.Tests.Core
             string file = Path.GetTempFileName();
             try
             {
-                UpdaterSettings settings = new UpdaterSettings { Interval = 2.5, Stamp = new DateTime(2024, 5, 6, 7, 8, 9), ReadOnlyText = "not saved", ProxyAdress = "http://10.0.0.1:80" };
+                UpdaterSettings settings = new UpdaterSettings { Interval = 2.5, Stamp = new DateTime(2024, 5, 6, 7, 8, 9), ReadOnlyText = "not saved", ProxyAdress = "http://10.0.0.1:80", Mode = EProxyMode.Custom };
                 settings.Proxy.ProxyAdress = "http://127.0.0.1:8080";
                 settings.Servers.AddRange(new[] { "a", "b" });
                 settings.Ports["http"] = 80;
@@ -90,6 +92,7 @@ namespace MILATIA.Tests.Core
                 Assert.Equal(80, loaded.Ports["http"]);
                 Assert.Equal(settings.Stamp, loaded.Stamp);
                 Assert.Null(loaded.ReadOnlyText);
+                Assert.Equal(EProxyMode.Custom, loaded.Mode);
 
                 // another class's file is ignored; a missing file leaves the object as it is
                 Proxy other = new Proxy();
@@ -163,6 +166,11 @@ namespace MILATIA.Tests.Core
             Assert.Equal("cba", string.Concat(list.ConvertAll(p => p.Name)));
             list.Sort(MemberTypes.Field, "Note", true);
             Assert.Equal("x", list[0].Note);
+
+            // a null member sorts before every value
+            list.Insert(1, new Part { Name = "n" });
+            list.Sort(MemberTypes.Field, "Note", true);
+            Assert.Equal(new[] { null, "x", "x", "y" }, list.ConvertAll(p => p.Note));
         }
 
         [Fact]

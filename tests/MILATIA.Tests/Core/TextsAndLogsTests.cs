@@ -105,6 +105,7 @@ namespace MILATIA.Tests.Core
             log.Add("first\nline", ELogStatus.Error, "app", "net");
             log.Add("second", ELogStatus.Info, "app");
             log.Add("plain");
+            log.Add("windows\r\nline", ELogStatus.Info, "win");
 
             List<ManagedLogElement> net = log.GetCategory("app", "net");
             Assert.Single(net);
@@ -112,7 +113,8 @@ namespace MILATIA.Tests.Core
             Assert.Equal(ELogStatus.Error, net[0].Status);
             Assert.Equal(".app.net", net[0].Category);
             Assert.Equal(2, log.GetCategory("app").Count);
-            Assert.Equal(3, log.GetCategory().Count);
+            Assert.Equal("windows\n\rline", Assert.Single(log.GetCategory("win")).Text);
+            Assert.Equal(4, log.GetCategory().Count);
             Assert.Equal(ELogStatus.None, log.GetCategory()[2].Status);
 
             new ManagedLog(file, true).Add("only", ELogStatus.Success);

@@ -164,6 +164,13 @@ namespace MILATIA.Tests.Core
                     Assert.Equal(Color.FromArgb(100, 120, 7), part.GetPixel(3, 1));
                 }
             }
+            // the source is only read: its alpha stays
+            using (Bitmap source = new Bitmap(4, 4, PixelFormat.Format32bppArgb))
+            {
+                source.SetPixel(1, 1, Color.FromArgb(100, 200, 50, 20));
+                CopyImagePart.CreateCroppedImage(source, 0, 0, 2, 2).Dispose();
+                Assert.Equal(100, source.GetPixel(1, 1).A);
+            }
         }
 
         [Fact]

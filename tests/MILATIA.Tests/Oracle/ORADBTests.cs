@@ -53,6 +53,9 @@ namespace MILATIA.Tests.Oracle
         {
             ORADB db = NewDB();
             db.AddParameter("p_min", ORADBType.Decimal, 3, Direction.Input);
+            // a procedure that fails leaves neither its cursor parameter nor an open connection
+            Assert.ThrowsAny<System.Exception>(() => db.GetDataTable_WithProc("WAWI.PKG_ARTIKEL.NICHTDA", "p_cur", "x"));
+            Assert.False(db.IsConnected);
 
             db.ExecuteStoredProc(0, "WAWI.PKG_ARTIKEL.GET_ARTIKEL", "p_cur");
 
@@ -63,6 +66,28 @@ namespace MILATIA.Tests.Oracle
             Assert.True(db.IsReaderValue_DBNull(0, "bild"));
             Assert.False(db.ReadStorecProc(0));
             Assert.False(db.IsConnected);
+        }
+
+        [Fact]
+        public void Transaction_WithManagedConnection_KeepsTheConnectionUntilCommit()
+        {
+            ORADB db = NewDB();
+            ORADB check = NewDB();
+            db.OpenDB();
+            db.BeginTransaction();
+            try
+            {
+                db.AddParameter("p_id", ORADBType.Int32, 300, Direction.Input);
+                db.ExecuteNonQuery("INSERT INTO pkg_artikel.artikel (id, bez) VALUES (:p_id, 'Keilriemen')");
+                Assert.True(db.IsConnected);
+                db.CommitTransaction();
+                Assert.Equal(1L, check.ExecuteScalar("SELECT count(*) FROM pkg_artikel.artikel WHERE id = 300"));
+            }
+            finally
+            {
+                check.ExecuteNonQuery("DELETE FROM pkg_artikel.artikel WHERE id = 300");
+                db.CloseDB();
+            }
         }
 
         [Fact]

@@ -88,6 +88,9 @@ namespace MILATIA.Tests.Oracle
         {
             OracleDB<string> db = NewDB();
             db.Parameters.Add("p_min", OracleDbType.Decimal, ParameterDirection.Input, 2);
+            // a procedure that fails leaves no cursor parameter behind for the next call
+            Assert.ThrowsAny<Exception>(() => db.DataReaders.ExecuteProcedure("fehlt", "WAWI", "PKG_ARTIKEL", "NICHTDA", "p_cur"));
+            Assert.Null(db.Parameters["p_cur"]);
             OracleDataReader reader = db.DataReaders.ExecuteProcedure("artikel", "WAWI", "PKG_ARTIKEL", "GET_ARTIKEL", "p_cur");
 
             Assert.Null(db.Parameters["p_cur"]);

@@ -334,6 +334,34 @@ class App {
         }
 
         [Fact]
+        public void FileInASubfolderIsCheckedAgainstItsMD5Too()
+        {
+            StartServer();
+            File.WriteAllText(Path.Combine(_appDir, "a.txt"), "old");
+            Serve("G1", "2.0.0.0", "a.txt", "new");
+            Directory.CreateDirectory(Path.Combine(_srvDir, "G1", "2.0.0.0", "sub"));
+            Process.Start("ln", "-s /proc/uptime \"" + Path.Combine(_srvDir, "G1", "2.0.0.0", "sub", "uptime.txt") + "\"").WaitForExit();
+
+            Assert.Equal(1, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/guid:G1", "/up:False", "/nomessage", "/noquestion"));
+            Assert.Equal("-992003", Read("Update.txt"));
+            Assert.False(File.Exists(Path.Combine(_exeDir, "UnhandledExceptionLog.txt")));
+            Assert.Equal("old", Read("a.txt"));
+        }
+
+        [Fact]
+        public void UpdateUpdaterKeepsTheUpdateFolderWhenACopyTwoFoldersDownFails()
+        {
+            RegisterUpdater();
+            Directory.CreateDirectory(Path.Combine(_exeDir, "_Update", "a", "b"));
+            File.WriteAllText(Path.Combine(_exeDir, "_Update", "a", "b", "x.txt"), "new");
+            // the target is a folder holding a folder of the file's name, so the copy fails
+            Directory.CreateDirectory(Path.Combine(_exeDir, "a", "b", "x.txt", "x.txt"));
+
+            Assert.Equal(EUpdaterStatus.ErrorCopyMilatiaUpdaterUpdate, new Highlander().UpdateUpdater());
+            Assert.True(File.Exists(Path.Combine(_exeDir, "_Update", "a", "b", "x.txt")));
+        }
+
+        [Fact]
         public void SelfUpdateFillsUpdateFolderAndUpdateUpdaterCopiesIt()
         {
             StartServer();
