@@ -8,6 +8,8 @@ namespace MILATIA.Windows.Templates.Vehicles
     using MILATIA.Collections;
     using MILATIA.Globalization;
     using System.Drawing;
+    using MILATIA.Windows.Templates.Articles;
+    using MILATIA.Windows.Templates.Vehicles;
 
 
     /// <summary>
