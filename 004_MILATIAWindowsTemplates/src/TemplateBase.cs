@@ -62,8 +62,7 @@ namespace MILATIA.Windows.Templates
 				// written as its string form and converted to the column type.
 				if (p.GetValue(this, null) != null)
 				{
-					string val = p.GetValue(this, null).ToString();
-					dr[p.Name] = val;
+					dr[p.Name] = p.GetValue(this, null).ToString();
 				}
 			}
 			// The table always holds exactly one row, built from this instance.

@@ -76,8 +76,7 @@ namespace MILATIA.Windows.Templates.ErpInfo
                     {
                         // The value is written as a string; the DataTable converts it to the
                         // column type, and a string it cannot parse makes the assignment throw.
-                        String value = pi.GetValue(this, null).ToString();
-                        newRow[pi.Name] = value;
+                        newRow[pi.Name] = pi.GetValue(this, null).ToString();
                     }
                 }
                 result.Rows.Add(newRow);

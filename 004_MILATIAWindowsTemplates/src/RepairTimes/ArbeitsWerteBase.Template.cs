@@ -64,8 +64,7 @@ namespace MILATIA.Windows.Templates.RepairTimes
 				// converted to the column type.
 				if (p.GetValue(this, null) != null)
 				{
-					string val = p.GetValue(this, null).ToString();
-					dr[p.Name] = val;
+					dr[p.Name] = p.GetValue(this, null).ToString();
 				}
 			}
 			// Always returns a single row built from this instance.
