@@ -104,9 +104,9 @@ namespace MILATIA.Windows.Templates.Articles {
                     // For a property of type Nullable<int> the matches are "System.Nullable" and
                     // "System.Int32", and the column gets Int32, because a DataColumn cannot hold
                     // a Nullable type.
-                    Type column = Type.GetType(mc[mc.Count - 1].ToString());
+                    Type columnType = Type.GetType(mc[mc.Count - 1].ToString());
                     DataColumn newCol = new DataColumn(pi.Name);
-                    newCol.DataType = column != null && (column == pi.PropertyType || column == Nullable.GetUnderlyingType(pi.PropertyType)) ? column : typeof(object);
+                    newCol.DataType = columnType != null && (columnType == pi.PropertyType || columnType == Nullable.GetUnderlyingType(pi.PropertyType)) ? columnType : typeof(object);
                     result.Columns.Add(newCol);
                 } else {
                     // Properties of a type outside System get an untyped column, which DataTable

@@ -54,9 +54,9 @@ namespace MILATIA.Windows.Templates.ErpInfo
                 if (regex.IsMatch(fullname))
                 {
                     MatchCollection mc = regex.Matches(fullname);
-                    Type column = Type.GetType(mc[mc.Count - 1].ToString());
+                    Type columnType = Type.GetType(mc[mc.Count - 1].ToString());
                     DataColumn newCol = new DataColumn(pi.Name);
-                    newCol.DataType = column != null && (column == pi.PropertyType || column == Nullable.GetUnderlyingType(pi.PropertyType)) ? column : typeof(object);
+                    newCol.DataType = columnType != null && (columnType == pi.PropertyType || columnType == Nullable.GetUnderlyingType(pi.PropertyType)) ? columnType : typeof(object);
                     result.Columns.Add(newCol);
                 } 
                 else 
