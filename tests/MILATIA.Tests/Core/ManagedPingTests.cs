@@ -17,8 +17,8 @@ namespace MILATIA.Tests.Core
     public class ManagedPingTests : IDisposable
     {
         private const string Target = "10.231.5.2";
-        private readonly string _ns = "i5ping" + Process.GetCurrentProcess().Id;
-        private readonly string _veth = "i5h" + Process.GetCurrentProcess().Id;
+        private readonly string _ns = "milatia-ping" + Process.GetCurrentProcess().Id;
+        private readonly string _veth = "pingh" + Process.GetCurrentProcess().Id;
         private readonly Socket _responder;
         private volatile int _delay;
 
@@ -39,11 +39,11 @@ namespace MILATIA.Tests.Core
         public ManagedPingTests()
         {
             Ip("netns add " + _ns);
-            Ip("link add " + _veth + " type veth peer name i5n netns " + _ns);
+            Ip("link add " + _veth + " type veth peer name pingn netns " + _ns);
             Ip("addr add 10.231.5.1/30 dev " + _veth);
             Ip("link set " + _veth + " up");
-            Ip("-n " + _ns + " addr add " + Target + "/30 dev i5n");
-            Ip("-n " + _ns + " link set i5n up");
+            Ip("-n " + _ns + " addr add " + Target + "/30 dev pingn");
+            Ip("-n " + _ns + " link set pingn up");
             Ip("netns exec " + _ns + " sh -c \"echo 1 > /proc/sys/net/ipv4/icmp_echo_ignore_all\"");
             Socket socket = null;
             Thread inside = new Thread(() =>

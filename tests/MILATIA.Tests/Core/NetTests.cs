@@ -64,7 +64,7 @@ namespace MILATIA.Tests.Core
     public class NetTests : IDisposable
     {
         private readonly LocalHttpServer _server = new LocalHttpServer();
-        private readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "i5net" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "milatia-net-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public void Dispose()
         {

@@ -19,7 +19,7 @@ namespace MILATIA.Tests.Core
 {
     public class TextsAndLogsTests : IDisposable
     {
-        private readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "i5texts" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly string _dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "milatia-texts-" + Guid.NewGuid().ToString("N"))).FullName;
 
         public void Dispose()
         {

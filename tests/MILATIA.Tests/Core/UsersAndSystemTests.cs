@@ -122,7 +122,7 @@ namespace MILATIA.Tests.Core
         [Fact]
         public void ManagedEnvironmentBuildsAndCreatesTheAppDataPaths()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "i5env" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "milatia-env-" + Guid.NewGuid().ToString("N"));
             string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME"), data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir + "/config");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir + "/data");
