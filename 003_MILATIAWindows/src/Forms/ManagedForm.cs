@@ -75,7 +75,7 @@ namespace MILATIA.Windows.Forms
 
             List<HandledEventArgs> list = new List<HandledEventArgs>();
 
-            bool gazaflze = true;
+            bool keepWaiting = true;
             int loops = 0;
             try
             {
@@ -84,38 +84,38 @@ namespace MILATIA.Windows.Forms
                 // below swallows it, so the dialog is still shown.
                 foreach (Delegate d in ShowConfiguration.GetInvocationList())
                 {
-                    NormTwoGenericsDelegate<ConfigSettingsDialog, System.ComponentModel.HandledEventArgs> temp2 = ((NormTwoGenericsDelegate<ConfigSettingsDialog,
+                    NormTwoGenericsDelegate<ConfigSettingsDialog, System.ComponentModel.HandledEventArgs> handler = ((NormTwoGenericsDelegate<ConfigSettingsDialog,
                     System.ComponentModel.HandledEventArgs>)d);
                     // Each subscriber gets its own args object, so one handler setting Handled
                     // cannot answer for the others.
-                    System.ComponentModel.HandledEventArgs bbb = new System.ComponentModel.HandledEventArgs(false);
-                    list.Add(bbb);
+                    System.ComponentModel.HandledEventArgs args = new System.ComponentModel.HandledEventArgs(false);
+                    list.Add(args);
 
-                    temp2(dlg, bbb);
+                    handler(dlg, args);
                 }
                 LogHelper.Add("Ende Events feuern");
                 LogHelper.Add("Anfang Rückgabe abwarten");
                 // Polls at most 31 times with 10 ms sleeps, about 310 ms in all; after that the
                 // dialog is shown whether or not every handler has answered.
-                while (gazaflze && loops <= 30)
+                while (keepWaiting && loops <= 30)
                 {
                     LogHelper.Add("Loops: " + loops.ToString());
-                    bool aa = true;
+                    bool allHandled = true;
                     foreach (HandledEventArgs a in list)
                     {
                         LogHelper.Add("bb: " + a.Handled.ToString());
                         if (a.Handled == false)
                         {
-                            aa = false;
+                            allHandled = false;
                         }
                     }
-                    if (aa == true)
+                    if (allHandled == true)
                     {
-                        gazaflze = false;
+                        keepWaiting = false;
                     }
-                    LogHelper.Add("loopEver: " + gazaflze.ToString());
+                    LogHelper.Add("loopEver: " + keepWaiting.ToString());
 
-                    LogHelper.Add("bbb: " + aa.ToString());
+                    LogHelper.Add("bbb: " + allHandled.ToString());
 
                     loops++;
                     // This blocks the calling thread, so a handler that sets Handled later through

@@ -208,11 +208,11 @@ namespace MILATIA.Windows.Forms.InfragisticsControls {
         /// <summary>
         /// Sets the visual Style enum of the tab control, not the application's styles.
         /// </summary>
-        public void InvokeStyle(Infragistics.Win.UltraWinTabControl.UltraTabControlStyle tab) {
+        public void InvokeStyle(Infragistics.Win.UltraWinTabControl.UltraTabControlStyle style) {
             if ( this.InvokeRequired ) { 
-                this.Invoke(new NormGenericDelegate<Infragistics.Win.UltraWinTabControl.UltraTabControlStyle>(this.InvokeStyle), new object[] {tab});
+                this.Invoke(new NormGenericDelegate<Infragistics.Win.UltraWinTabControl.UltraTabControlStyle>(this.InvokeStyle), new object[] {style});
             } else {
-                base.Style = tab;
+                base.Style = style;
             }
         }
 
