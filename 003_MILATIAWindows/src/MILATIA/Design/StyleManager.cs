@@ -50,11 +50,11 @@ namespace MILATIA.Design
                     // an already known Name is ignored, so the first file found by name wins. A
                     // missing Name attribute throws and is wrapped below.
                     if (nodeList.Count == 1)
-                        if (!_xDocs.ContainsKey(nodeList[0].Attributes["Name"].Value.ToString()))
+                        if (!_xDocs.ContainsKey(nodeList[0].Attributes["Name"].Value))
                             if (nodeList[0].Attributes["Version"] == null)
-                                _xDocs.Add(nodeList[0].Attributes["Name"].Value.ToString(), new StyleInfo(FileName, nodeList[0].Attributes["Name"].Value, "1.0"));
+                                _xDocs.Add(nodeList[0].Attributes["Name"].Value, new StyleInfo(FileName, nodeList[0].Attributes["Name"].Value, "1.0"));
                             else
-                                _xDocs.Add(nodeList[0].Attributes["Name"].Value.ToString(),
+                                _xDocs.Add(nodeList[0].Attributes["Name"].Value,
                                     new StyleInfo(FileName, nodeList[0].Attributes["Name"].Value, nodeList[0].Attributes["Version"].Value));
                 }
                 catch(Exception ex)
@@ -376,19 +376,19 @@ namespace MILATIA.Design
                             }
                         }
 
-                        XmlNodeList variableNodesList = xDoc.GetElementsByTagName("NameBased");
-                        if (variableNodesList.Count == 1)
+                        XmlNodeList nameNodesList = xDoc.GetElementsByTagName("NameBased");
+                        if (nameNodesList.Count == 1)
                         {
-                            if (variableNodesList[0].HasChildNodes)
+                            if (nameNodesList[0].HasChildNodes)
                             {
-                                foreach (XmlNode variableNode in variableNodesList[0].ChildNodes)
+                                foreach (XmlNode nameNode in nameNodesList[0].ChildNodes)
                                 {
-                                    if (!_nameBasedStyleNodes.ContainsKey(variableNode.Name))
+                                    if (!_nameBasedStyleNodes.ContainsKey(nameNode.Name))
                                     {
                                         StyleNode sNode = new StyleNode();
-                                        sNode.Name = variableNode.Name;
-                                        _nameBasedStyleNodes.Add(variableNode.Name, sNode);
-                                        this.ParseXDocNodes(sNode, variableNode);
+                                        sNode.Name = nameNode.Name;
+                                        _nameBasedStyleNodes.Add(nameNode.Name, sNode);
+                                        this.ParseXDocNodes(sNode, nameNode);
                                     }
                                 }
                             }
@@ -400,30 +400,30 @@ namespace MILATIA.Design
                         // Variables must be parsed before the other sections, because UseVar in
                         // ParseXDocNodes only resolves entries already in
                         // _variableBasedStyleNodes.
-                        XmlNodeList classNodesList2 = xDoc.GetElementsByTagName("Variables");
-                        if (classNodesList2.Count == 1)
+                        XmlNodeList variableNodesList = xDoc.GetElementsByTagName("Variables");
+                        if (variableNodesList.Count == 1)
                         {
-                            if (classNodesList2[0].HasChildNodes)
+                            if (variableNodesList[0].HasChildNodes)
                             {
-                                foreach (XmlNode classNode in classNodesList2[0].ChildNodes)
+                                foreach (XmlNode variableNode in variableNodesList[0].ChildNodes)
                                 {
-                                    if (!_variableBasedStyleNodes.ContainsKey(classNode.Name))
+                                    if (!_variableBasedStyleNodes.ContainsKey(variableNode.Name))
                                     {
                                         StyleNode sNode = new StyleNode();
-                                        sNode.Name = classNode.Name;
-                                        _variableBasedStyleNodes.Add(classNode.Name, sNode);
-                                        this.ParseXDocNodes(sNode, classNode);
+                                        sNode.Name = variableNode.Name;
+                                        _variableBasedStyleNodes.Add(variableNode.Name, sNode);
+                                        this.ParseXDocNodes(sNode, variableNode);
                                     }
                                 }
                             }
                         }
 
-                        XmlNodeList classNodesList3 = xDoc.GetElementsByTagName("ClassBased");
-                        if (classNodesList3.Count == 1)
+                        XmlNodeList classNodesList2 = xDoc.GetElementsByTagName("ClassBased");
+                        if (classNodesList2.Count == 1)
                         {
-                            if (classNodesList3[0].HasChildNodes)
+                            if (classNodesList2[0].HasChildNodes)
                             {
-                                foreach (XmlNode classNode in classNodesList3[0].ChildNodes)
+                                foreach (XmlNode classNode in classNodesList2[0].ChildNodes)
                                 {
                                     if (!_classBasedStyleNodes.ContainsKey(classNode.Name))
                                     {
@@ -436,19 +436,19 @@ namespace MILATIA.Design
                             }
                         }
 
-                        XmlNodeList variableNodesList2 = xDoc.GetElementsByTagName("NameBased");
-                        if (variableNodesList2.Count == 1)
+                        XmlNodeList nameNodesList2 = xDoc.GetElementsByTagName("NameBased");
+                        if (nameNodesList2.Count == 1)
                         {
-                            if (variableNodesList2[0].HasChildNodes)
+                            if (nameNodesList2[0].HasChildNodes)
                             {
-                                foreach (XmlNode variableNode in variableNodesList2[0].ChildNodes)
+                                foreach (XmlNode nameNode in nameNodesList2[0].ChildNodes)
                                 {
-                                    if (!_nameBasedStyleNodes.ContainsKey(variableNode.Name))
+                                    if (!_nameBasedStyleNodes.ContainsKey(nameNode.Name))
                                     {
                                         StyleNode sNode = new StyleNode();
-                                        sNode.Name = variableNode.Name;
-                                        _nameBasedStyleNodes.Add(variableNode.Name, sNode);
-                                        this.ParseXDocNodes(sNode, variableNode);
+                                        sNode.Name = nameNode.Name;
+                                        _nameBasedStyleNodes.Add(nameNode.Name, sNode);
+                                        this.ParseXDocNodes(sNode, nameNode);
                                     }
                                 }
                             }
