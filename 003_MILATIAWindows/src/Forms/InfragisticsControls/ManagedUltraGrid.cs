@@ -419,15 +419,15 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
             {
                 SuspendLayout();
 
-                bool hasColumns = false;
-                bool hasHeader = false;
+                bool colHeadersVisible = false;
+                bool headerVisible = false;
                 
                 // Header visibility of the first band is saved here because rebinding rebuilds the
                 // bands and would reset it.
                 if (DisplayLayout != null && DisplayLayout.Bands.Count > 0)
                 {
-                    hasColumns = DisplayLayout.Bands[0].ColHeadersVisible;
-                    hasHeader  = DisplayLayout.Bands[0].HeaderVisible;
+                    colHeadersVisible = DisplayLayout.Bands[0].ColHeadersVisible;
+                    headerVisible  = DisplayLayout.Bands[0].HeaderVisible;
                 }
 
                 // First clear the old selections
@@ -454,8 +454,8 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
                 // created.
                 if (DisplayLayout != null && DisplayLayout.Bands.Count > 0)
                 {
-                    DisplayLayout.Bands[0].ColHeadersVisible = hasColumns;
-                    DisplayLayout.Bands[0].HeaderVisible = hasHeader;
+                    DisplayLayout.Bands[0].ColHeadersVisible = colHeadersVisible;
+                    DisplayLayout.Bands[0].HeaderVisible = headerVisible;
                 }
             }
             catch (Exception ex)
@@ -593,7 +593,6 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
             // or band level.
             if (_InvertCellSelection == true)
             {
-                Infragistics.Win.AppearanceData appData = new Infragistics.Win.AppearanceData();
 
                 foreach (Infragistics.Win.UltraWinGrid.UltraGridCell cell in e.Row.Cells)
                 {
@@ -619,7 +618,7 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 
                     // This resolves the effective colours after all levels of appearance have been
                     // merged.
-                    appData = new Infragistics.Win.AppearanceData();
+                    Infragistics.Win.AppearanceData appData = new Infragistics.Win.AppearanceData();
                     cell.ResolveAppearance(ref appData);
 
                     // Each channel is mirrored; for example, back colour (255, 200, 0) becomes (0,
