@@ -59,9 +59,9 @@ namespace MILATIA.Windows.Forms.InfragisticsControls
 
 			// Reads the ControlManager attribute off this very method by reflection; the Use*
 			// flags on it decide which managers get attached.
-			object[] attributes = System.Reflection.MethodInfo.GetCurrentMethod().GetCustomAttributes(typeof(ControlManagerAttribute), false) as ControlManagerAttribute[];
+			ControlManagerAttribute[] attributes = (ControlManagerAttribute[])System.Reflection.MethodInfo.GetCurrentMethod().GetCustomAttributes(typeof(ControlManagerAttribute), false);
 			if (attributes.Length != 0)
-				((ControlManagerAttribute)attributes[0]).OnCreateOwnerControl(this);
+				attributes[0].OnCreateOwnerControl(this);
 		}
 
 		#endregion properties
