@@ -505,7 +505,7 @@ namespace MILATIA.Windows.Updater
 			strNewPath = strNewPath.Replace(new DirectoryInfo(RemovePath).FullName, "");
 			if (strNewPath.IndexOf(@"\", 0) == -1 || strNewPath.IndexOf(@"\", 0) > 1)
 				strNewPath.Insert(0, @"\");
-			if (direct.Name != "_Update") {
+			if (direct.Name != UpdaterConstant.PathUpdaterUpdate) {
 				if (Directory.Exists(ToCopyPath + @"\" + strNewPath) == false) {
 					Directory.CreateDirectory(ToCopyPath + @"\" + strNewPath);
 				}

@@ -26,8 +26,8 @@ namespace MILATIA.Windows.Forms.Controls
         /// -1 means "not set here": RightsChanged then falls back to the rights manager's action
         /// for this outcome.
         /// </summary>
-        protected ERightsAction _RightsOkayAction = (ERightsAction)(-1);
-        protected ERightsAction _RightsFailedAction = (ERightsAction)(-1);
+        protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+        protected ERightsAction _RightsFailedAction = ERightsAction.Default;
 
         #endregion
 
@@ -110,7 +110,7 @@ namespace MILATIA.Windows.Forms.Controls
         /// Gets or sets the rights failed action.
         /// </summary>
         /// <value>The rights failed action.</value>
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsFailedAction
         {
             get { return _RightsFailedAction; }
@@ -125,7 +125,7 @@ namespace MILATIA.Windows.Forms.Controls
         /// Gets or sets the rights okay action.
         /// </summary>
         /// <value>The rights okay action.</value>
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsOkayAction
         {
             get { return _RightsOkayAction; }
@@ -145,14 +145,14 @@ namespace MILATIA.Windows.Forms.Controls
             // list means is up to HaveRights.
             if (_rManager.HaveRights(_NeededRights) == true)
             {
-                if ((int)_RightsOkayAction == (-1))
+                if (_RightsOkayAction == ERightsAction.Default)
                     this.RightsAction = _rManager.RightsOkayAction;
                 else
                     this.RightsAction = _RightsOkayAction;
             }
             else
             {
-                if ((int)_RightsFailedAction == (-1))
+                if (_RightsFailedAction == ERightsAction.Default)
                     this.RightsAction = _rManager.RightsFailedAction;
                 else
                     this.RightsAction = _RightsFailedAction;

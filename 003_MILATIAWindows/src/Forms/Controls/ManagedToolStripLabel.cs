@@ -26,8 +26,8 @@ namespace MILATIA.Windows.Forms.Controls
         /// -1 is not a real action; it means "not set here", so RightsChanged falls back to the
         /// action configured on the rights manager.
         /// </summary>
-        protected ERightsAction _RightsOkayAction = (ERightsAction)(-1);
-        protected ERightsAction _RightsFailedAction = (ERightsAction)(-1);
+        protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+        protected ERightsAction _RightsFailedAction = ERightsAction.Default;
         protected bool _FirstPaint = true;
 
         public ManagedToolStripLabel()
@@ -80,14 +80,14 @@ namespace MILATIA.Windows.Forms.Controls
             set { _NeededRights = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsFailedAction
         {
             get { return _RightsFailedAction; }
             set { _RightsFailedAction = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsOkayAction
         {
             get { return _RightsOkayAction; }
@@ -102,11 +102,11 @@ namespace MILATIA.Windows.Forms.Controls
         {
             if (_rManager.HaveRights(_NeededRights))
             {
-                RightsAction = _RightsOkayAction == (ERightsAction)(-1) ? _rManager.RightsOkayAction : _RightsOkayAction;
+                RightsAction = _RightsOkayAction == ERightsAction.Default ? _rManager.RightsOkayAction : _RightsOkayAction;
             }
             else
             {
-                RightsAction = _RightsFailedAction == (ERightsAction)(-1) ? _rManager.RightsFailedAction : _RightsFailedAction;
+                RightsAction = _RightsFailedAction == ERightsAction.Default ? _rManager.RightsFailedAction : _RightsFailedAction;
             }
         }
 

@@ -20,8 +20,8 @@ namespace MILATIA.Windows.Forms.Controls
         protected List<int> _NeededRights;
         protected StyleManager _sManager;
 
-        protected ERightsAction _RightsOkayAction = (ERightsAction)(-1);
-        protected ERightsAction _RightsFailedAction = (ERightsAction)(-1);
+        protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+        protected ERightsAction _RightsFailedAction = ERightsAction.Default;
 
         protected bool _FirstPaint = true;
 
@@ -92,11 +92,11 @@ namespace MILATIA.Windows.Forms.Controls
         {
             if (_rManager.HaveRights(_NeededRights))
             {
-                ChangeStatus(_RightsOkayAction == (ERightsAction)(-1) ? _rManager.RightsOkayAction : _RightsOkayAction);
+                ChangeStatus(_RightsOkayAction == ERightsAction.Default ? _rManager.RightsOkayAction : _RightsOkayAction);
             }
             else
             {
-                ChangeStatus(_RightsFailedAction == (ERightsAction)(-1) ? _rManager.RightsFailedAction : _RightsFailedAction);
+                ChangeStatus(_RightsFailedAction == ERightsAction.Default ? _rManager.RightsFailedAction : _RightsFailedAction);
             }
         }
 
@@ -131,14 +131,14 @@ namespace MILATIA.Windows.Forms.Controls
             set { _NeededRights = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsFailedAction
         {
             get { return _RightsFailedAction; }
             set { _RightsFailedAction = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsOkayAction
         {
             get { return _RightsOkayAction; }

@@ -21,8 +21,8 @@ namespace MILATIA.Windows.Forms.Controls
         protected RightsManager _rManager;
         protected StyleManager _sManager;
         protected List<int> _NeededRights;
-        protected ERightsAction _RightsOkayAction = (ERightsAction)(-1);
-        protected ERightsAction _RightsFailedAction = (ERightsAction)(-1);
+        protected ERightsAction _RightsOkayAction = ERightsAction.Default;
+        protected ERightsAction _RightsFailedAction = ERightsAction.Default;
 
         protected bool _FirstPaint = true;
 
@@ -70,14 +70,14 @@ namespace MILATIA.Windows.Forms.Controls
             set { _NeededRights = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsFailedAction
         {
             get { return _RightsFailedAction; }
             set { _RightsFailedAction = value; }
         }
 
-        [DefaultValue((ERightsAction)(-1))]
+        [DefaultValue(ERightsAction.Default)]
         public ERightsAction RightsOkayAction
         {
             get { return _RightsOkayAction; }
@@ -89,11 +89,11 @@ namespace MILATIA.Windows.Forms.Controls
             // Requires a rights manager; -1 per-control actions defer to the manager's defaults.
             if (_rManager.HaveRights(_NeededRights))
             {
-                RightsAction = _RightsOkayAction == (ERightsAction)(-1) ? _rManager.RightsOkayAction : _RightsOkayAction;
+                RightsAction = _RightsOkayAction == ERightsAction.Default ? _rManager.RightsOkayAction : _RightsOkayAction;
             }
             else
             {
-                RightsAction = _RightsFailedAction == (ERightsAction)(-1) ? _rManager.RightsFailedAction : _RightsFailedAction;
+                RightsAction = _RightsFailedAction == ERightsAction.Default ? _rManager.RightsFailedAction : _RightsFailedAction;
             }
         }
 
