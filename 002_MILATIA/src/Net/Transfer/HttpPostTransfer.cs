@@ -45,14 +45,14 @@ namespace MILATIA.Net.Transfer
                 // Get the stream containing content returned by the server.
                 Stream responseStream = response.GetResponseStream();
 
-                byte[] pazartesi = new byte[1];
+                byte[] oneByte = new byte[1];
                 string responseFromServer = "";
-                int prmConst = responseStream.Read(pazartesi, 0, 1);
+                int bytesRead = responseStream.Read(oneByte, 0, 1);
 
-                while (prmConst > 0)
+                while (bytesRead > 0)
                 {
-                    responseFromServer += Convert.ToChar(pazartesi[0]).ToString();
-                    prmConst = responseStream.Read(pazartesi, 0, 1);
+                    responseFromServer += Convert.ToChar(oneByte[0]).ToString();
+                    bytesRead = responseStream.Read(oneByte, 0, 1);
                 }
 
                 // Clean up the streams.
@@ -115,17 +115,17 @@ namespace MILATIA.Net.Transfer
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
 
-                byte[] pazartesi = new byte[1];
+                byte[] oneByte = new byte[1];
                 string responseFromServer = "";
                 // The reply is read one byte at a time until Read returns 0.
-                int prmConst = responseStream.Read(pazartesi, 0, 1);
+                int bytesRead = responseStream.Read(oneByte, 0, 1);
 
-                while (prmConst > 0)
+                while (bytesRead > 0)
                 {
                     // Each byte becomes one char on its own, so a multi-byte UTF-8 character comes
                     // out as several separate chars.
-                    responseFromServer += Convert.ToChar(pazartesi[0]).ToString();
-                    prmConst = responseStream.Read(pazartesi, 0, 1);
+                    responseFromServer += Convert.ToChar(oneByte[0]).ToString();
+                    bytesRead = responseStream.Read(oneByte, 0, 1);
                 }
 
                 // Clean up the streams.
