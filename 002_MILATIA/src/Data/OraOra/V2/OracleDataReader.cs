@@ -170,15 +170,15 @@ namespace MILATIA.Data.OraOra.V2
         public Boolean Read()
         {
             // Result
-            Boolean blnReadSucess = !_InternalDataReader.Read();
+            Boolean blnEndOfData = !_InternalDataReader.Read();
 
             // When no row is left, the reader closes itself through the owner's delegate. With
             // managed connections, that may also close the connection once it was the last reader.
-            if (blnReadSucess)
+            if (blnEndOfData)
                 Close();
 
             // Result
-            return !blnReadSucess;
+            return !blnEndOfData;
         }
 
         /// <summary>
