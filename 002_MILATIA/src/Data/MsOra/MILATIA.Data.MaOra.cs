@@ -251,12 +251,12 @@ namespace MILATIA.Data.MsOra
 		/// </summary>
 		public bool ReadReader(int reader)
 		{
-			bool retVal = !DB_Reader[reader].Read();
-			if (retVal)
+			bool endOfSequenz = !DB_Reader[reader].Read();
+			if (endOfSequenz)
 			{
 				CloseReader(reader);
 			}
-			return !retVal;
+			return !endOfSequenz;
 		}
 
 		public bool ExistsReaderField(int reader, string columnName)
