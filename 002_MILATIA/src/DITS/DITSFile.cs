@@ -104,8 +104,8 @@ namespace MILATIA.DITS
 				if ((_Status != EDITSStatus.Paused) && (_Status != EDITSStatus.Cancelled))
 					_Status = EDITSStatus.Transferring;
 
-				long blocks = 0;
-				while (blocks < _BytesTotal)
+				long bytesRead = 0;
+				while (bytesRead < _BytesTotal)
 				{
 					// Pause is a busy wait that polls every 2 ms until resume or cancel.
 					if (_Status == EDITSStatus.Paused)
@@ -124,12 +124,12 @@ namespace MILATIA.DITS
 						break;
 					bw.Write(data);
 					bw.Flush();
-					blocks += data.Length;
+					bytesRead += data.Length;
 					// The counter is capped at the total.
-					if (blocks >= _BytesTotal)
+					if (bytesRead >= _BytesTotal)
 						_BytesTransferred = _BytesTotal;
 					else
-						_BytesTransferred = blocks;
+						_BytesTransferred = bytesRead;
 				}
 
 				bw.Close();
