@@ -125,8 +125,8 @@ namespace MILATIA.Net.NetworkInformation
 
         private void _cTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            long count = 0;
-            int count2 = 0;
+            long sum = 0;
+            int count = 0;
 
             // Both timers fire on pool threads, so list access is locked.
             lock (_lPing)
@@ -137,16 +137,16 @@ namespace MILATIA.Net.NetworkInformation
                     // which reads as NotConnected.
                     if (res != 0)
                     {
-                        count = count + res;
-                        count2++;
+                        sum = sum + res;
+                        count++;
                     }
                 }
             }
 
-            if (count2 > 0)
+            if (count > 0)
             {
                 // Integer division truncates: 100 + 101 = 201, and 201 / 2 = 100.
-                Average = count / count2;
+                Average = sum / count;
             }
             else
             {
