@@ -33,19 +33,19 @@ namespace MILATIA.Collections
 				}
 
 				T oRow = this[0];
-				PropertyInfo[] propInfo = oRow.GetType().GetProperties();
+				PropertyInfo[] properties = oRow.GetType().GetProperties();
 
-				foreach (PropertyInfo propInfos in propInfo)
+				foreach (PropertyInfo property in properties)
 				{
-					string typeName = propInfos.PropertyType.FullName;
+					string typeName = property.PropertyType.FullName;
 					if (sysRex.IsMatch(typeName))
 					{
 						MatchCollection mc = sysRex.Matches(typeName);
-						Type pInf = Type.GetType(mc[mc.Count - 1].ToString());
-						System.Data.DataColumn column = new System.Data.DataColumn(propInfos.Name);
-						if (pInf != null && Datentypen.ContainsKey(pInf.Name))
+						Type columnType = Type.GetType(mc[mc.Count - 1].ToString());
+						System.Data.DataColumn column = new System.Data.DataColumn(property.Name);
+						if (columnType != null && Datentypen.ContainsKey(columnType.Name))
 						{
-							column.DataType = pInf;
+							column.DataType = columnType;
 						}
 						else
 						{
@@ -55,7 +55,7 @@ namespace MILATIA.Collections
 					}
 					else
 					{
-						System.Data.DataColumn column = new System.Data.DataColumn(propInfos.Name);
+						System.Data.DataColumn column = new System.Data.DataColumn(property.Name);
 						result.Columns.Add(column);
 					}
 				}
@@ -63,19 +63,19 @@ namespace MILATIA.Collections
 				foreach (T objInfo in this)
 				{
 					System.Data.DataRow row = result.NewRow();
-					foreach (PropertyInfo propInfos in propInfo)
+					foreach (PropertyInfo property in properties)
 					{
 						try
 						{
-							if (propInfos.GetValue(objInfo, null) != null && !propInfos.PropertyType.IsArray)
+							if (property.GetValue(objInfo, null) != null && !property.PropertyType.IsArray)
 							{
-								string input = propInfos.GetValue(objInfo, null).ToString();
-								row[propInfos.Name] = input;
+								string input = property.GetValue(objInfo, null).ToString();
+								row[property.Name] = input;
 							}
 						}
 						catch (NotImplementedException)
 						{
-							row[propInfos.Name] = "";
+							row[property.Name] = "";
 						}
 						catch { }
 					}
