@@ -25,7 +25,7 @@ namespace MILATIA.BDF
         public static ulong GetVal(ulong val, byte firstBit, byte cntBit)
         {
             ulong mask = cntBit < 64 ? (1UL << cntBit) - 1 : ulong.MaxValue;
-            return (ulong)((val >> firstBit) & mask);
+            return (val >> firstBit) & mask;
         }
 
         public static bool IsSet(ulong val, byte testbit)

@@ -71,7 +71,7 @@ namespace MILATIA.Globalization
 			{
 
 				// This is a reference comparison. Setting the same instance again raises no event.
-				if ((Country)_country!=value)
+				if (_country!=value)
 				{
 					_country = value;
                     SaveInvokeCountryChanged(value);
