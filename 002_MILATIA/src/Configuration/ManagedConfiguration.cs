@@ -245,7 +245,7 @@ namespace MILATIA.Configuration
 									xAttribNode.Value = ObjectToString(pValue, pValue.GetType());
 									xEleNode.Attributes.Append(xAttribNode);
 									xAttribNode = xDoc.CreateAttribute("Type");
-									xAttribNode.Value = pValue.GetType().Name.ToString();
+									xAttribNode.Value = pValue.GetType().Name;
 									xEleNode.Attributes.Append(xAttribNode);
 									xEle.AppendChild(xEleNode);
 								}
@@ -284,10 +284,10 @@ namespace MILATIA.Configuration
 										XmlElement xEleSave = xDoc.CreateElement(pi.Name);
 										// KeyValue-Typ testen
 										XmlAttribute xmlAttrSave = xDoc.CreateAttribute("DicKeyType");
-										xmlAttrSave.Value = kType.Name.ToString();
+										xmlAttrSave.Value = kType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 										xmlAttrSave = xDoc.CreateAttribute("DicValueType");
-										xmlAttrSave.Value = vType.Name.ToString();
+										xmlAttrSave.Value = vType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 
 										// durch alle Eintäge of IDictionary durchgehen
@@ -344,7 +344,7 @@ namespace MILATIA.Configuration
 										XmlElement xEleSave = xDoc.CreateElement(pi.Name);
 										// Value-Typ testen
 										XmlAttribute xmlAttrSave = xDoc.CreateAttribute("ListValueType");
-										xmlAttrSave.Value = lType.Name.ToString();
+										xmlAttrSave.Value = lType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 
 										// durch alle Eintäge of IList durchgehen
@@ -381,7 +381,7 @@ namespace MILATIA.Configuration
 										xAttribNode.Value = ObjectToString(pValue, pValue.GetType());
 										xEleNode.Attributes.Append(xAttribNode);
 										xAttribNode = xDoc.CreateAttribute("Type");
-										xAttribNode.Value = pValue.GetType().Name.ToString();
+										xAttribNode.Value = pValue.GetType().Name;
 										xEleNode.Attributes.Append(xAttribNode);
 										xEle.AppendChild(xEleNode);
 									}

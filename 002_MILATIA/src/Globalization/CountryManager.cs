@@ -208,9 +208,9 @@ namespace MILATIA.Globalization
             {
                 // A duplicate country number makes Add throw, and the exception propagates out of
                 // the constructor.
-                if (_languageCountrySubstitution.ContainsKey("CI" + s[0].ToString()))
+                if (_languageCountrySubstitution.ContainsKey("CI" + s[0]))
                 {
-                    _allAllowedCountrys.Add(s[0], new Country(s[1], Convert.ToInt16(s[0]), s[2], s[3], "",  (ECountryRefTyp) Convert.ToInt32(s[4]),(System.Drawing.Bitmap) _languageCountrySubstitution["CI" + s[0].ToString()] ));
+                    _allAllowedCountrys.Add(s[0], new Country(s[1], Convert.ToInt16(s[0]), s[2], s[3], "",  (ECountryRefTyp) Convert.ToInt32(s[4]),(System.Drawing.Bitmap) _languageCountrySubstitution["CI" + s[0]] ));
                 }
                 else
                 {

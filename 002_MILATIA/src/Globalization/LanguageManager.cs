@@ -172,7 +172,7 @@ namespace MILATIA.Globalization
 
             foreach (string[] v in sta)
             {
-                if (_languageCountrySubstitution.ContainsKey("LI" + v[0].ToString()))
+                if (_languageCountrySubstitution.ContainsKey("LI" + v[0]))
                 {
                     // Adding a language number already present throws; the dictionary is not
                     // cleared here.
@@ -184,7 +184,7 @@ namespace MILATIA.Globalization
                                 v[2],
                                 Convert.ToInt16(v[3]),
                                 null,
-                                (Bitmap)_languageCountrySubstitution["LI" + v[0].ToString()]
+                                (Bitmap)_languageCountrySubstitution["LI" + v[0]]
                             )
                         );
                 }
