@@ -80,7 +80,7 @@ namespace MILATIA.Configuration
 						// Testen ob Property konfigurierbar ist
 						foreach (object ob in pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false))
 						{
-							if ((int)((ConfigurePropertyAttribute)(ob)).ConfigMode == 0 || ((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.ReadWrite)
+							if (((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.Write || ((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.ReadWrite)
 							{
 								// XmlElement für Property von Root-Element holen
 								System.Xml.XmlElement xEle = xNode[pi.Name];
@@ -229,7 +229,7 @@ namespace MILATIA.Configuration
 					// Testen ob Property konfigurierbar ist
 					if (pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false).Length != 0)
 					{
-						if ((int)((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == 0 || ((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.ReadWrite)
+						if (((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.Write || ((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.ReadWrite)
 						{
 							// Wert von Property lesen
 							object pValue = pi.GetValue(so, null);
