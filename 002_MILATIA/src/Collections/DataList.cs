@@ -26,8 +26,7 @@ namespace MILATIA.Collections
 			System.Data.DataTable result = new System.Data.DataTable();
 			if (Count > 0)
 			{
-				System.Data.DbType dbType = System.Data.DbType.AnsiString;
-				foreach (FieldInfo fInf in dbType.GetType().GetFields())
+				foreach (FieldInfo fInf in typeof(System.Data.DbType).GetFields())
 				{
 					Datentypen.Add(fInf.Name, null);
 				}
@@ -69,8 +68,7 @@ namespace MILATIA.Collections
 						{
 							if (property.GetValue(objInfo, null) != null && !property.PropertyType.IsArray)
 							{
-								string input = property.GetValue(objInfo, null).ToString();
-								row[property.Name] = input;
+								row[property.Name] = property.GetValue(objInfo, null).ToString();
 							}
 						}
 						catch (NotImplementedException)

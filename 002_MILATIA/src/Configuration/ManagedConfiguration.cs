@@ -55,10 +55,7 @@ namespace MILATIA.Configuration
 		{
 			XmlDocument xDoc = new XmlDocument();
 
-			XmlNode node;
-			node = ObjectToXml(Obj, "ConfigRoot", xDoc);
-
-			xDoc.AppendChild(node);
+			xDoc.AppendChild(ObjectToXml(Obj, "ConfigRoot", xDoc));
 
 			File.WriteAllText(ConfFile, xDoc.OuterXml);
 		}

@@ -13,8 +13,6 @@ namespace MILATIA.Base.Globalization
         /// </summary>
         public static decimal ToDecimal(string In)
         {
-            decimal decLow;
-            decLow = 0;
             try
             {
                 if (In == "")
@@ -33,12 +31,11 @@ namespace MILATIA.Base.Globalization
 
             catch
             {
-                return decLow ;
+                return 0;
             }
         }
         public static double ToDouble(string In)
         {
-            double decLow = 0;
             try
             {
                 if (In == "")
@@ -56,7 +53,7 @@ namespace MILATIA.Base.Globalization
 
             catch
             {
-                return decLow;
+                return 0;
             }
         }
 

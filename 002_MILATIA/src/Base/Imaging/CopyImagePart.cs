@@ -15,10 +15,6 @@ namespace MILATIA.Base.Imaging
             Bitmap target = new Bitmap(targetWidth, targetHeight);
 
             {
-                byte b1;
-                byte g1;
-                byte r1;
-
                 // Pixel bytes per target row, without the padding that Stride may add.
                 int stride2 = target.Width * 3;
 
@@ -31,15 +27,9 @@ namespace MILATIA.Base.Imaging
                         new Rectangle(0, 0, targetWidth, targetHeight),
                         ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
-                IntPtr Scan0 = srcData.Scan0;
-                IntPtr Scan1 = targetData.Scan0;
+                byte* src = (byte*)(void*)srcData.Scan0;
+                byte* target1 = (byte*)(void*)targetData.Scan0;
 
-                byte* src = (byte*)(void*)Scan0;
-                byte* target1 = (byte*)(void*)Scan1;
-
-                byte value = 0;
-                byte value1 = 0;
-                byte value2 = 0;
                 int pos1, pos2;
                 int xx = 0;
                 for (int y = 0; y < targetHeight; y++)
@@ -53,12 +43,9 @@ namespace MILATIA.Base.Imaging
                             // give 2130 + xx.
                             pos1 = (srcData.Stride * (y + targetY)) + xx + (targetX * 3);
                             pos2 = (targetData.Stride * y) + xx;
-                            value = src[pos1];
-                            value1 = src[pos1+1];
-                            value2 = src[pos1+2];
-                            target1[pos2] = value;
-                            target1[pos2+1] = value1;
-                            target1[pos2+2] = value2;
+                            target1[pos2] = src[pos1];
+                            target1[pos2+1] = src[pos1+1];
+                            target1[pos2+2] = src[pos1+2];
                         }
                     }
                 }
