@@ -26,26 +26,25 @@ namespace MILATIA.Collections
 			System.Data.DataTable result = new System.Data.DataTable();
 			if (Count > 0)
 			{
-				System.Data.DbType dbType = System.Data.DbType.AnsiString;
-				foreach (FieldInfo fInf in dbType.GetType().GetFields())
+				foreach (FieldInfo fInf in typeof(System.Data.DbType).GetFields())
 				{
 					Datentypen.Add(fInf.Name, null);
 				}
 
 				T oRow = this[0];
-				PropertyInfo[] propInfo = oRow.GetType().GetProperties();
+				PropertyInfo[] properties = oRow.GetType().GetProperties();
 
-				foreach (PropertyInfo propInfos in propInfo)
+				foreach (PropertyInfo property in properties)
 				{
-					string typeName = propInfos.PropertyType.FullName;
+					string typeName = property.PropertyType.FullName;
 					if (sysRex.IsMatch(typeName))
 					{
 						MatchCollection mc = sysRex.Matches(typeName);
-						Type pInf = Type.GetType(mc[mc.Count - 1].ToString());
-						System.Data.DataColumn column = new System.Data.DataColumn(propInfos.Name);
-						if (pInf != null && Datentypen.ContainsKey(pInf.Name))
+						Type columnType = Type.GetType(mc[mc.Count - 1].ToString());
+						System.Data.DataColumn column = new System.Data.DataColumn(property.Name);
+						if (columnType != null && Datentypen.ContainsKey(columnType.Name))
 						{
-							column.DataType = pInf;
+							column.DataType = columnType;
 						}
 						else
 						{
@@ -55,7 +54,7 @@ namespace MILATIA.Collections
 					}
 					else
 					{
-						System.Data.DataColumn column = new System.Data.DataColumn(propInfos.Name);
+						System.Data.DataColumn column = new System.Data.DataColumn(property.Name);
 						result.Columns.Add(column);
 					}
 				}
@@ -63,19 +62,18 @@ namespace MILATIA.Collections
 				foreach (T objInfo in this)
 				{
 					System.Data.DataRow row = result.NewRow();
-					foreach (PropertyInfo propInfos in propInfo)
+					foreach (PropertyInfo property in properties)
 					{
 						try
 						{
-							if (propInfos.GetValue(objInfo, null) != null && !propInfos.PropertyType.IsArray)
+							if (property.GetValue(objInfo, null) != null && !property.PropertyType.IsArray)
 							{
-								string input = propInfos.GetValue(objInfo, null).ToString();
-								row[propInfos.Name] = input;
+								row[property.Name] = property.GetValue(objInfo, null).ToString();
 							}
 						}
 						catch (NotImplementedException)
 						{
-							row[propInfos.Name] = "";
+							row[property.Name] = "";
 						}
 						catch { }
 					}

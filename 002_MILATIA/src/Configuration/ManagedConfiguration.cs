@@ -55,10 +55,7 @@ namespace MILATIA.Configuration
 		{
 			XmlDocument xDoc = new XmlDocument();
 
-			XmlNode node;
-			node = ObjectToXml(Obj, "ConfigRoot", xDoc);
-
-			xDoc.AppendChild(node);
+			xDoc.AppendChild(ObjectToXml(Obj, "ConfigRoot", xDoc));
 
 			File.WriteAllText(ConfFile, xDoc.OuterXml);
 		}
@@ -80,7 +77,7 @@ namespace MILATIA.Configuration
 						// Testen ob Property konfigurierbar ist
 						foreach (object ob in pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false))
 						{
-							if ((int)((ConfigurePropertyAttribute)(ob)).ConfigMode == 0 || ((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.ReadWrite)
+							if (((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.Write || ((ConfigurePropertyAttribute)(ob)).ConfigMode == EConfigMode.ReadWrite)
 							{
 								// XmlElement für Property von Root-Element holen
 								System.Xml.XmlElement xEle = xNode[pi.Name];
@@ -229,7 +226,7 @@ namespace MILATIA.Configuration
 					// Testen ob Property konfigurierbar ist
 					if (pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false).Length != 0)
 					{
-						if ((int)((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == 0 || ((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.ReadWrite)
+						if (((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.Write || ((ConfigurePropertyAttribute)pi.GetCustomAttributes(typeof(ConfigurePropertyAttribute), false)[0]).ConfigMode == EConfigMode.ReadWrite)
 						{
 							// Wert von Property lesen
 							object pValue = pi.GetValue(so, null);
@@ -245,7 +242,7 @@ namespace MILATIA.Configuration
 									xAttribNode.Value = ObjectToString(pValue, pValue.GetType());
 									xEleNode.Attributes.Append(xAttribNode);
 									xAttribNode = xDoc.CreateAttribute("Type");
-									xAttribNode.Value = pValue.GetType().Name.ToString();
+									xAttribNode.Value = pValue.GetType().Name;
 									xEleNode.Attributes.Append(xAttribNode);
 									xEle.AppendChild(xEleNode);
 								}
@@ -284,10 +281,10 @@ namespace MILATIA.Configuration
 										XmlElement xEleSave = xDoc.CreateElement(pi.Name);
 										// KeyValue-Typ testen
 										XmlAttribute xmlAttrSave = xDoc.CreateAttribute("DicKeyType");
-										xmlAttrSave.Value = kType.Name.ToString();
+										xmlAttrSave.Value = kType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 										xmlAttrSave = xDoc.CreateAttribute("DicValueType");
-										xmlAttrSave.Value = vType.Name.ToString();
+										xmlAttrSave.Value = vType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 
 										// durch alle Eintäge of IDictionary durchgehen
@@ -344,7 +341,7 @@ namespace MILATIA.Configuration
 										XmlElement xEleSave = xDoc.CreateElement(pi.Name);
 										// Value-Typ testen
 										XmlAttribute xmlAttrSave = xDoc.CreateAttribute("ListValueType");
-										xmlAttrSave.Value = lType.Name.ToString();
+										xmlAttrSave.Value = lType.Name;
 										xEleSave.Attributes.Append(xmlAttrSave);
 
 										// durch alle Eintäge of IList durchgehen
@@ -381,7 +378,7 @@ namespace MILATIA.Configuration
 										xAttribNode.Value = ObjectToString(pValue, pValue.GetType());
 										xEleNode.Attributes.Append(xAttribNode);
 										xAttribNode = xDoc.CreateAttribute("Type");
-										xAttribNode.Value = pValue.GetType().Name.ToString();
+										xAttribNode.Value = pValue.GetType().Name;
 										xEleNode.Attributes.Append(xAttribNode);
 										xEle.AppendChild(xEleNode);
 									}
