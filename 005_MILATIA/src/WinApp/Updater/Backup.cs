@@ -175,16 +175,16 @@ namespace MILATIA.WinApp.Updater
                 // The source is looked up again under FromCopyPath, so direct only supplies the
                 // relative path. Recursion passes folders from this side, and that is why
                 // RemovePath has to be a prefix of FromCopyPath.
-                DirectoryInfo informal = new DirectoryInfo(FromCopyPath + "\\" + IndexOFDiretory);
-                FileInfo[] allfilesinformal = informal.GetFiles();
+                DirectoryInfo sourceDir = new DirectoryInfo(FromCopyPath + "\\" + IndexOFDiretory);
+                FileInfo[] sourceFiles = sourceDir.GetFiles();
                 // Proceed each file to copy
-                foreach (FileInfo fileinformal in allfilesinformal)
+                foreach (FileInfo file in sourceFiles)
                 {
                     try
                     {
                         // Zip files are left out of both backup and restore.
-                        if (fileinformal.Extension.ToLower() != ".zip")
-                            fileinformal.CopyTo(ToCopyPath + IndexOFDiretory + "\\" + fileinformal.Name, true);
+                        if (file.Extension.ToLower() != ".zip")
+                            file.CopyTo(ToCopyPath + IndexOFDiretory + "\\" + file.Name, true);
                     }
                     catch (System.Security.SecurityException ex)
                     {
@@ -205,12 +205,12 @@ namespace MILATIA.WinApp.Updater
                     }
                 }
                 // Iterate throug rest of directories to check for files.
-                System.IO.DirectoryInfo[] allsubdirsinformal = informal.GetDirectories();
+                System.IO.DirectoryInfo[] sourceSubdirs = sourceDir.GetDirectories();
                 // Proceed each directory.
-                foreach (System.IO.DirectoryInfo subdirinformal in allsubdirsinformal)
+                foreach (System.IO.DirectoryInfo subdir in sourceSubdirs)
                 {
                     // Recursion.
-                    TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, subdirinformal, RemovePath, BackBackUp);
+                    TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, subdir, RemovePath, BackBackUp);
                 }
             }
         }

@@ -78,8 +78,8 @@ namespace MILATIA.WinApp.Updater
     /// <summary>
     /// Delegate für kreuzt-threaded Progressbar Wert stellen
     /// </summary>
-    /// <param name="txt"></param>
-    public delegate void SetStepDelegate(int txt);
+    /// <param name="percent"></param>
+    public delegate void SetStepDelegate(int percent);
 
     /// <summary>
     /// Delegate  für kreuzt-threaded zu Datengrid von Gemo Items hinzufügen

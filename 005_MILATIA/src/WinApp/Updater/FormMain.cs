@@ -995,16 +995,16 @@ namespace MILATIA.WinApp.Updater
             _DurchschnittsGesch = (uebertragen/(new TimeSpan(_VerstrZeit)).TotalSeconds);
                 
             UpdateGeschw(((long)_DurchschnittsGesch).ToString());
-            foreach (DITSFile DJob in _DITSJob.Files)
+            foreach (DITSFile file in _DITSJob.Files)
             {
-                FileProgressEventArgs Pval = new FileProgressEventArgs();
-                Pval.Name = DJob.LocalFileName.Replace(UpdatePath, "");
-                if (DJob.BytesTotal > 0)
-                    Pval.Percent = Decimal.Round((decimal) (100/(decimal) DJob.BytesTotal*DJob.BytesTransferred));
-                Pval.TotalVolume = (decimal) DJob.BytesTotal;
-                Pval.TransferdVolume = (decimal) DJob.BytesTransferred;
+                FileProgressEventArgs progress = new FileProgressEventArgs();
+                progress.Name = file.LocalFileName.Replace(UpdatePath, "");
+                if (file.BytesTotal > 0)
+                    progress.Percent = Decimal.Round((decimal) (100/(decimal) file.BytesTotal*file.BytesTransferred));
+                progress.TotalVolume = (decimal) file.BytesTotal;
+                progress.TransferdVolume = (decimal) file.BytesTransferred;
                 if (FileProgressChanged != null)
-                    FileProgressChanged(null, Pval);
+                    FileProgressChanged(null, progress);
             }
 
             #endregion
@@ -1497,14 +1497,14 @@ namespace MILATIA.WinApp.Updater
         {
             
             bool cp;
-            int coNt, nCou;
+            int copyAttempts, updateAttempts;
             Exception ex;
             
             try
             {
                 cp = true;
-                coNt = 0;
-                nCou = 0;
+                copyAttempts = 0;
+                updateAttempts = 0;
                 UpdateStatus(23);
                 if (_TActuliaze != null)
                     _TActuliaze.Join();
@@ -1526,17 +1526,17 @@ namespace MILATIA.WinApp.Updater
                     #region Convert.exe and Update
                     do
                     {
-                        nCou += 1;
+                        updateAttempts += 1;
                         do
                         {
-                            coNt += 1;
+                            copyAttempts += 1;
                             cp = CopyUpdates();
                             if (cp == false && _UpdateError) return;
                             if (cp == false)
                                 BackBackup(Program._ArgApp.UpdatePath, Program._ArgApp.Path, Program._ArgApp.BackupPath);
-                        } while (cp == false || coNt == 3);
+                        } while (cp == false || copyAttempts == 3);
 
-                        if (cp == false && coNt == 3)
+                        if (cp == false && copyAttempts == 3)
                         {
                             if (Program._ArgApp.NoMessage == false)
                                 ShowMessageBox(55, 35, System.Windows.Forms.MessageBoxButtons.OK,
@@ -1555,8 +1555,8 @@ namespace MILATIA.WinApp.Updater
                         {
                             break;
                         }
-                    } while (nCou < 4);
-                    if (CorrectCon ==3 || nCou == 4)
+                    } while (updateAttempts < 4);
+                    if (CorrectCon ==3 || updateAttempts == 4)
                     {
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(54, 35, System.Windows.Forms.MessageBoxButtons.OK,
@@ -1720,25 +1720,25 @@ namespace MILATIA.WinApp.Updater
         /// <summary>
         /// Changes all during the update needed textors
         /// </summary>
-        private void UpdateAlteVers(string textID)
+        private void UpdateAlteVers(string version)
         {
             
             if (mlb_AlteVers.InvokeRequired)
-                mlb_AlteVers.Invoke(new UpdateTextDelegate(UpdateAlteVers), new object[] {textID});
+                mlb_AlteVers.Invoke(new UpdateTextDelegate(UpdateAlteVers), new object[] {version});
             else
-                mlb_AlteVers.Text = textID;
+                mlb_AlteVers.Text = version;
         }
 
         /// <summary>
         /// Changes all during the update needed textors
         /// </summary>
-        private void UpdateNeueVers(string textID)
+        private void UpdateNeueVers(string version)
         {
             
             if (mlb_AlteVers.InvokeRequired)
-                mlb_NeueVers.Invoke(new UpdateTextDelegate(UpdateNeueVers), new object[] {textID});
+                mlb_NeueVers.Invoke(new UpdateTextDelegate(UpdateNeueVers), new object[] {version});
             else
-                mlb_NeueVers.Text = textID;
+                mlb_NeueVers.Text = version;
         }
         /// <summary>
         /// Changes all during the update needed textors
@@ -1907,15 +1907,15 @@ namespace MILATIA.WinApp.Updater
         }
         [VersionControl("2006-03-28", EDeveloper.MelveTec, EChanges.Added,
                         "Added")]
-        private void SetStepPGBGesamt(int txt)
+        private void SetStepPGBGesamt(int percent)
         {
             if (PGB_Gesamt.InvokeRequired)
             {
-                PGB_Gesamt.Invoke(new SetStepDelegate(SetStepPGBGesamt), new object[] {txt});
+                PGB_Gesamt.Invoke(new SetStepDelegate(SetStepPGBGesamt), new object[] {percent});
             }
             else
             {
-                PGB_Gesamt.Value = txt;
+                PGB_Gesamt.Value = percent;
             }
 
         }

@@ -13,7 +13,7 @@ namespace MILATIA.WinApp.Updater
     public class Update_txt
     {
         [VersionControl("2006-03-28",EDeveloper.PelveZo, EChanges.Added, "Added")]
-        public void WriteEntryToLogFile(string AppPath, int titel)
+        public void WriteEntryToLogFile(string AppPath, int status)
         {
             Cursor.Current = Cursors.WaitCursor;
 
@@ -52,9 +52,9 @@ namespace MILATIA.WinApp.Updater
                 StreamWriter streamWriter = new StreamWriter(fileStream);
 
                 // A code of 0 still empties Update.txt and adds nothing to UpdateFull.txt.
-                if (titel != 0)
+                if (status != 0)
                 {
-                    streamWriter.WriteLine(string.Format("{0}", titel));
+                    streamWriter.WriteLine(string.Format("{0}", status));
                 }
 
                 streamWriter.Flush();
@@ -63,9 +63,9 @@ namespace MILATIA.WinApp.Updater
                 fileStream = new FileStream(AppPath + "UpdateFull.txt", FileMode.Append, FileAccess.Write);
                 streamWriter = new StreamWriter(fileStream);
 
-                if (titel != 0)
+                if (status != 0)
                 {
-                    streamWriter.WriteLine(string.Format("{0}", titel));
+                    streamWriter.WriteLine(string.Format("{0}", status));
                 }
 
                 streamWriter.Flush();
@@ -76,7 +76,7 @@ namespace MILATIA.WinApp.Updater
             {
                 // A failure is logged once as -991111. A failure while writing -991111 itself is
                 // not logged again, which ends the recursion.
-                if (titel != -991111) FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                if (status != -991111) FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
                 throw new ApplicationException(e.Message, e);
             }
         }
