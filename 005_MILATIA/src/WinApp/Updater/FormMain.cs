@@ -174,11 +174,11 @@ namespace MILATIA.WinApp.Updater
                                 if (proxy.ProxyAuthMode == EProxyAuthMode.Basic)
                                 {
                                     if (Node.Attributes["EncProxyUserName"].Value != "")
-                                        proxy.ProxyUserName = Rijndael.DecryptString(Node.Attributes["EncProxyUserName"].Value.ToString ());
+                                        proxy.ProxyUserName = Rijndael.DecryptString(Node.Attributes["EncProxyUserName"].Value);
                                     if (Node.Attributes["EncProxyUserPassword"].Value != "")
-                                        proxy.ProxyUserPassword = Rijndael.DecryptString(Node.Attributes["EncProxyUserPassword"].Value.ToString ());
+                                        proxy.ProxyUserPassword = Rijndael.DecryptString(Node.Attributes["EncProxyUserPassword"].Value);
                                     if (Node.Attributes["EncProxyDomain"].Value != "")
-                                        proxy.ProxyDomain = Rijndael.DecryptString(Node.Attributes["EncProxyDomain"].Value.ToString ());
+                                        proxy.ProxyDomain = Rijndael.DecryptString(Node.Attributes["EncProxyDomain"].Value);
                                 }
                             }
                             _VCService.Proxy = proxy.GetWebProxy(_VCService.Url);
@@ -319,7 +319,7 @@ namespace MILATIA.WinApp.Updater
             this.Visible = true;
             if (_UpdateError == false)
             {
-                SetLanguage(Convert.ToInt16(Program._ArgApp.SprachID));
+                SetLanguage(Program._ArgApp.SprachID);
                 ChangeFormSize(674, 398);
                 ChangeButtonImageIndex(1);
                 HF.Hide();
@@ -348,7 +348,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 
-                string sGUID = ((GuidAttribute)this.GetType().Assembly.GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value.ToString();
+                string sGUID = ((GuidAttribute)this.GetType().Assembly.GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
                 // "T_" for the test environment
                 if (Program._ArgApp.TestMode ==true)
                     sGUID = "T_" + sGUID;
@@ -685,8 +685,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 DriveInfo R = new DriveInfo(Root);
-                long FreeMemory = R.AvailableFreeSpace;
-                return new decimal (FreeMemory);
+                return new decimal(R.AvailableFreeSpace);
             }
             catch (Exception ex)
             {
@@ -810,7 +809,6 @@ namespace MILATIA.WinApp.Updater
         {
             int i = 0;
             ManagedFile[] files = new ManagedFile[GetAnzahlDateien(dir)];
-            string _MD5;
             foreach (DirectoryInfo dfi in dir.GetDirectories())
             {
                 if (dfi.Name != "_Backup" && dfi.Name != "_Update")
@@ -820,8 +818,7 @@ namespace MILATIA.WinApp.Updater
                         files[i] = new ManagedFile();
                         files[i].Name = fi.Name;
                         files[i].FullName = fi.FullName.Replace(AppPath, "");
-                        _MD5 = ManagedFileInfo.GetMD5(fi.FullName);
-                        files[i].MD5 = _MD5;
+                        files[i].MD5 = ManagedFileInfo.GetMD5(fi.FullName);
                         i += 1;
                     }
                 }
@@ -831,8 +828,7 @@ namespace MILATIA.WinApp.Updater
                 files[i] = new ManagedFile();
                 files[i].Name = fi.Name;
                 files[i].FullName = fi.FullName.Replace(fi.DirectoryName + @"\", "");
-                _MD5 = ManagedFileInfo.GetMD5(fi.FullName);
-                files[i].MD5 = _MD5;
+                files[i].MD5 = ManagedFileInfo.GetMD5(fi.FullName);
                 i += 1;
             }
             return files;
@@ -1000,7 +996,7 @@ namespace MILATIA.WinApp.Updater
                 FileProgressEventArgs progress = new FileProgressEventArgs();
                 progress.Name = file.LocalFileName.Replace(UpdatePath, "");
                 if (file.BytesTotal > 0)
-                    progress.Percent = Decimal.Round((decimal) (100/(decimal) file.BytesTotal*file.BytesTransferred));
+                    progress.Percent = Decimal.Round(100/(decimal) file.BytesTotal*file.BytesTransferred);
                 progress.TotalVolume = (decimal) file.BytesTotal;
                 progress.TransferdVolume = (decimal) file.BytesTransferred;
                 if (FileProgressChanged != null)
