@@ -52,10 +52,8 @@ namespace MILATIA.WinApp.Updater
         {
             try
             {
-                // ReadOnly has the value 1 and the check guarantees the bit is set, so subtracting
-                // 1 clears only that bit.
                 if ((dir.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
-                    dir.Attributes = dir.Attributes - 1;
+                    dir.Attributes -= FileAttributes.ReadOnly;
                 dir.Delete(true);
             }
             catch (System.Security.SecurityException)
@@ -146,7 +144,7 @@ namespace MILATIA.WinApp.Updater
                 FileAttributes attributes = File.GetAttributes(Filepath);
                 if ((attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    attributes = attributes - 1;
+                    attributes -= FileAttributes.ReadOnly;
                     File.SetAttributes(Filepath, attributes);
                 }
             }
