@@ -5,6 +5,7 @@ using System.Resources;
 using System.IO;
 using MILATIA;
 using MILATIA.Cryptography;
+using MILATIA.Windows.Updater;
 
 namespace MILATIA.WinApp.Updater
 {
@@ -35,12 +36,12 @@ namespace MILATIA.WinApp.Updater
                     // A SecurityException is logged as -993001 and the loop goes on with the next
                     // file. Any other error is logged as -993003 and stops the whole run.
                     if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                 }
                 catch (Exception ex)
                 {
                     if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r DeleteFilesOfDirectory \n\r" + del.Name + "\n\r" + ex.Message);
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                     throw new ApplicationException(ex.Message, ex);
                 }
             }
@@ -59,12 +60,12 @@ namespace MILATIA.WinApp.Updater
             catch (System.Security.SecurityException)
             {
                 if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r DeleteDirectoryWithSubdirectoriesAndAllFiles \n\r" + dir.Name + "\n\r" + ex.Message);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
 
@@ -107,7 +108,7 @@ namespace MILATIA.WinApp.Updater
                 // A SecurityException is logged as -993001 and swallowed; the caller continues.
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("SecurityException\n\r" + ex.Message);
                 FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
 
             }
             catch (IOException ex)
@@ -117,18 +118,18 @@ namespace MILATIA.WinApp.Updater
                 // -993003.
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("IOException\n\r" + ex.Message);
                 if (BackBackUp)
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                 else
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r" + ex.Message);
                 if (BackBackUp)
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                 else
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -190,15 +191,15 @@ namespace MILATIA.WinApp.Updater
                         // Any other error stops the whole traversal.
                         if (!Program._ArgApp.NoMessage) MessageBox.Show("SecurityException\n\r" + ex.Message);
                         if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                        FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                     }
                     catch (Exception ex)
                     {
                         if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r" + ex.Message);
                         if (BackBackUp)
-                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                         else
-                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
@@ -223,12 +224,12 @@ namespace MILATIA.WinApp.Updater
             catch (System.Security.SecurityException)
             {
                 if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r CreateBackUpDirectory \n\r" + ex.Message);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -239,7 +240,7 @@ namespace MILATIA.WinApp.Updater
         [VersionControl("2006-03-28",EDeveloper.PelveZo, EChanges.Added, "Added")]
         public void SaveBackup(string BackupPath, string AppPath, string UpdatePath)// no streams used
         {
-            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, 3010);
+            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.BackupFiles);
             // Check for backup directory to exists.
             if (!Directory.Exists(BackupPath))
             {
@@ -285,7 +286,7 @@ namespace MILATIA.WinApp.Updater
         [VersionControl("2006-03-30",EDeveloper.PelveZo, EChanges.Added, "Added")]
         public void BackBackup(string UpdatePath, string AppPath, string BackupPath)
         {
-            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, 3030);
+            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.BackBackupFiles);
             DirectoryInfo in_dir = new DirectoryInfo(BackupPath);
             DirectoryInfo out_dir = new DirectoryInfo(AppPath);
 

@@ -103,7 +103,7 @@ namespace MILATIA.WinApp.Updater
             {
                 if (Program._ArgApp.Name == null || Program._ArgApp.Name == "")
                 {
-                    _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -990002);
+                    _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorNoAppConfigFound);
                     if (Program._ArgApp.NoMessage == false)
                         HF.ShowMessageBox(50, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                           System.Windows.Forms.MessageBoxIcon.Error);
@@ -112,7 +112,7 @@ namespace MILATIA.WinApp.Updater
                 if (!File.Exists(Application.StartupPath + "\\XML\\AppConfig.xml"))
                 {
                     _UpdateError = true;
-                    _ReturnCode = -998007;
+                    _ReturnCode = (int)EUpdaterStatus.ErrorFindAppInConfigFile;
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(57, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -141,7 +141,7 @@ namespace MILATIA.WinApp.Updater
                         if (!Directory.Exists(Program._ArgApp.Path))
                         {
                             _UpdateError = true;
-                            _ReturnCode = -990001;
+                            _ReturnCode = (int)EUpdaterStatus.ErrorWrongAppPathInConfig;
                             if (Program._ArgApp.NoMessage == false)
                                 ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                System.Windows.Forms.MessageBoxIcon.Error);
@@ -153,7 +153,7 @@ namespace MILATIA.WinApp.Updater
                                 if (Program._ArgApp.NoMessage == false)
                                     ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                    System.Windows.Forms.MessageBoxIcon.Error);
-                                _ReturnCode = -990001;
+                                _ReturnCode = (int)EUpdaterStatus.ErrorWrongAppPathInConfig;
                             }
                         }
                         
@@ -189,7 +189,7 @@ namespace MILATIA.WinApp.Updater
                             if (Program._ArgApp.NoMessage == false)
                                 HF.ShowMessageBox(51, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                   System.Windows.Forms.MessageBoxIcon.Error);
-                            _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -999999);
+                            _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.FalscherProxy);
                             erg = false;
 
                             throw new ApplicationException(ex.Message, ex);
@@ -237,8 +237,8 @@ namespace MILATIA.WinApp.Updater
             }
             if(_UpdateError == false)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 0);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 1000);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Idle);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Started);
             }
 
             
@@ -300,7 +300,7 @@ namespace MILATIA.WinApp.Updater
                 if (Program._ArgApp.NoMessage == false)
                     HF.ShowMessageBox(51, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                       System.Windows.Forms.MessageBoxIcon.Error);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -999999);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.FalscherProxy);
 
                 throw new ApplicationException(ex.Message, ex);
             }
@@ -393,10 +393,10 @@ namespace MILATIA.WinApp.Updater
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             if (firstValue.JobName.ToUpper() == @"MILATIA.WINAPP.UPDATER.EXE")
             {
-                _UpdateTxt.WriteEntryToLogFile(Application.StartupPath, -992002);
+                _UpdateTxt.WriteEntryToLogFile(Application.StartupPath, (int)EUpdaterStatus.ErrorDownloadingFiles);
             }else
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -992002);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorDownloadingFiles);
             }
             _UpdateError = true;
         }
@@ -485,7 +485,7 @@ namespace MILATIA.WinApp.Updater
                     DAppRequest.Version = AppVersion;
                     UpdateAlteVers(DAppRequest.Version);
                     DAppRequest.Guid = GUID;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 1010);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.VersionCheck);
 
                     try
                     {
@@ -498,7 +498,7 @@ namespace MILATIA.WinApp.Updater
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(37, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                            System.Windows.Forms.MessageBoxIcon.Error);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -991003);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorNoServiceOnUpdateServer);
                         _UpdateError = true;
                         CloseForm();
                         return;
@@ -508,7 +508,7 @@ namespace MILATIA.WinApp.Updater
                     {
                         UpdateNeueVers(sNeueVersion);
                         UpdateStatus(17);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, 1021);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NecessitiesUpdate);
                         _ReturnCode = 1;
                         if (Program._ArgApp.NoMessage == false && Program._ArgApp.NoQuestion == false)
                             if (ShowMessage == true || IsUpdaterUpd == false)
@@ -520,12 +520,12 @@ namespace MILATIA.WinApp.Updater
                                                        MessageBoxIcon.Warning) ==
                                         DialogResult.Yes)
                                     {
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, 9010);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NecessitiesUpdateNotPerformed);
                                         _UpdateError = true;
                                         CloseForm();
                                         return;
                                     }
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, 2005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateFileList);
 
                         try
                         {
@@ -534,7 +534,7 @@ namespace MILATIA.WinApp.Updater
                                 DirectoryInfo DAppDirInfo = new DirectoryInfo(AppPath);
                                 ManagedFile[] _Files = GetUpdateFileInfoList(AppPath, DAppDirInfo);
                                 DAppRequest.Files = _Files;
-                                _UpdateTxt.WriteEntryToLogFile(AppPath, 2010);
+                                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.GettingDownload);
 
                                 DAppInfo = _VCService.GetFilesForUpdate(DAppRequest);
                                 UpdateNeueVers(DAppInfo.Version);
@@ -563,11 +563,11 @@ namespace MILATIA.WinApp.Updater
                                     catch (Exception exp_Drid)
                                     {
                                         ex = exp_Drid;
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, -992006);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorFillGrid);
                                         if (Program._ArgApp.NoMessage == false)
                                             MessageBox.Show(this,
                                                             string.Format(_languageManager.GetText(34),
-                                                                          -992006),
+                                                                          (int)EUpdaterStatus.ErrorFillGrid),
                                                             _languageManager.GetText(35), MessageBoxButtons.OK,
                                                             MessageBoxIcon.Error);
                                         throw new ApplicationException(ex.Message, ex);
@@ -582,7 +582,7 @@ namespace MILATIA.WinApp.Updater
                                     {
                                         _ReturnCode = 0;
                                         NoUpdate = true;
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, 1023);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NoUpdate);
                                         _UpdateFinished = true;
                                         CloseForm();
                                         return;
@@ -593,11 +593,11 @@ namespace MILATIA.WinApp.Updater
                         catch (Exception exp_CJob)
                         {
                             ex = exp_CJob;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, -992004);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateFileList);
                             if (Program._ArgApp.NoMessage == false)
                                 MessageBox.Show(this,
                                                 string.Format(_languageManager.GetText(34),
-                                                              -992004),
+                                                              (int)EUpdaterStatus.ErrorCreateFileList),
                                                 _languageManager.GetText(35), MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                             throw new ApplicationException(ex.Message, ex);
@@ -609,7 +609,7 @@ namespace MILATIA.WinApp.Updater
                         {
                             _ReturnCode = 0;
                             NoUpdate = true;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, 1023);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NoUpdate);
                             _UpdateFinished = true;
                             CloseForm();
                             return;
@@ -618,7 +618,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 else
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -990001);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorWrongAppPathInConfig);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -629,7 +629,7 @@ namespace MILATIA.WinApp.Updater
 
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -645,7 +645,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CheckingDiskSpace);
                 decimal FreieSpeicher, BenötigteSpeicher = 0;
                 DirectoryInfo dir = new DirectoryInfo(AppPath);
                 FreieSpeicher = GetFreeDiskSpace(AppPath, dir.Root.Name.Replace(@"\", ""));
@@ -656,7 +656,7 @@ namespace MILATIA.WinApp.Updater
 
                 if (FreieSpeicher < BenötigteSpeicher)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -993002);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorNotEnoughDiscSpace);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(42, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     CloseForm();
@@ -666,7 +666,7 @@ namespace MILATIA.WinApp.Updater
             
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -992015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckingDiskSpace);
                 throw new ApplicationException(ex.Message, ex);
             }
             finally
@@ -689,7 +689,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -992015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckingDiskSpace);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -717,27 +717,27 @@ namespace MILATIA.WinApp.Updater
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(40, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                            System.Windows.Forms.MessageBoxIcon.Error);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                         _UpdateError = true;
                         CloseForm();
                     }
                     catch (Exception exp_UpD)
                     {
                         ex = exp_UpD;
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
                 try
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 20100);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateJob);
                     _DITSJob = _DITSManager.CreateJob(AppName, true, _VCService.Proxy);
                 }
                 catch (Exception exp_UpD)
                 {
                     ex = exp_UpD;
                     _DITSJob = null;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992000);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateJob);
                     _UpdateError = true;
                     CloseForm();
                     throw new ApplicationException(ex.Message, ex);
@@ -763,7 +763,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 else
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2020);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.DownloadingFiles);
                     UpdateStatus(24);
 
                     _DITSJob.Start();
@@ -780,7 +780,7 @@ namespace MILATIA.WinApp.Updater
             catch (Exception exp_Main)
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -1029,7 +1029,7 @@ namespace MILATIA.WinApp.Updater
                     }
                     catch (Exception ex)
                     {
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
@@ -1048,7 +1048,7 @@ namespace MILATIA.WinApp.Updater
                 try
                 {
                     UpdateStatus(52);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 3005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.UnzipFiles);
                     if (Directory.Exists(UpdatePath))
                     {
                         DirectoryInfo Update = new DirectoryInfo(UpdatePath);
@@ -1070,7 +1070,7 @@ namespace MILATIA.WinApp.Updater
                                 if (Program._ArgApp.NoMessage == false)
                                     ShowMessageBox(53, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                    System.Windows.Forms.MessageBoxIcon.Error);
-                                _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                                 throw new ApplicationException(ex.Message, ex);
                             }
                         }
@@ -1081,7 +1081,7 @@ namespace MILATIA.WinApp.Updater
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(53, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                     throw new ApplicationException(ex.Message, ex);
                 }
             }
@@ -1172,11 +1172,11 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 4010);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.LookForConvertExe);
                 if (File.Exists(UpdatePath + @"convert.exe") == true)
                 {
                     CorrectCon = 1;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 4020);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.RunConvertExe);
 
                     _AppDom = AppDomain.CreateDomain(Program._ArgApp.Name + " Convert.exe");
                     _AppDom.ProcessExit += new EventHandler(_AppDom_ProcessExit);
@@ -1190,7 +1190,7 @@ namespace MILATIA.WinApp.Updater
                     {
 
                         _UpdateTxt.WriteEntryToLogFile(AppPath,
-                                                       -995001);
+                                                       (int)EUpdaterStatus.ErrorRunConvertExe);
                         CorrectCon = 3;
                         throw new ApplicationException(ex.Message, ex);
 
@@ -1243,7 +1243,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 UpdateStatus(44);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 3020);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.UpdateFiles);
                 bool First = true;
                 Process[] PL;
                 do
@@ -1277,7 +1277,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -994002);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorUpdatingFiles);
                 Erg = false;
                 throw new ApplicationException(ex.Message, ex);
             }
@@ -1325,7 +1325,7 @@ namespace MILATIA.WinApp.Updater
         {
             try
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2040);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CheckingMD5);
                 _ErrorUpdateFiles = new List<ManagedFile>();
                 if (Directory.Exists(UpdatePath))
                 {
@@ -1357,7 +1357,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 if (_ErrorUpdateFiles.Count > 0 && CountTrying == 3)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992003);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckMD5Sum);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(26, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -1369,7 +1369,7 @@ namespace MILATIA.WinApp.Updater
                 {
                     CountTrying++;
                     _UpdateTxt.WriteEntryToLogFile(AppPath,
-                                                   -992003);
+                                                   (int)EUpdaterStatus.ErrorCheckMD5Sum);
                     CreateJobWithErrorFiles(AppPath, UpdatePath, _ErrorUpdateFiles);
                 }
             }
@@ -1420,20 +1420,20 @@ namespace MILATIA.WinApp.Updater
                         column.PerformAutoResize();
                     }
                     UpdateStatus(27);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2050);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateBadFileList);
                 }
                 catch (Exception exp_Grid)
                 {
                     ex = exp_Grid;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateBadFileList);
                     if (Program._ArgApp.NoMessage == false)
-                        MessageBox.Show(string.Format(_languageManager.GetText(34), -992005),
+                        MessageBox.Show(string.Format(_languageManager.GetText(34), (int)EUpdaterStatus.ErrorCreateBadFileList),
                                         _languageManager.GetText(35), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     throw new ApplicationException(ex.Message, ex);
                 }
 
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2020);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.DownloadingFiles);
                 UpdateStatus(24);
                 _DITSJob.Start();
                 _TActuliaze = new Thread(new ThreadStart(RefreshJobs));
@@ -1443,7 +1443,7 @@ namespace MILATIA.WinApp.Updater
             catch (Exception exp_Main)
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -1478,7 +1478,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
 
@@ -1608,8 +1608,8 @@ namespace MILATIA.WinApp.Updater
                     if (_UpdateFinished == true)
                     {
                         _UpdateCancel = true;
-                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 5010);
-                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 0);
+                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Closing);
+                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Idle);
                         if (!(NoUpdate == true && SecondTime == false))
                         {
                             PSI =
@@ -1630,7 +1630,7 @@ namespace MILATIA.WinApp.Updater
                                 DialogResult.No)
                             {
                                 e.Cancel = true;
-                                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 9010);
+                                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.NecessitiesUpdateNotPerformed);
                             }
                             else
                             {
@@ -1646,7 +1646,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 if (Program._ArgApp.NoMessage == false)
                     MessageBox.Show(ex.Message + "\n\r" + ex.StackTrace);
                 throw new ApplicationException(ex.Message, ex);
@@ -1677,7 +1677,7 @@ namespace MILATIA.WinApp.Updater
                         catch (Exception exp_DiS)
                         {
                             ex = exp_DiS;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                             throw new ApplicationException(ex.Message, ex);
                         }
 
@@ -1876,12 +1876,12 @@ namespace MILATIA.WinApp.Updater
                 Grid_Files.DataSource = DS;
                 if (DS != null)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2006);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.FillGrid);
                     Grid_Files.DisplayLayout.Bands[0].Columns["URL"].Width =
                         Grid_Files.DisplayLayout.Bands[0].Columns["URL"].CalculateAutoResizeWidth(
                             PerformAutoSizeType.VisibleRows, false);
                 }
-                else _UpdateTxt.WriteEntryToLogFile(AppPath, 2007);
+                else _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ClearGrid);
             }
             else
             {
@@ -1994,7 +1994,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }

@@ -12,6 +12,7 @@ using MILATIA.Globalization;
 using MILATIA.NemoKat.Config;
 using MILATIA.Net;
 using ClassLibrary1;
+using MILATIA.Windows.Updater;
 
 namespace MILATIA.WinApp.Updater
 {
@@ -119,7 +120,7 @@ namespace MILATIA.WinApp.Updater
 
             // Name and version are required. Without either, the run ends with -998005 before any
             // window opens or any log is written.
-            if (_ArgApp.Version == null || _ArgApp.Version.Length < 1 || _ArgApp.Name == null || _ArgApp.Name.Length < 1)  return -998005;
+            if (_ArgApp.Version == null || _ArgApp.Version.Length < 1 || _ArgApp.Name == null || _ArgApp.Name.Length < 1)  return (int)EUpdaterStatus.ErrorGeneral;
 
             // Any /up: switch turns configured proxy settings off in favour of the arguments.
             if (_ArgApp.useproxy != null) _ArgApp.UseConfig = false;
@@ -183,7 +184,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception e)
             {
-                FormMain._UpdateTxt.WriteEntryToLogFile(_ArgApp.Path, -991111);
+                FormMain._UpdateTxt.WriteEntryToLogFile(_ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 dataSet = null;
                 throw new ApplicationException(e.Message, e);
             }

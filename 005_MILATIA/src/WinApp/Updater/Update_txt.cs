@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
+using MILATIA.Windows.Updater;
 
 namespace MILATIA.WinApp.Updater
 {
@@ -76,7 +77,7 @@ namespace MILATIA.WinApp.Updater
             {
                 // A failure is logged once as -991111. A failure while writing -991111 itself is
                 // not logged again, which ends the recursion.
-                if (status != -991111) FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                if (status != (int)EUpdaterStatus.AllgemeinerFehler) FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(e.Message, e);
             }
         }
