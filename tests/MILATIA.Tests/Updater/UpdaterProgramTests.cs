@@ -230,14 +230,14 @@ class App {
         public void WithoutAppOrVersionEndsWithGeneralErrorBeforeAnyWindow()
         {
             // No display: had a window been opened, the process would fail otherwise.
-            Assert.Equal(-998005 & 0xFF, Run(false, "/version:1.0.0.0", "/path:" + _appDir, "/up:False"));
-            Assert.Equal(-998005 & 0xFF, Run(false, "/app:App.exe", "/path:" + _appDir, "/up:False"));
+            Assert.Equal((int)EUpdaterStatus.ErrorGeneral & 0xFF, Run(false, "/version:1.0.0.0", "/path:" + _appDir, "/up:False"));
+            Assert.Equal((int)EUpdaterStatus.ErrorGeneral & 0xFF, Run(false, "/app:App.exe", "/path:" + _appDir, "/up:False"));
         }
 
         [Fact]
         public void ConfigModeWithoutAppConfigEndsWithFindAppError()
         {
-            Assert.Equal(-998007 & 0xFF, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/nomessage"));
+            Assert.Equal((int)EUpdaterStatus.ErrorFindAppInConfigFile & 0xFF, Run(true, "/app:App.exe", "/version:1.0.0.0", "/path:" + _appDir, "/nomessage"));
         }
 
         [Fact]
