@@ -5,6 +5,7 @@ using System.Resources;
 using System.IO;
 using MILATIA;
 using MILATIA.Cryptography;
+using MILATIA.Windows.Updater;
 
 namespace MILATIA.WinApp.Updater
 {
@@ -35,12 +36,12 @@ namespace MILATIA.WinApp.Updater
                     // A SecurityException is logged as -993001 and the loop goes on with the next
                     // file. Any other error is logged as -993003 and stops the whole run.
                     if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                 }
                 catch (Exception ex)
                 {
                     if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r DeleteFilesOfDirectory \n\r" + del.Name + "\n\r" + ex.Message);
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                     throw new ApplicationException(ex.Message, ex);
                 }
             }
@@ -52,21 +53,19 @@ namespace MILATIA.WinApp.Updater
         {
             try
             {
-                // ReadOnly has the value 1 and the check guarantees the bit is set, so subtracting
-                // 1 clears only that bit.
                 if ((dir.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
-                    dir.Attributes = dir.Attributes - 1;
+                    dir.Attributes -= FileAttributes.ReadOnly;
                 dir.Delete(true);
             }
             catch (System.Security.SecurityException)
             {
                 if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r DeleteDirectoryWithSubdirectoriesAndAllFiles \n\r" + dir.Name + "\n\r" + ex.Message);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
 
@@ -109,7 +108,7 @@ namespace MILATIA.WinApp.Updater
                 // A SecurityException is logged as -993001 and swallowed; the caller continues.
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("SecurityException\n\r" + ex.Message);
                 FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
 
             }
             catch (IOException ex)
@@ -119,18 +118,18 @@ namespace MILATIA.WinApp.Updater
                 // -993003.
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("IOException\n\r" + ex.Message);
                 if (BackBackUp)
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                 else
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r" + ex.Message);
                 if (BackBackUp)
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                 else
-                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                    FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -146,7 +145,7 @@ namespace MILATIA.WinApp.Updater
                 FileAttributes attributes = File.GetAttributes(Filepath);
                 if ((attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    attributes = attributes - 1;
+                    attributes -= FileAttributes.ReadOnly;
                     File.SetAttributes(Filepath, attributes);
                 }
             }
@@ -175,16 +174,16 @@ namespace MILATIA.WinApp.Updater
                 // The source is looked up again under FromCopyPath, so direct only supplies the
                 // relative path. Recursion passes folders from this side, and that is why
                 // RemovePath has to be a prefix of FromCopyPath.
-                DirectoryInfo informal = new DirectoryInfo(FromCopyPath + "\\" + IndexOFDiretory);
-                FileInfo[] allfilesinformal = informal.GetFiles();
+                DirectoryInfo sourceDir = new DirectoryInfo(FromCopyPath + "\\" + IndexOFDiretory);
+                FileInfo[] sourceFiles = sourceDir.GetFiles();
                 // Proceed each file to copy
-                foreach (FileInfo fileinformal in allfilesinformal)
+                foreach (FileInfo file in sourceFiles)
                 {
                     try
                     {
                         // Zip files are left out of both backup and restore.
-                        if (fileinformal.Extension.ToLower() != ".zip")
-                            fileinformal.CopyTo(ToCopyPath + IndexOFDiretory + "\\" + fileinformal.Name, true);
+                        if (file.Extension.ToLower() != ".zip")
+                            file.CopyTo(ToCopyPath + IndexOFDiretory + "\\" + file.Name, true);
                     }
                     catch (System.Security.SecurityException ex)
                     {
@@ -192,25 +191,25 @@ namespace MILATIA.WinApp.Updater
                         // Any other error stops the whole traversal.
                         if (!Program._ArgApp.NoMessage) MessageBox.Show("SecurityException\n\r" + ex.Message);
                         if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                        FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                     }
                     catch (Exception ex)
                     {
                         if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r" + ex.Message);
                         if (BackBackUp)
-                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                         else
-                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
                 // Iterate throug rest of directories to check for files.
-                System.IO.DirectoryInfo[] allsubdirsinformal = informal.GetDirectories();
+                System.IO.DirectoryInfo[] sourceSubdirs = sourceDir.GetDirectories();
                 // Proceed each directory.
-                foreach (System.IO.DirectoryInfo subdirinformal in allsubdirsinformal)
+                foreach (System.IO.DirectoryInfo subdir in sourceSubdirs)
                 {
                     // Recursion.
-                    TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, subdirinformal, RemovePath, BackBackUp);
+                    TraverseFolderToCopyFiles(AppPath, ToCopyPath, FromCopyPath, subdir, RemovePath, BackBackUp);
                 }
             }
         }
@@ -225,12 +224,12 @@ namespace MILATIA.WinApp.Updater
             catch (System.Security.SecurityException)
             {
                 if (!Program._ArgApp.NoMessage) FormMain.m_me.ShowMessageBox(40, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
             }
             catch (Exception ex)
             {
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Exception\n\r CreateBackUpDirectory \n\r" + ex.Message);
-                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, -993003);
+                FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackupFiles);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -241,7 +240,7 @@ namespace MILATIA.WinApp.Updater
         [VersionControl("2006-03-28",EDeveloper.PelveZo, EChanges.Added, "Added")]
         public void SaveBackup(string BackupPath, string AppPath, string UpdatePath)// no streams used
         {
-            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, 3010);
+            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.BackupFiles);
             // Check for backup directory to exists.
             if (!Directory.Exists(BackupPath))
             {
@@ -287,7 +286,7 @@ namespace MILATIA.WinApp.Updater
         [VersionControl("2006-03-30",EDeveloper.PelveZo, EChanges.Added, "Added")]
         public void BackBackup(string UpdatePath, string AppPath, string BackupPath)
         {
-            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, 3030);
+            FormMain._UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.BackBackupFiles);
             DirectoryInfo in_dir = new DirectoryInfo(BackupPath);
             DirectoryInfo out_dir = new DirectoryInfo(AppPath);
 

@@ -103,7 +103,7 @@ namespace MILATIA.WinApp.Updater
             {
                 if (Program._ArgApp.Name == null || Program._ArgApp.Name == "")
                 {
-                    _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -990002);
+                    _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorNoAppConfigFound);
                     if (Program._ArgApp.NoMessage == false)
                         HF.ShowMessageBox(50, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                           System.Windows.Forms.MessageBoxIcon.Error);
@@ -112,7 +112,7 @@ namespace MILATIA.WinApp.Updater
                 if (!File.Exists(Application.StartupPath + "\\XML\\AppConfig.xml"))
                 {
                     _UpdateError = true;
-                    _ReturnCode = -998007;
+                    _ReturnCode = (int)EUpdaterStatus.ErrorFindAppInConfigFile;
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(57, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -141,7 +141,7 @@ namespace MILATIA.WinApp.Updater
                         if (!Directory.Exists(Program._ArgApp.Path))
                         {
                             _UpdateError = true;
-                            _ReturnCode = -990001;
+                            _ReturnCode = (int)EUpdaterStatus.ErrorWrongAppPathInConfig;
                             if (Program._ArgApp.NoMessage == false)
                                 ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                System.Windows.Forms.MessageBoxIcon.Error);
@@ -153,7 +153,7 @@ namespace MILATIA.WinApp.Updater
                                 if (Program._ArgApp.NoMessage == false)
                                     ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                    System.Windows.Forms.MessageBoxIcon.Error);
-                                _ReturnCode = -990001;
+                                _ReturnCode = (int)EUpdaterStatus.ErrorWrongAppPathInConfig;
                             }
                         }
                         
@@ -174,11 +174,11 @@ namespace MILATIA.WinApp.Updater
                                 if (proxy.ProxyAuthMode == EProxyAuthMode.Basic)
                                 {
                                     if (Node.Attributes["EncProxyUserName"].Value != "")
-                                        proxy.ProxyUserName = Rijndael.DecryptString(Node.Attributes["EncProxyUserName"].Value.ToString ());
+                                        proxy.ProxyUserName = Rijndael.DecryptString(Node.Attributes["EncProxyUserName"].Value);
                                     if (Node.Attributes["EncProxyUserPassword"].Value != "")
-                                        proxy.ProxyUserPassword = Rijndael.DecryptString(Node.Attributes["EncProxyUserPassword"].Value.ToString ());
+                                        proxy.ProxyUserPassword = Rijndael.DecryptString(Node.Attributes["EncProxyUserPassword"].Value);
                                     if (Node.Attributes["EncProxyDomain"].Value != "")
-                                        proxy.ProxyDomain = Rijndael.DecryptString(Node.Attributes["EncProxyDomain"].Value.ToString ());
+                                        proxy.ProxyDomain = Rijndael.DecryptString(Node.Attributes["EncProxyDomain"].Value);
                                 }
                             }
                             _VCService.Proxy = proxy.GetWebProxy(_VCService.Url);
@@ -189,7 +189,7 @@ namespace MILATIA.WinApp.Updater
                             if (Program._ArgApp.NoMessage == false)
                                 HF.ShowMessageBox(51, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                   System.Windows.Forms.MessageBoxIcon.Error);
-                            _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -999999);
+                            _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.FalscherProxy);
                             erg = false;
 
                             throw new ApplicationException(ex.Message, ex);
@@ -237,8 +237,8 @@ namespace MILATIA.WinApp.Updater
             }
             if(_UpdateError == false)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 0);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 1000);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Idle);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Started);
             }
 
             
@@ -300,7 +300,7 @@ namespace MILATIA.WinApp.Updater
                 if (Program._ArgApp.NoMessage == false)
                     HF.ShowMessageBox(51, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                       System.Windows.Forms.MessageBoxIcon.Error);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -999999);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.FalscherProxy);
 
                 throw new ApplicationException(ex.Message, ex);
             }
@@ -319,7 +319,7 @@ namespace MILATIA.WinApp.Updater
             this.Visible = true;
             if (_UpdateError == false)
             {
-                SetLanguage(Convert.ToInt16(Program._ArgApp.SprachID));
+                SetLanguage(Program._ArgApp.SprachID);
                 ChangeFormSize(674, 398);
                 ChangeButtonImageIndex(1);
                 HF.Hide();
@@ -348,7 +348,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 
-                string sGUID = ((GuidAttribute)this.GetType().Assembly.GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value.ToString();
+                string sGUID = ((GuidAttribute)this.GetType().Assembly.GetCustomAttributes(typeof(GuidAttribute), false)[0]).Value;
                 // "T_" for the test environment
                 if (Program._ArgApp.TestMode ==true)
                     sGUID = "T_" + sGUID;
@@ -393,10 +393,10 @@ namespace MILATIA.WinApp.Updater
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             if (firstValue.JobName.ToUpper() == @"MILATIA.WINAPP.UPDATER.EXE")
             {
-                _UpdateTxt.WriteEntryToLogFile(Application.StartupPath, -992002);
+                _UpdateTxt.WriteEntryToLogFile(Application.StartupPath, (int)EUpdaterStatus.ErrorDownloadingFiles);
             }else
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -992002);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorDownloadingFiles);
             }
             _UpdateError = true;
         }
@@ -485,7 +485,7 @@ namespace MILATIA.WinApp.Updater
                     DAppRequest.Version = AppVersion;
                     UpdateAlteVers(DAppRequest.Version);
                     DAppRequest.Guid = GUID;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 1010);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.VersionCheck);
 
                     try
                     {
@@ -498,7 +498,7 @@ namespace MILATIA.WinApp.Updater
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(37, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                            System.Windows.Forms.MessageBoxIcon.Error);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -991003);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorNoServiceOnUpdateServer);
                         _UpdateError = true;
                         CloseForm();
                         return;
@@ -508,7 +508,7 @@ namespace MILATIA.WinApp.Updater
                     {
                         UpdateNeueVers(sNeueVersion);
                         UpdateStatus(17);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, 1021);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NecessitiesUpdate);
                         _ReturnCode = 1;
                         if (Program._ArgApp.NoMessage == false && Program._ArgApp.NoQuestion == false)
                             if (ShowMessage == true || IsUpdaterUpd == false)
@@ -520,12 +520,12 @@ namespace MILATIA.WinApp.Updater
                                                        MessageBoxIcon.Warning) ==
                                         DialogResult.Yes)
                                     {
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, 9010);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NecessitiesUpdateNotPerformed);
                                         _UpdateError = true;
                                         CloseForm();
                                         return;
                                     }
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, 2005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateFileList);
 
                         try
                         {
@@ -534,7 +534,7 @@ namespace MILATIA.WinApp.Updater
                                 DirectoryInfo DAppDirInfo = new DirectoryInfo(AppPath);
                                 ManagedFile[] _Files = GetUpdateFileInfoList(AppPath, DAppDirInfo);
                                 DAppRequest.Files = _Files;
-                                _UpdateTxt.WriteEntryToLogFile(AppPath, 2010);
+                                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.GettingDownload);
 
                                 DAppInfo = _VCService.GetFilesForUpdate(DAppRequest);
                                 UpdateNeueVers(DAppInfo.Version);
@@ -563,11 +563,11 @@ namespace MILATIA.WinApp.Updater
                                     catch (Exception exp_Drid)
                                     {
                                         ex = exp_Drid;
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, -992006);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorFillGrid);
                                         if (Program._ArgApp.NoMessage == false)
                                             MessageBox.Show(this,
                                                             string.Format(_languageManager.GetText(34),
-                                                                          -992006),
+                                                                          (int)EUpdaterStatus.ErrorFillGrid),
                                                             _languageManager.GetText(35), MessageBoxButtons.OK,
                                                             MessageBoxIcon.Error);
                                         throw new ApplicationException(ex.Message, ex);
@@ -582,7 +582,7 @@ namespace MILATIA.WinApp.Updater
                                     {
                                         _ReturnCode = 0;
                                         NoUpdate = true;
-                                        _UpdateTxt.WriteEntryToLogFile(AppPath, 1023);
+                                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NoUpdate);
                                         _UpdateFinished = true;
                                         CloseForm();
                                         return;
@@ -593,11 +593,11 @@ namespace MILATIA.WinApp.Updater
                         catch (Exception exp_CJob)
                         {
                             ex = exp_CJob;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, -992004);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateFileList);
                             if (Program._ArgApp.NoMessage == false)
                                 MessageBox.Show(this,
                                                 string.Format(_languageManager.GetText(34),
-                                                              -992004),
+                                                              (int)EUpdaterStatus.ErrorCreateFileList),
                                                 _languageManager.GetText(35), MessageBoxButtons.OK,
                                                 MessageBoxIcon.Error);
                             throw new ApplicationException(ex.Message, ex);
@@ -609,7 +609,7 @@ namespace MILATIA.WinApp.Updater
                         {
                             _ReturnCode = 0;
                             NoUpdate = true;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, 1023);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.NoUpdate);
                             _UpdateFinished = true;
                             CloseForm();
                             return;
@@ -618,7 +618,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 else
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -990001);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorWrongAppPathInConfig);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(36, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -629,7 +629,7 @@ namespace MILATIA.WinApp.Updater
 
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -645,7 +645,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CheckingDiskSpace);
                 decimal FreieSpeicher, BenötigteSpeicher = 0;
                 DirectoryInfo dir = new DirectoryInfo(AppPath);
                 FreieSpeicher = GetFreeDiskSpace(AppPath, dir.Root.Name.Replace(@"\", ""));
@@ -656,7 +656,7 @@ namespace MILATIA.WinApp.Updater
 
                 if (FreieSpeicher < BenötigteSpeicher)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -993002);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorNotEnoughDiscSpace);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(42, 35, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     CloseForm();
@@ -666,7 +666,7 @@ namespace MILATIA.WinApp.Updater
             
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -992015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckingDiskSpace);
                 throw new ApplicationException(ex.Message, ex);
             }
             finally
@@ -685,12 +685,11 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 DriveInfo R = new DriveInfo(Root);
-                long FreeMemory = R.AvailableFreeSpace;
-                return new decimal (FreeMemory);
+                return new decimal(R.AvailableFreeSpace);
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -992015);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckingDiskSpace);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -718,27 +717,27 @@ namespace MILATIA.WinApp.Updater
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(40, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                            System.Windows.Forms.MessageBoxIcon.Error);
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -993001);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorDiskAccessDenied);
                         _UpdateError = true;
                         CloseForm();
                     }
                     catch (Exception exp_UpD)
                     {
                         ex = exp_UpD;
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -994005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorBackBackupFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
                 try
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 20100);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateJob);
                     _DITSJob = _DITSManager.CreateJob(AppName, true, _VCService.Proxy);
                 }
                 catch (Exception exp_UpD)
                 {
                     ex = exp_UpD;
                     _DITSJob = null;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992000);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateJob);
                     _UpdateError = true;
                     CloseForm();
                     throw new ApplicationException(ex.Message, ex);
@@ -764,7 +763,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 else
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2020);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.DownloadingFiles);
                     UpdateStatus(24);
 
                     _DITSJob.Start();
@@ -781,7 +780,7 @@ namespace MILATIA.WinApp.Updater
             catch (Exception exp_Main)
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -810,7 +809,6 @@ namespace MILATIA.WinApp.Updater
         {
             int i = 0;
             ManagedFile[] files = new ManagedFile[GetAnzahlDateien(dir)];
-            string _MD5;
             foreach (DirectoryInfo dfi in dir.GetDirectories())
             {
                 if (dfi.Name != "_Backup" && dfi.Name != "_Update")
@@ -820,8 +818,7 @@ namespace MILATIA.WinApp.Updater
                         files[i] = new ManagedFile();
                         files[i].Name = fi.Name;
                         files[i].FullName = fi.FullName.Replace(AppPath, "");
-                        _MD5 = ManagedFileInfo.GetMD5(fi.FullName);
-                        files[i].MD5 = _MD5;
+                        files[i].MD5 = ManagedFileInfo.GetMD5(fi.FullName);
                         i += 1;
                     }
                 }
@@ -831,8 +828,7 @@ namespace MILATIA.WinApp.Updater
                 files[i] = new ManagedFile();
                 files[i].Name = fi.Name;
                 files[i].FullName = fi.FullName.Replace(fi.DirectoryName + @"\", "");
-                _MD5 = ManagedFileInfo.GetMD5(fi.FullName);
-                files[i].MD5 = _MD5;
+                files[i].MD5 = ManagedFileInfo.GetMD5(fi.FullName);
                 i += 1;
             }
             return files;
@@ -995,16 +991,16 @@ namespace MILATIA.WinApp.Updater
             _DurchschnittsGesch = (uebertragen/(new TimeSpan(_VerstrZeit)).TotalSeconds);
                 
             UpdateGeschw(((long)_DurchschnittsGesch).ToString());
-            foreach (DITSFile DJob in _DITSJob.Files)
+            foreach (DITSFile file in _DITSJob.Files)
             {
-                FileProgressEventArgs Pval = new FileProgressEventArgs();
-                Pval.Name = DJob.LocalFileName.Replace(UpdatePath, "");
-                if (DJob.BytesTotal > 0)
-                    Pval.Percent = Decimal.Round((decimal) (100/(decimal) DJob.BytesTotal*DJob.BytesTransferred));
-                Pval.TotalVolume = (decimal) DJob.BytesTotal;
-                Pval.TransferdVolume = (decimal) DJob.BytesTransferred;
+                FileProgressEventArgs progress = new FileProgressEventArgs();
+                progress.Name = file.LocalFileName.Replace(UpdatePath, "");
+                if (file.BytesTotal > 0)
+                    progress.Percent = Decimal.Round(100/(decimal) file.BytesTotal*file.BytesTransferred);
+                progress.TotalVolume = (decimal) file.BytesTotal;
+                progress.TransferdVolume = (decimal) file.BytesTransferred;
                 if (FileProgressChanged != null)
-                    FileProgressChanged(null, Pval);
+                    FileProgressChanged(null, progress);
             }
 
             #endregion
@@ -1033,7 +1029,7 @@ namespace MILATIA.WinApp.Updater
                     }
                     catch (Exception ex)
                     {
-                        _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                        _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                         throw new ApplicationException(ex.Message, ex);
                     }
                 }
@@ -1052,7 +1048,7 @@ namespace MILATIA.WinApp.Updater
                 try
                 {
                     UpdateStatus(52);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 3005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.UnzipFiles);
                     if (Directory.Exists(UpdatePath))
                     {
                         DirectoryInfo Update = new DirectoryInfo(UpdatePath);
@@ -1074,7 +1070,7 @@ namespace MILATIA.WinApp.Updater
                                 if (Program._ArgApp.NoMessage == false)
                                     ShowMessageBox(53, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                                    System.Windows.Forms.MessageBoxIcon.Error);
-                                _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                                 throw new ApplicationException(ex.Message, ex);
                             }
                         }
@@ -1085,7 +1081,7 @@ namespace MILATIA.WinApp.Updater
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(53, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -993005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorUnzipFiles);
                     throw new ApplicationException(ex.Message, ex);
                 }
             }
@@ -1176,11 +1172,11 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 4010);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.LookForConvertExe);
                 if (File.Exists(UpdatePath + @"convert.exe") == true)
                 {
                     CorrectCon = 1;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 4020);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.RunConvertExe);
 
                     _AppDom = AppDomain.CreateDomain(Program._ArgApp.Name + " Convert.exe");
                     _AppDom.ProcessExit += new EventHandler(_AppDom_ProcessExit);
@@ -1194,7 +1190,7 @@ namespace MILATIA.WinApp.Updater
                     {
 
                         _UpdateTxt.WriteEntryToLogFile(AppPath,
-                                                       -995001);
+                                                       (int)EUpdaterStatus.ErrorRunConvertExe);
                         CorrectCon = 3;
                         throw new ApplicationException(ex.Message, ex);
 
@@ -1247,7 +1243,7 @@ namespace MILATIA.WinApp.Updater
             try
             {
                 UpdateStatus(44);
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 3020);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.UpdateFiles);
                 bool First = true;
                 Process[] PL;
                 do
@@ -1281,7 +1277,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -994002);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.ErrorUpdatingFiles);
                 Erg = false;
                 throw new ApplicationException(ex.Message, ex);
             }
@@ -1329,7 +1325,7 @@ namespace MILATIA.WinApp.Updater
         {
             try
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2040);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CheckingMD5);
                 _ErrorUpdateFiles = new List<ManagedFile>();
                 if (Directory.Exists(UpdatePath))
                 {
@@ -1361,7 +1357,7 @@ namespace MILATIA.WinApp.Updater
                 }
                 if (_ErrorUpdateFiles.Count > 0 && CountTrying == 3)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992003);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCheckMD5Sum);
                     if (Program._ArgApp.NoMessage == false)
                         ShowMessageBox(26, 35, System.Windows.Forms.MessageBoxButtons.OK,
                                        System.Windows.Forms.MessageBoxIcon.Error);
@@ -1373,7 +1369,7 @@ namespace MILATIA.WinApp.Updater
                 {
                     CountTrying++;
                     _UpdateTxt.WriteEntryToLogFile(AppPath,
-                                                   -992003);
+                                                   (int)EUpdaterStatus.ErrorCheckMD5Sum);
                     CreateJobWithErrorFiles(AppPath, UpdatePath, _ErrorUpdateFiles);
                 }
             }
@@ -1424,20 +1420,20 @@ namespace MILATIA.WinApp.Updater
                         column.PerformAutoResize();
                     }
                     UpdateStatus(27);
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2050);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.CreateBadFileList);
                 }
                 catch (Exception exp_Grid)
                 {
                     ex = exp_Grid;
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, -992005);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ErrorCreateBadFileList);
                     if (Program._ArgApp.NoMessage == false)
-                        MessageBox.Show(string.Format(_languageManager.GetText(34), -992005),
+                        MessageBox.Show(string.Format(_languageManager.GetText(34), (int)EUpdaterStatus.ErrorCreateBadFileList),
                                         _languageManager.GetText(35), MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     throw new ApplicationException(ex.Message, ex);
                 }
 
-                _UpdateTxt.WriteEntryToLogFile(AppPath, 2020);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.DownloadingFiles);
                 UpdateStatus(24);
                 _DITSJob.Start();
                 _TActuliaze = new Thread(new ThreadStart(RefreshJobs));
@@ -1447,7 +1443,7 @@ namespace MILATIA.WinApp.Updater
             catch (Exception exp_Main)
             {
                 ex = exp_Main;
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
@@ -1482,7 +1478,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
 
@@ -1497,14 +1493,14 @@ namespace MILATIA.WinApp.Updater
         {
             
             bool cp;
-            int coNt, nCou;
+            int copyAttempts, updateAttempts;
             Exception ex;
             
             try
             {
                 cp = true;
-                coNt = 0;
-                nCou = 0;
+                copyAttempts = 0;
+                updateAttempts = 0;
                 UpdateStatus(23);
                 if (_TActuliaze != null)
                     _TActuliaze.Join();
@@ -1526,17 +1522,17 @@ namespace MILATIA.WinApp.Updater
                     #region Convert.exe and Update
                     do
                     {
-                        nCou += 1;
+                        updateAttempts += 1;
                         do
                         {
-                            coNt += 1;
+                            copyAttempts += 1;
                             cp = CopyUpdates();
                             if (cp == false && _UpdateError) return;
                             if (cp == false)
                                 BackBackup(Program._ArgApp.UpdatePath, Program._ArgApp.Path, Program._ArgApp.BackupPath);
-                        } while (cp == false || coNt == 3);
+                        } while (cp == false || copyAttempts == 3);
 
-                        if (cp == false && coNt == 3)
+                        if (cp == false && copyAttempts == 3)
                         {
                             if (Program._ArgApp.NoMessage == false)
                                 ShowMessageBox(55, 35, System.Windows.Forms.MessageBoxButtons.OK,
@@ -1555,8 +1551,8 @@ namespace MILATIA.WinApp.Updater
                         {
                             break;
                         }
-                    } while (nCou < 4);
-                    if (CorrectCon ==3 || nCou == 4)
+                    } while (updateAttempts < 4);
+                    if (CorrectCon ==3 || updateAttempts == 4)
                     {
                         if (Program._ArgApp.NoMessage == false)
                             ShowMessageBox(54, 35, System.Windows.Forms.MessageBoxButtons.OK,
@@ -1612,8 +1608,8 @@ namespace MILATIA.WinApp.Updater
                     if (_UpdateFinished == true)
                     {
                         _UpdateCancel = true;
-                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 5010);
-                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 0);
+                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Closing);
+                        _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.Idle);
                         if (!(NoUpdate == true && SecondTime == false))
                         {
                             PSI =
@@ -1634,7 +1630,7 @@ namespace MILATIA.WinApp.Updater
                                 DialogResult.No)
                             {
                                 e.Cancel = true;
-                                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, 9010);
+                                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.NecessitiesUpdateNotPerformed);
                             }
                             else
                             {
@@ -1650,7 +1646,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                _UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 if (Program._ArgApp.NoMessage == false)
                     MessageBox.Show(ex.Message + "\n\r" + ex.StackTrace);
                 throw new ApplicationException(ex.Message, ex);
@@ -1681,7 +1677,7 @@ namespace MILATIA.WinApp.Updater
                         catch (Exception exp_DiS)
                         {
                             ex = exp_DiS;
-                            _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                            _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                             throw new ApplicationException(ex.Message, ex);
                         }
 
@@ -1720,25 +1716,25 @@ namespace MILATIA.WinApp.Updater
         /// <summary>
         /// Changes all during the update needed textors
         /// </summary>
-        private void UpdateAlteVers(string textID)
+        private void UpdateAlteVers(string version)
         {
             
             if (mlb_AlteVers.InvokeRequired)
-                mlb_AlteVers.Invoke(new UpdateTextDelegate(UpdateAlteVers), new object[] {textID});
+                mlb_AlteVers.Invoke(new UpdateTextDelegate(UpdateAlteVers), new object[] {version});
             else
-                mlb_AlteVers.Text = textID;
+                mlb_AlteVers.Text = version;
         }
 
         /// <summary>
         /// Changes all during the update needed textors
         /// </summary>
-        private void UpdateNeueVers(string textID)
+        private void UpdateNeueVers(string version)
         {
             
             if (mlb_AlteVers.InvokeRequired)
-                mlb_NeueVers.Invoke(new UpdateTextDelegate(UpdateNeueVers), new object[] {textID});
+                mlb_NeueVers.Invoke(new UpdateTextDelegate(UpdateNeueVers), new object[] {version});
             else
-                mlb_NeueVers.Text = textID;
+                mlb_NeueVers.Text = version;
         }
         /// <summary>
         /// Changes all during the update needed textors
@@ -1880,12 +1876,12 @@ namespace MILATIA.WinApp.Updater
                 Grid_Files.DataSource = DS;
                 if (DS != null)
                 {
-                    _UpdateTxt.WriteEntryToLogFile(AppPath, 2006);
+                    _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.FillGrid);
                     Grid_Files.DisplayLayout.Bands[0].Columns["URL"].Width =
                         Grid_Files.DisplayLayout.Bands[0].Columns["URL"].CalculateAutoResizeWidth(
                             PerformAutoSizeType.VisibleRows, false);
                 }
-                else _UpdateTxt.WriteEntryToLogFile(AppPath, 2007);
+                else _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.ClearGrid);
             }
             else
             {
@@ -1907,15 +1903,15 @@ namespace MILATIA.WinApp.Updater
         }
         [VersionControl("2006-03-28", EDeveloper.MelveTec, EChanges.Added,
                         "Added")]
-        private void SetStepPGBGesamt(int txt)
+        private void SetStepPGBGesamt(int percent)
         {
             if (PGB_Gesamt.InvokeRequired)
             {
-                PGB_Gesamt.Invoke(new SetStepDelegate(SetStepPGBGesamt), new object[] {txt});
+                PGB_Gesamt.Invoke(new SetStepDelegate(SetStepPGBGesamt), new object[] {percent});
             }
             else
             {
-                PGB_Gesamt.Value = txt;
+                PGB_Gesamt.Value = percent;
             }
 
         }
@@ -1998,7 +1994,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                _UpdateTxt.WriteEntryToLogFile(AppPath, -991111);
+                _UpdateTxt.WriteEntryToLogFile(AppPath, (int)EUpdaterStatus.AllgemeinerFehler);
                 throw new ApplicationException(ex.Message, ex);
             }
         }
