@@ -5,6 +5,7 @@ using System.Management;
 using System.Threading;
 
 using MILATIA.Windows.Service;
+using MILATIA.Windows.Updater;
 
 namespace MILATIA.WinApp.Updater
 {
@@ -37,7 +38,7 @@ namespace MILATIA.WinApp.Updater
         }
         catch (Exception ex)
         {
-            FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+            FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
             if (!Program._ArgApp.NoMessage) MessageBox.Show("Error: " + ex);
             throw new ApplicationException(ex.Message, ex); 
         }
@@ -119,7 +120,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Error: " + ex);
                 throw new ApplicationException(ex.Message, ex);
             }
@@ -160,7 +161,7 @@ namespace MILATIA.WinApp.Updater
             }
             catch (Exception ex)
             {
-                FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, -991111);
+                FormMain._UpdateTxt.WriteEntryToLogFile(Program._ArgApp.Path, (int)EUpdaterStatus.AllgemeinerFehler);
                 if (!Program._ArgApp.NoMessage) MessageBox.Show("Error: " + ex);
                 throw new ApplicationException(ex.Message, ex);
             }
