@@ -34,7 +34,7 @@ namespace MILATIA.Tests.Updater
 
         public UpdaterProgramTests()
         {
-            string build = Path.Combine(_repo, "005_MILATIA", "bin", "Debug", "net48");
+            string build = Path.Combine(_repo, "MILATIA.WinApp.Updater", "bin", "Debug", "net48");
             foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(_exeDir, file.Substring(build.Length + 1));
