@@ -92,7 +92,7 @@ namespace MILATIA.Configuration
 										string oValue = xEle.Attributes["Value"].Value;
 
 										// Property auf berechneten Wert setzen
-										pi.SetValue(so, pi.PropertyType.IsEnum ? Enum.ToObject(pi.PropertyType, StringToObject(oValue, pi.PropertyType)) : Convert.ChangeType(StringToObject(oValue, pi.PropertyType), pi.PropertyType), null);
+										pi.SetValue(so, Convert.ChangeType(StringToObject(oValue, pi.PropertyType), pi.PropertyType), null);
 									}
 									else if (pi.GetValue(so, null).GetType().GetCustomAttributes(typeof(ConfigureClassAttribute), false).Length != 0)
 									{
@@ -430,7 +430,7 @@ namespace MILATIA.Configuration
 		private object StringToObject(string value, Type oType)
 		{
 			if (System.Type.GetTypeCode(oType) != TypeCode.Object)
-				return ConvertFromTo(value, oType);
+				return oType.IsEnum ? Enum.ToObject(oType, ConvertFromTo(value, oType)) : ConvertFromTo(value, oType);
 			else
 			{	
 				if (value != null)
