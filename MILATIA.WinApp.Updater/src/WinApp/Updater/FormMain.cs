@@ -1296,10 +1296,11 @@ namespace MILATIA.WinApp.Updater
         {
             
             Cursor.Current = Cursors.WaitCursor;
-            string MD5 = ManagedFileInfo.GetMD5(file.FullName);
             string relName = file.FullName.Replace(new DirectoryInfo(_GetUpdaterUpdate ? _UpdaterUpdatePath : Program._ArgApp.UpdatePath).FullName, "").Replace(Path.DirectorySeparatorChar, '\\');
             if (UFile.FullName == relName)
             {
+                // Only the file that belongs to this entry is hashed.
+                string MD5 = ManagedFileInfo.GetMD5(file.FullName);
                 int idx = _DicFileRow[UFile.FullName];
                 UpdateCellValueOfRow(idx, "MD5Haben", MD5);
                 string MD5Soll = UFile.MD5.Trim().ToUpper();
