@@ -141,7 +141,8 @@ namespace MILATIA.Tests.Core
             Assert.Equal("0", transfer.SendRequest(""));
 
             transfer.Credentials.Proxy = null;
-            Assert.Equal("0", transfer.SendRequest2("x=1"));
+            Assert.Equal("got:x=1", transfer.SendRequest2("x=1"));
+            Assert.Equal("got:Data=x", transfer.SendRequest("x"));
         }
 
         private const string Feed = "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>News</title><link>http://example.invalid/</link>"
@@ -154,7 +155,8 @@ namespace MILATIA.Tests.Core
         {
             string file = Path.Combine(_dir, "feed.xml");
             File.WriteAllText(file, Feed);
-            RSSChannel channel = new RSS().RSSRead(file);
+            RSS rss = new RSS();
+            RSSChannel channel = rss.RSSRead(file);
             Assert.Equal("News", channel.Title);
             Assert.Equal(60, channel.TTL);
             Assert.Equal(31, channel.Image.Hight);
@@ -169,13 +171,14 @@ namespace MILATIA.Tests.Core
             _server.Files["/feed.xml"] = Encoding.UTF8.GetBytes(Feed);
             Assert.Equal("Two", new RSS().RSSRead(_server.Url + "feed.xml").Item[1].Title);
 
-            // a bad ttl stops the read: the channel comes back without the rest
+            // a bad ttl fails the whole read; a reused reader keeps nothing of the feed read before
             File.WriteAllText(file, Feed.Replace("<ttl>60</ttl>", "<ttl>x</ttl>"));
-            channel = new RSS().RSSRead(file);
-            Assert.Equal("News", channel.Title);
-            Assert.Null(channel.Item);
-            File.WriteAllText(file, "<feed/>");
             Assert.Null(new RSS().RSSRead(file));
+            File.WriteAllText(file, "<feed/>");
+            Assert.Null(rss.RSSRead(file));
+            rss.RSSRead(_server.Url + "feed.xml");
+            File.WriteAllText(file, "<rss version=\"2.0\"/>");
+            Assert.Null(rss.RSSRead(file));
         }
 
         [Fact]

@@ -229,6 +229,18 @@ namespace MILATIA.Tests.Core
             binding.Add(new Part { Name = "d" });
             Assert.Equal(4, list.Count);
             Assert.Same(binding.AddNew(), list[4]);
+
+            // bound controls hear of every change made through the list
+            List<string> changes = new List<string>();
+            binding.ListChanged += (sender, e) => changes.Add(e.ListChangedType + " " + e.NewIndex);
+            list.Add(new Part { Name = "e" });
+            binding.Add(new Part { Name = "f" });
+            list.Insert(0, new Part { Name = "g" });
+            list[1] = new Part { Name = "h" };
+            binding.Remove(list[2]);
+            binding.RemoveAt(0);
+            list.Clear();
+            Assert.Equal(new[] { "ItemAdded 5", "ItemAdded 6", "ItemAdded 0", "ItemChanged 1", "ItemDeleted 2", "ItemDeleted 0", "Reset -1" }, changes);
         }
     }
 }

@@ -91,6 +91,31 @@ namespace MILATIA.Tests.Oracle
         }
 
         [Fact]
+        public void Update_WithSQL_AfterInsert_WithSql_RunsNoUpdateForAddedRows()
+        {
+            ORADB db = NewDB();
+            db.AddParameter("p_id", ORADBType.Int32, "id");
+            db.AddParameter("p_bez", ORADBType.VarChar, "bez");
+            DataTable table = db.GetDataTable_WithSQL("SELECT id, bez FROM pkg_artikel.artikel WHERE id = 3", "artikel");
+            try
+            {
+                table.Rows.Add(401, "Luftfilter");
+                db.Insert_WithSql("INSERT INTO pkg_artikel.artikel (id, bez) VALUES (:p_id, :p_bez)", table);
+                table.Rows[0]["bez"] = "Zündkerze";
+                table.Rows.Add(402, "Innenraumfilter");
+
+                // the added row finds no insert command instead of running the update statement
+                Assert.Throws<System.InvalidOperationException>(() => db.Update_WithSQL("UPDATE pkg_artikel.artikel SET bez = :p_bez WHERE id = :p_id", table));
+                Assert.Equal(DataRowState.Added, table.Rows[2].RowState);
+            }
+            finally
+            {
+                db.RemoveAllParameters();
+                db.ExecuteNonQuery("DELETE FROM pkg_artikel.artikel WHERE id > 400");
+            }
+        }
+
+        [Fact]
         public void GetReaderValue_Lob()
         {
             ORADB db = NewDB();

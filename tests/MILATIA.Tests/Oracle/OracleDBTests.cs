@@ -47,6 +47,13 @@ namespace MILATIA.Tests.Oracle
 
             Assert.Equal("Ölfilter", db.ExecuteScalar("SELECT bez FROM pkg_artikel.artikel WHERE id = :p_id"));
             Assert.False(db.IsConnected);
+
+            // a whole number handed to a collection is the parameter's value, not its size
+            OracleParameterCollection collection = new OracleParameterCollection();
+            collection.Add("p_id", OracleDbType.Int32, ParameterDirection.Input, 3);
+            db.Parameters.Clear();
+            db.Parameters.AddRange(collection);
+            Assert.Equal("Zündkerze", db.ExecuteScalar("SELECT bez FROM pkg_artikel.artikel WHERE id = :p_id"));
         }
 
         [Fact]

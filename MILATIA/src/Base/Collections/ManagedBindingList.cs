@@ -124,7 +124,82 @@ namespace MILATIA.Base.Collections
         }
 #endregion
 
+        /// <summary>
+        /// Add, Insert, Remove, RemoveAt, Clear and the indexer, also through IList, raise
+        /// ListChanged, so that bound controls follow changes made through this list.
+        /// </summary>
+        public new void Add(T item)
+        {
+            base.Add(item);
+            OnListChanged(System.ComponentModel.ListChangedType.ItemAdded, Count - 1);
+        }
 
+        public new void Insert(int index, T item)
+        {
+            base.Insert(index, item);
+            OnListChanged(System.ComponentModel.ListChangedType.ItemAdded, index);
+        }
+
+        public new bool Remove(T item)
+        {
+            int index = IndexOf(item);
+            if (index < 0)
+                return false;
+            RemoveAt(index);
+            return true;
+        }
+
+        public new void RemoveAt(int index)
+        {
+            base.RemoveAt(index);
+            OnListChanged(System.ComponentModel.ListChangedType.ItemDeleted, index);
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            OnListChanged(System.ComponentModel.ListChangedType.Reset, -1);
+        }
+
+        public new T this[int index]
+        {
+            get { return base[index]; }
+            set
+            {
+                base[index] = value;
+                OnListChanged(System.ComponentModel.ListChangedType.ItemChanged, index);
+            }
+        }
+
+        int System.Collections.IList.Add(object value)
+        {
+            Add((T)value);
+            return Count - 1;
+        }
+
+        void System.Collections.IList.Insert(int index, object value)
+        {
+            Insert(index, (T)value);
+        }
+
+        void System.Collections.IList.Remove(object value)
+        {
+            int index = ((System.Collections.IList)this).IndexOf(value);
+            if (index >= 0)
+                RemoveAt(index);
+        }
+
+        object System.Collections.IList.this[int index]
+        {
+            get { return this[index]; }
+            set { this[index] = (T)value; }
+        }
+
+        private void OnListChanged(System.ComponentModel.ListChangedType type, int index)
+        {
+            if (ListChanged != null)
+                ListChanged(this, new System.ComponentModel.ListChangedEventArgs(type, index));
+        }
 
         public T Find<X>(MemberTypes memberType, string memberName, X memberValue)
         {

@@ -16,7 +16,7 @@ namespace MILATIA.Base.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://login.example/websvc/d/v3/v30/login.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://login.example/websvc/d/v3/v30/login.asmx")]
         public string MILATIA_Framework_Base_WebSvcLogin_Login {
             get {
                 return ((string)(this["MILATIA_Framework_Base_WebSvcLogin_Login"]));

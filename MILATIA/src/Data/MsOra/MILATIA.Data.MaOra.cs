@@ -191,6 +191,7 @@ namespace MILATIA.Data.MsOra
 			DB_Command.CommandType = CommandType.StoredProcedure;
 			DB_Command.CommandText = proc;
 			DB_Adapter.UpdateCommand = DB_Command;
+			DB_Adapter.InsertCommand = null;
 			if (_ManageConnection)
 				OpenDB();
 			// Only rows in the Modified state go through UpdateCommand. Parameters bound with
@@ -205,6 +206,7 @@ namespace MILATIA.Data.MsOra
 			DB_Command.CommandType = CommandType.Text;
 			DB_Command.CommandText = sql;
 			DB_Adapter.UpdateCommand = DB_Command;
+			DB_Adapter.InsertCommand = null;
 			if (_ManageConnection)
 				OpenDB();
 			DB_Adapter.Update(table);
@@ -217,10 +219,11 @@ namespace MILATIA.Data.MsOra
 			DB_Command.CommandType = CommandType.Text;
 			DB_Command.CommandText = sql;
 			DB_Adapter.InsertCommand = DB_Command;
+			DB_Adapter.UpdateCommand = null;
 			if (_ManageConnection)
 				OpenDB();
 			// Update sends only rows in the Added state, through InsertCommand. Modified or
-			// deleted rows need their own commands.
+			// deleted rows find no command and throw, as the one shared command holds the insert SQL.
 			DB_Adapter.Update(table);
 			if (_ManageConnection)
 				CloseDB();

@@ -258,6 +258,7 @@ namespace MILATIA.Data.OraOra {
          // The adapter uses this command for every modified row, so its parameters must be bound
          // to columns through SourceColumn for each row to get its own values.
          DB_Adapter.UpdateCommand = DB_Command;
+         DB_Adapter.InsertCommand = null;
          if (_ManageConnection) {
             OpenDB();
          }         
@@ -271,6 +272,7 @@ namespace MILATIA.Data.OraOra {
          DB_Command.CommandType = CommandType.Text;
          DB_Command.CommandText = sql;
          DB_Adapter.UpdateCommand = DB_Command;
+         DB_Adapter.InsertCommand = null;
          if (_ManageConnection) {
             OpenDB();
          }
@@ -283,9 +285,10 @@ namespace MILATIA.Data.OraOra {
       public void Insert_WithSql(string sql, DataTable table) {
          DB_Command.CommandType = CommandType.Text;
          DB_Command.CommandText = sql;
-         // Update sends only rows in Added state to the insert command; modified rows need an
-         // UpdateCommand set separately.
+         // Update sends only rows in Added state to the insert command; modified rows find no
+         // UpdateCommand and throw, as the one shared command holds the insert SQL.
          DB_Adapter.InsertCommand = DB_Command;
+         DB_Adapter.UpdateCommand = null;
          if (_ManageConnection) {
             OpenDB();
          }

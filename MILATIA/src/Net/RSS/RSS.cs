@@ -11,8 +11,8 @@ namespace MILATIA.Net.RSS
     public class RSS
     {
         /// <summary>
-        /// These nodes are instance fields, so one RSS instance keeps the nodes of its last read.
-        /// Use a separate instance for each concurrent read.
+        /// These nodes are instance fields, so one RSS instance keeps the nodes of its last read
+        /// until the next read begins. Use a separate instance for each concurrent read.
         /// </summary>
         private XmlTextReader rssReader;
         private XmlDocument rssDoc;
@@ -42,6 +42,8 @@ namespace MILATIA.Net.RSS
                 rssReader.XmlResolver = null;
                 rssDoc = new XmlDocument();
                 rssDoc.Load(rssReader);
+                nodeRss = null;
+                nodeChannel = null;
 
                 // Get RSS node
                 for (int i = 0; i < rssDoc.ChildNodes.Count; i++)
@@ -198,13 +200,15 @@ namespace MILATIA.Net.RSS
                 }
             }
             catch (Exception)
-            { }
+            {
+                Channel = null;
+            }
             finally
             {
                 rssReader.Close();
             }
-            // If parsing fails after the channel has been created, Channel is still null at this
-            // point, so the caller gets null.
+            // If parsing fails after the channel has been created, the catch sets Channel back to
+            // null, so the caller gets null.
             return Channel;
         }
     }

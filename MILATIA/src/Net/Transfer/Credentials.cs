@@ -11,8 +11,7 @@ namespace MILATIA.Net.Transfer
         #region Variables
         private String _url;
         /// <summary>
-        /// Not set by default, and senders call it without a null check, so it must be assigned
-        /// before use.
+        /// Not set by default; senders then keep the framework's default proxy.
         /// </summary>
         private Proxy _proxy;
         #endregion

@@ -20,7 +20,8 @@ namespace MILATIA.Net.Transfer
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(this.Credentials.Url);
                 request.Method = "POST";
-                request.Proxy = this.Credentials.Proxy.GetWebProxy(this.Credentials.Url);
+                if (this.Credentials.Proxy != null)
+                    request.Proxy = this.Credentials.Proxy.GetWebProxy(this.Credentials.Url);
                 if (this.Credentials.UserName != String.Empty && this.Credentials.Password != String.Empty)
                 {
                     request.Credentials = Credentials;
@@ -83,9 +84,10 @@ namespace MILATIA.Net.Transfer
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(this.Credentials.Url);
                 request.Method = "POST";
-                // Proxy is never created by Credentials, so it must be set first. A null Proxy
-                // throws here and ends in the "0" path.
-                request.Proxy = this.Credentials.Proxy.GetWebProxy(this.Credentials.Url);
+                // Proxy is never created by Credentials; without one the request keeps the
+                // framework's default proxy.
+                if (this.Credentials.Proxy != null)
+                    request.Proxy = this.Credentials.Proxy.GetWebProxy(this.Credentials.Url);
                 // Login is attached only when both user name and password are non-empty.
                 if (this.Credentials.UserName != String.Empty && this.Credentials.Password != String.Empty)
                 {

@@ -43,7 +43,11 @@ namespace MILATIA.Data.OraOra.V2
             return oParameter;
         }
 
-        public Oracle.DataAccess.Client.OracleParameter Add(String name, OracleDbType type, ParameterDirection direction, Int32 size)
+        /// <summary>
+        /// Size comes before the direction, as in OracleParameters, so that a whole number after the
+        /// direction is taken as the value.
+        /// </summary>
+        public Oracle.DataAccess.Client.OracleParameter Add(String name, OracleDbType type, Int32 size, ParameterDirection direction)
         {
             // Parameter erzeugen
             Oracle.DataAccess.Client.OracleParameter oParameter = new Oracle.DataAccess.Client.OracleParameter(name, type, direction);
