@@ -223,7 +223,8 @@ namespace MILATIA.Data.MsOra
 			if (_ManageConnection)
 				OpenDB();
 			// Update sends only rows in the Added state, through InsertCommand. Modified or
-			// deleted rows find no command and throw, as the one shared command holds the insert SQL.
+			// deleted rows find no command and throw; UpdateCommand is cleared above, as the one
+			// shared command now holds the insert SQL.
 			DB_Adapter.Update(table);
 			if (_ManageConnection)
 				CloseDB();
